@@ -1,0 +1,31 @@
+using System; using Boo.Lang; using UnityEngine; using UnityScript.Lang; 
+
+[System.Serializable]
+[RequireComponent(typeof(Camera))]
+public class InvertCameraScript : MonoBehaviour
+{
+    public virtual void OnPreCull()
+    {
+        this.camera.ResetWorldToCameraMatrix();
+        this.camera.ResetProjectionMatrix();
+        this.camera.projectionMatrix *= Matrix4x4.Scale(new Vector3(1f, -1f, 1f));
+        return;
+    }
+
+    public virtual void OnPreRender()
+    {
+        GL.SetRevertBackfacing(true);
+        return;
+    }
+
+    public virtual void OnPostRender()
+    {
+        GL.SetRevertBackfacing(false);
+        return;
+    }
+
+    public virtual void Main()
+    {
+        return;
+    }
+}

@@ -4,13 +4,13 @@ using Boo.Lang.Runtime;
 [System.Serializable]
 public class GameScript : UnityEngine.MonoBehaviour
 {
-    private int[] truck_kosten = new int[] { 0, 40000, 80000, 130000, 200000, 400000 };
+    public int[] truck_kosten = new int[] { 0, 40000, 80000, 130000, 200000, 400000 };
 
     private UnityEngine.Shader alpha_shader = UnityEngine.Shader.Find("Transparent/Diffuse");
 
     private bool cam_locked = false;
 
-    private object spiel_modus;
+    public string spiel_modus;
 
     private object mini_cam;
 
@@ -30,13 +30,13 @@ public class GameScript : UnityEngine.MonoBehaviour
 
     private UnityEngine.GameObject[] mission_ziel;
 
-    private string[] mission_titel;
+    public string[] mission_titel;
 
-    private string[] mission_text;
+    public string[] mission_text;
 
     private int[] mission_min;
 
-    private int[] mission_gewinn;
+    public int[] mission_gewinn;
 
     private string[] mission_start;
 
@@ -46,13 +46,13 @@ public class GameScript : UnityEngine.MonoBehaviour
 
     private string[] mission_ladung;
 
-    private int[] mission_trailer;
+    public int[] mission_trailer;
 
-    private int mission_anzahl = 0;
+    public int mission_anzahl = 0;
 
     private int akt_gewinn = 13000;
 
-    private int akt_mission = 0;
+    public int akt_mission = 0;
 
     private bool mission_start_erreicht = false;
 
@@ -96,11 +96,11 @@ public class GameScript : UnityEngine.MonoBehaviour
 
     private UnityEngine.Font fntPunkteKl = (UnityEngine.Font)UnityEngine.Resources.Load("fonts/Comic32");
 
-    private object profil_spielstand;
+    public int profil_spielstand;
 
-    private int max_truck = 1;
+    public int max_truck = 1;
 
-    private int karriere_mission_gewinn = 0;
+    public int karriere_mission_gewinn = 0;
 
     private bool loading = true;
 
@@ -152,7 +152,7 @@ public class GameScript : UnityEngine.MonoBehaviour
         hiscore_script = GetComponent("HiscoreScript");
         scriptProfile = GetComponent("ProfilDataScript");
         UnityScript.Lang.UnityRuntimeServices.Invoke(scriptProfile, "Read_Profile", new object[] {}, typeof(UnityEngine.MonoBehaviour));
-        profil_spielstand = RuntimeServices.GetSlice(scriptProfile, "profil_status", new object[] { RuntimeServices.GetProperty(scriptProfile, "akt_profil") });
+        profil_spielstand = RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(scriptProfile, "profil_status", new object[] { RuntimeServices.GetProperty(scriptProfile, "akt_profil") }));
         Init_Szene();
         yield return (UnityEngine.YieldInstruction)new UnityEngine.WaitForFixedUpdate();
         Init_Missionen();
@@ -484,6 +484,13 @@ public class GameScript : UnityEngine.MonoBehaviour
                     ziel_entf = (int)UnityEngine.Vector3.Distance((UnityEngine.Vector3)RuntimeServices.GetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(truckScript, "FPC"), "transform"), "position"), tmpObj.transform.position);
             update_entf_timer = UnityEngine.Time.time + 1.0F;
         }
+    }
+
+    // Missionspunkt beruehrt (MP_Script, TruckTrailerColliderScript): Punkt und Beruehrer in beliebiger Reihenfolge
+    public void Enter_MissionPunkt(UnityEngine.GameObject a, UnityEngine.GameObject b)
+    {
+        if (a == mission_start_obj || b == mission_start_obj) Enter_MissionPunkt("start");
+        else if (a == mission_ende_obj || b == mission_ende_obj) Enter_MissionPunkt("ziel");
     }
 
     public void Enter_MissionPunkt(string was)

@@ -25,7 +25,7 @@ public class MainMenueScript : MonoBehaviour {
 	private Texture2D mission_wahl_bmp;
 	private Texture2D mission_wahl_hg;
 	private string mission_wahl_text = "";
-	private int akt_mission = 1;
+	public int akt_mission = 1;
 	private int karriere_stufe = 9;
 	private Texture2D[] bmpIcon;
 	private Texture2D bmpLogo;
@@ -51,7 +51,7 @@ public class MainMenueScript : MonoBehaviour {
 	private string[] mission_ende;
 	private string[] mission_skybox;
 	private string[] mission_ladung;
-	private int mission_anzahl = 0;
+	public int mission_anzahl = 0;
 	private bool missionAuswahlAn = false;
 	private Font fntArial16;
 	private Font fntArial20;

@@ -28,8 +28,8 @@ public class Truck_Script : MonoBehaviour
     private GameObject[] trailerWheel;
     private int trailerAnzahlWheel;
     private GameObject main_cam;
-    private GameObject objTruck;
-    private GameObject objTrailer;
+    public GameObject objTruck;
+    public GameObject objTrailer;
     private float truck_speed;
     private float neu_truck_speed;
     private float rad_einschlag;
@@ -39,7 +39,7 @@ public class Truck_Script : MonoBehaviour
     private float motor_rpm;
     private int motor_gear;
     private AudioSource[] truck_audio;
-    private AudioSource[] wheels_audio;
+    public AudioSource[] wheels_audio;
     private AudioSource[] reverse_audio;
     private AudioSource[] trailer_audio;
     public int akt_truck;
@@ -48,7 +48,7 @@ public class Truck_Script : MonoBehaviour
     private string[] trailer_ladung;
     private bool truck_brake;
     private float timer_fahrdaten;
-    private int fahr_meter;
+    public int fahr_meter;
     private Vector3 last_pos;
     private Texture2D bmpTacho;
     private float tacho_angle;
@@ -66,7 +66,7 @@ public class Truck_Script : MonoBehaviour
     private Texture2D bmpMinicamHG;
     private Texture2D rspiegel1_spr;
     private Texture2D rspiegel2_spr;
-    private GameObject truck_camera;
+    public GameObject truck_camera;
     private Vector3 truck_cam_zusatz_pos;
     private Vector3 truck_cam_zusatz_rot;
     private float truck_spieler_zoom;
@@ -75,8 +75,8 @@ public class Truck_Script : MonoBehaviour
     private Vector3 alt_truck_camera_rot;
     private int truck_camera_nr;
     private bool kamera_sofort;
-    private GameObject FPC;
-    private GameObject FPC_camera;
+    public GameObject FPC;
+    public GameObject FPC_camera;
     private GameObject FPC_graphics;
     private GameObject objZielfeld;
     private float timer_zielfeld;

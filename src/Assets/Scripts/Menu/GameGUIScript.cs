@@ -9,10 +9,10 @@ public class GameGUIScript : MonoBehaviour {
 	private Shader font_shader = Shader.Find("TexturedFont");
 
 	// Schriften
-	private Font fntArial16;
-	private Font fntArial32;
+	public Font fntArial16;
+	public Font fntArial32;
 	private Font fntArial40;
-	private Font fntArial64;
+	public Font fntArial64;
 
 	private Texture2D bmpHilfe;
 	private Texture2D bmpReset;
@@ -26,7 +26,7 @@ public class GameGUIScript : MonoBehaviour {
 	private Texture2D bmpTruckReset;
 
 	// Info-Fenster
-	private string info_text;// Text, der angezeigt wird
+	public string info_text;// Text, der angezeigt wird
 	private Rect winInfoRect;
 	private Texture2D infofenster_hg;
 	

@@ -8,7 +8,7 @@ public class LanguageScript : MonoBehaviour
     private string[] lang_variable = new string[1000];
     private string[] lang_uebersetzung = new string[1000];
     private int lang_anzahl = 0;
-    private bool multi_language = true;
+    public bool multi_language = true;
     public virtual void Awake()
     {
         this.Get_ConfigSprache();

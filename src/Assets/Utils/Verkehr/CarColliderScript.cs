@@ -4,7 +4,7 @@ using UnityEngine;
 [System.Serializable]
 public  class CarColliderScript : MonoBehaviour
 {
-	private  	int 	car_nr = 0;
+	public  	int 	car_nr = 0;
 	private  	object 	carsystemscript;
 	
 	public virtual  void Start()

@@ -17,7 +17,7 @@ public  class CarSystemScript : MonoBehaviour
 	private  	int[] 	car_wp_nr;
 	private  	float[] 	car_last_entf;
 	private  	bool[] 	car_collide;
-	private  	float[] 	car_stop_timer;
+	public  	float[] 	car_stop_timer;
 	private  	int 	anzahl_car = 0;
 	private  	float 	car_speed = 6.0F;
 	private  	float 	car_timer = 0.0F;

@@ -7,11 +7,11 @@ public class HiscoreScript : UnityEngine.MonoBehaviour
 
     private int hs_modus;
 
-    private string[] hs_name;
+    public string[] hs_name;
 
-    private int[] hs_punkte;
+    public int[] hs_punkte;
 
-    private string[] hs_datum;
+    public string[] hs_datum;
 
     private object hs_datei;
 
@@ -29,7 +29,7 @@ public class HiscoreScript : UnityEngine.MonoBehaviour
 
     private object winEintrag;
 
-    private bool anEintrag;
+    public bool anEintrag;
 
     private bool lokal_eintrag;
 

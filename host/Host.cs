@@ -1,0 +1,156 @@
+// The start: does the engine's part of running the game. It builds each level as its scene holds it, runs the
+// frame loop, and plays the commands it reads, one a line (see README).
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+
+public static class Host
+{
+	static GameObject Main(params Type[] scripts)
+	{
+		GameObject main = new GameObject("_MAIN");
+		foreach (Type t in scripts) main.AddComponent(t);
+		return main;
+	}
+
+	static void Player()
+	{
+		GameObject fpc = new GameObject("First Person Controller");
+		fpc.transform.position = new Vector3(0, 1, 0);
+		fpc.AddComponent(typeof(CharacterController));
+		fpc.AddComponent(typeof(SpielerScript));
+		((MouseLook)fpc.AddComponent(typeof(MouseLook))).axes = MouseLook.RotationAxes.MouseX;
+		new GameObject("Graphics").transform.parent = fpc.transform;
+		GameObject cam = new GameObject("Main Camera");
+		cam.transform.parent = fpc.transform;
+		cam.transform.localPosition = new Vector3(0, 0.9f, 0);
+		cam.AddComponent(typeof(Camera));
+		((MouseLook)cam.AddComponent(typeof(MouseLook))).axes = MouseLook.RotationAxes.MouseY;
+		cam.AddComponent(typeof(Skybox));
+		GameObject truckCam = new GameObject("Truck_Camera");
+		truckCam.AddComponent(typeof(Camera));
+		truckCam.AddComponent(typeof(Skybox));
+	}
+
+	/// <summary>Builds the named level with the objects and scripts its scene holds.</summary>
+	public static void Build(string level)
+	{
+		switch (level)
+		{
+			case "setup":
+				Main(typeof(LanguageScript), typeof(SetupScript));
+				break;
+			case "main_menu":
+				Main(typeof(LanguageScript), typeof(ProfilDataScript), typeof(HiscoreScript), typeof(MainMenueScript));
+				new GameObject("Camera").AddComponent(typeof(Camera));
+				break;
+			case "main_game":
+				Main(typeof(LanguageScript), typeof(ProfilDataScript), typeof(HiscoreScript), typeof(GameScript), typeof(Truck_Script),
+					typeof(GameGUIScript), typeof(Environment_Script), typeof(CarSystemScript), typeof(HilfeScript), typeof(OptionScript),
+					typeof(RadioScript), typeof(ScreenshotScript), typeof(KompassScript));
+				Player();
+				break;
+			case "uebungsplatz":
+				Main(typeof(LanguageScript), typeof(ProfilDataScript), typeof(HiscoreScript), typeof(Truck_Script), typeof(Environment_Script),
+					typeof(HilfeScript), typeof(OptionScript), typeof(RadioScript), typeof(ScreenshotScript), typeof(KompassScript),
+					typeof(UebungsplatzScript));
+				Player();
+				break;
+			case "splash_ende":
+				Main(typeof(SplashEndeScript));
+				break;
+			default:
+				throw new ArgumentException("no level " + level);
+		}
+	}
+
+	/// <summary>Starts a run at the named level.</summary>
+	public static void Start(string level)
+	{
+		Engine.Reset();
+		Engine.LevelBuilder = Build;
+		Engine.LoadLevel(level);
+	}
+
+	public static void Frames(int n)
+	{
+		for (int i = 0; i < n && !Engine.QuitRequested; i++) Engine.Frame();
+	}
+
+	static void Tap(string key)
+	{
+		Input.Press(key); Frames(1);
+		Input.Release(key); Frames(1);
+	}
+
+	// the object and the one that carries its rigidbody receive the engine's contact messages
+	static void Contact(GameObject target, GameObject other)
+	{
+		GameObject body = target;
+		while (body.transform.parent != null && body.GetComponent(typeof(Rigidbody)) == null) body = body.transform.parent.gameObject;
+		if (body.GetComponent(typeof(Rigidbody)) == null) body = target;
+		Collision collision = new Collision { gameObject = other, collider = (Collider)other.GetComponent(typeof(Collider)), relativeVelocity = new Vector3(0, 0, 10) };
+		foreach (GameObject go in body == target ? new[] { target } : new[] { target, body })
+		{
+			if (collision.collider != null) Engine.Send(go, "OnTriggerEnter", collision.collider);
+			Engine.Send(go, "OnCollisionEnter", collision);
+		}
+	}
+
+	static GameObject Named(string name)
+	{
+		GameObject go = GameObject.Find(name);
+		if (go == null) Console.WriteLine("no object " + name);
+		return go;
+	}
+
+	/// <summary>Plays one command line; false when the run ends.</summary>
+	public static bool Command(string line)
+	{
+		string[] p = line.Trim().Split(new[] { ' ' }, 2);
+		string arg = p.Length > 1 ? p[1] : "";
+		string[] a = arg.Split(' ');
+		Func<int, float> num = i => float.Parse(a[i], CultureInfo.InvariantCulture);
+		switch (p[0])
+		{
+			case "": case "#": break;
+			case "frames": Frames((int)num(0)); break;
+			case "mouse": Input.SetMouse(num(0), num(1)); Frames(1); break;
+			case "click": Input.SetMouse(num(0), num(1)); Tap("mouse 0"); break;
+			case "key": Tap(arg); break;
+			case "hold": Input.Press(arg); Frames(1); break;
+			case "release": Input.Release(arg); Frames(1); break;
+			case "axis": Input.SetAxis(string.Join(" ", a.Take(a.Length - 1)), num(a.Length - 1)); break;
+			case "type": GUI.Type(arg); Frames(1); break;
+			case "touch":
+				{
+					GameObject x = Named(a[0]), y = Named(a[1]);
+					if (x != null && y != null) { Contact(x, y); Contact(y, x); }
+					Frames(1);
+					break;
+				}
+			case "mouseup":
+				{
+					GameObject x = Named(arg);
+					if (x != null) Engine.Send(x, "OnMouseUp");
+					Frames(1);
+					break;
+				}
+			case "screen": foreach (string s in GUI.Drawn) Console.WriteLine(s); break;
+			case "quit": return false;
+			default: Console.WriteLine("unknown command " + p[0]); break;
+		}
+		return !Engine.QuitRequested;
+	}
+
+	public static int Main(string[] args)
+	{
+		Start(args.Length > 0 ? args[0] : "setup");
+		string line;
+		while ((line = Console.ReadLine()) != null)
+			if (!Command(line)) break;
+		return 0;
+	}
+}

@@ -1,0 +1,206 @@
+// Stand-in for Unity's built-in components. There is no physics, rendering or sound here: each holds its values;
+// CharacterController moves its transform, AudioSource plays for its clip's length of simulated time.
+using System;
+
+namespace UnityEngine
+{
+	public class Renderer : Component
+	{
+		public bool enabled = true;
+		public bool castShadows = true, receiveShadows = true;
+		Material _material;
+		public Material material { get { return _material ?? (_material = new Material()); } set { _material = value; } }
+		public Material sharedMaterial { get { return material; } set { material = value; } }
+		public Material[] materials { get { return new[] { material }; } set { if (value.Length > 0) material = value[0]; } }
+		public Bounds bounds { get { return new Bounds(transform.position, transform.localScale); } }
+	}
+	public class MeshRenderer : Renderer { }
+
+	public struct Bounds
+	{
+		public Vector3 center, size;
+		public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
+		public Vector3 extents { get { return size * 0.5f; } }
+	}
+
+	public class Collider : Component
+	{
+		public bool enabled = true;
+		public bool isTrigger;
+		public PhysicMaterial material;
+		public Rigidbody attachedRigidbody { get { return GetComponent<Rigidbody>(); } }
+	}
+	public class BoxCollider : Collider
+	{
+		public Vector3 center;
+		public Vector3 size = Vector3.one;
+	}
+	public class SphereCollider : Collider
+	{
+		public Vector3 center;
+		public float radius = 0.5f;
+	}
+	public class MeshCollider : Collider
+	{
+		public bool convex;
+	}
+
+	public struct WheelFrictionCurve
+	{
+		public float extremumSlip, extremumValue, asymptoteSlip, asymptoteValue, stiffness;
+	}
+	public struct JointSpring
+	{
+		public float spring, damper, targetPosition;
+	}
+	public struct WheelHit
+	{
+		public Vector3 point;
+		public float forwardSlip, sidewaysSlip;
+	}
+	public class WheelCollider : Collider
+	{
+		public Vector3 center;
+		public float radius = 0.5f, suspensionDistance = 0.1f, mass = 1;
+		public float motorTorque, brakeTorque, steerAngle;
+		public float rpm;
+		public bool isGrounded;
+		public JointSpring suspensionSpring;
+		public WheelFrictionCurve forwardFriction, sidewaysFriction;
+		public bool GetGroundHit(out WheelHit hit) { hit = new WheelHit(); return false; }
+	}
+
+	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+	public class Rigidbody : Component
+	{
+		public float mass = 1, drag, angularDrag = 0.05f;
+		public bool isKinematic, useGravity = true, freezeRotation;
+		public Vector3 velocity, angularVelocity, centerOfMass;
+		public int solverIterationCount = 6;
+		public void Sleep() { velocity = Vector3.zero; angularVelocity = Vector3.zero; }
+		public void WakeUp() { }
+		public void AddForce(Vector3 f) { }
+		public void AddRelativeForce(Vector3 f) { }
+		public void AddTorque(Vector3 t) { }
+	}
+
+	public struct SoftJointLimit
+	{
+		public float limit, spring, damper, bouncyness;
+	}
+	public struct JointLimits
+	{
+		public float min, max, minBounce, maxBounce;
+	}
+	public class Joint : Component
+	{
+		public Rigidbody connectedBody;
+		public Vector3 anchor, axis = Vector3.right;
+		public float breakForce = float.PositiveInfinity, breakTorque = float.PositiveInfinity;
+	}
+	public class HingeJoint : Joint
+	{
+		public bool useLimits, useSpring;
+		public JointLimits limits;
+		public JointSpring spring;
+	}
+	public class CharacterJoint : Joint
+	{
+		public Vector3 swingAxis = Vector3.up;
+		public SoftJointLimit lowTwistLimit, highTwistLimit, swing1Limit, swing2Limit;
+	}
+	public class FixedJoint : Joint { }
+
+	public class Collision
+	{
+		public GameObject gameObject;
+		public Collider collider;
+		public Transform transform { get { return gameObject.transform; } }
+		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
+		public Vector3 relativeVelocity;
+		public Vector3 impactForceSum;
+	}
+
+	[Flags]
+	public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4, CollidedSides = 1, CollidedAbove = 2, CollidedBelow = 4 }
+	public class CharacterController : Collider
+	{
+		public float height = 2, radius = 0.5f, slopeLimit = 45, stepOffset = 0.3f;
+		public bool isGrounded;
+		public Vector3 velocity;
+		// moves the transform; the ground is the plane y = 0
+		public CollisionFlags Move(Vector3 motion)
+		{
+			Vector3 p = transform.position + motion;
+			CollisionFlags flags = CollisionFlags.None;
+			if (p.y < 0) { p.y = 0; flags = CollisionFlags.CollidedBelow; }
+			velocity = Time.deltaTime > 0 ? (p - transform.position) / Time.deltaTime : Vector3.zero;
+			transform.position = p;
+			isGrounded = flags != CollisionFlags.None;
+			return flags;
+		}
+	}
+
+	public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
+	public class Camera : Behaviour
+	{
+		public float depth, fieldOfView = 60, nearClipPlane = 0.3f, farClipPlane = 1000;
+		public Rect rect = new Rect(0, 0, 1, 1);
+		public RenderTexture targetTexture;
+		public Color backgroundColor;
+		public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
+		public Matrix4x4 projectionMatrix = Matrix4x4.identity;
+		public int cullingMask = -1;
+		public void ResetWorldToCameraMatrix() { }
+		public void ResetProjectionMatrix() { projectionMatrix = Matrix4x4.identity; }
+		// the camera of the object named "Main Camera", or the first enabled camera
+		public static Camera main
+		{
+			get
+			{
+				Camera first = null;
+				foreach (GameObject go in Engine.objects)
+				{
+					Camera c = go.GetComponent<Camera>();
+					if (c == null || !c.enabled || !go.activeInHierarchy) continue;
+					if (go.name == "Main Camera") return c;
+					if (first == null) first = c;
+				}
+				return first;
+			}
+		}
+	}
+
+	public enum LightType { Spot, Directional, Point }
+	public enum LightShadows { None, Hard, Soft }
+	public class Light : Behaviour
+	{
+		public LightType type = LightType.Point;
+		public Color color = Color.white;
+		public float intensity = 1, range = 10, spotAngle = 30;
+		public LightShadows shadows;
+	}
+
+	public static class GL
+	{
+		public static void SetRevertBackfacing(bool revert) { }
+	}
+
+	public class Skybox : Behaviour
+	{
+		public Material material;
+	}
+
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public float volume = 1, pitch = 1, minDistance = 1, maxDistance = 500, rolloffFactor = 1;
+		public bool loop, playOnAwake = true, mute;
+		float startedAt = -1;
+		public bool isPlaying { get { return startedAt >= 0 && clip != null && (loop || Time.time - startedAt < clip.length); } }
+		public void Play() { startedAt = Time.time; }
+		public void Stop() { startedAt = -1; }
+		public void Pause() { startedAt = -1; }
+		public void PlayOneShot(AudioClip c) { }
+	}
+}

@@ -85,17 +85,18 @@ public static class Host
 		Input.Release(key); Frames(1);
 	}
 
-	// the object and the one that carries its rigidbody receive the engine's contact messages
+	// Contact as the physics engine reports it: OnTriggerEnter where a trigger takes part, else OnCollisionEnter,
+	// to the object's scripts and to those of the object that carries its rigidbody.
 	static void Contact(GameObject target, GameObject other)
 	{
+		Collider mine = (Collider)target.GetComponent(typeof(Collider)), theirs = (Collider)other.GetComponent(typeof(Collider));
+		bool trigger = mine != null && mine.isTrigger || theirs != null && theirs.isTrigger;
 		GameObject body = target;
-		while (body.transform.parent != null && body.GetComponent(typeof(Rigidbody)) == null) body = body.transform.parent.gameObject;
-		if (body.GetComponent(typeof(Rigidbody)) == null) body = target;
-		Collision collision = new Collision { gameObject = other, collider = (Collider)other.GetComponent(typeof(Collider)), relativeVelocity = new Vector3(0, 0, 10) };
+		while (body.GetComponent(typeof(Rigidbody)) == null && body.transform.parent != null) body = body.transform.parent.gameObject;
 		foreach (GameObject go in body == target ? new[] { target } : new[] { target, body })
 		{
-			if (collision.collider != null) Engine.Send(go, "OnTriggerEnter", collision.collider);
-			Engine.Send(go, "OnCollisionEnter", collision);
+			if (trigger) { if (theirs != null) Engine.Send(go, "OnTriggerEnter", theirs); }
+			else Engine.Send(go, "OnCollisionEnter", new Collision { gameObject = other, collider = theirs, relativeVelocity = new Vector3(0, 0, 10) });
 		}
 	}
 

@@ -126,7 +126,7 @@ namespace UnityEngine
 	}
 
 	// The placeholder model format: one node a line, indented by two spaces a level under the root line:
-	//   name [pos=x,y,z] [rot=x,y,z] [scale=x,y,z] [inactive] [Component ...]
+	//   name [pos=x,y,z] [rot=x,y,z] [scale=x,y,z] [inactive] [Component ...] [tex=name of the renderer's texture]
 	// Components are engine classes (BoxCollider, Rigidbody, ...) or the game's scripts, by class name.
 	internal static class Prefab
 	{
@@ -146,6 +146,7 @@ namespace UnityEngine
 					else if (p.StartsWith("rot=")) go.transform.localRotation = Quaternion.Euler(Vec(p.Substring(4)));
 					else if (p.StartsWith("scale=")) go.transform.localScale = Vec(p.Substring(6));
 					else if (p == "inactive") go.activeField = false;
+					else if (p.StartsWith("tex=")) ((Renderer)go.GetComponent(typeof(Renderer))).material.mainTexture = new Texture2D(1, 1) { name = p.Substring(4) };
 					else
 					{
 						Type t = Engine.FindType(p);

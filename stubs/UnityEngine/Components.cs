@@ -12,7 +12,7 @@ namespace UnityEngine
 		public Material material { get { return _material ?? (_material = new Material()); } set { _material = value; } }
 		public Material sharedMaterial { get { return material; } set { material = value; } }
 		public Material[] materials { get { return new[] { material }; } set { if (value.Length > 0) material = value[0]; } }
-		public Bounds bounds { get { return new Bounds(transform.position, transform.localScale); } }
+		public Bounds bounds { get { return new Bounds(transform.position, transform.LossyScale); } }
 	}
 	public class MeshRenderer : Renderer { }
 

@@ -266,7 +266,7 @@ namespace UnityEngine
 			return t;
 		}
 
-		Vector3 LossyScale { get { Vector3 s = localScale; for (Transform p = _parent; p != null; p = p._parent) s = Vector3.Scale(s, p.localScale); return s; } }
+		internal Vector3 LossyScale { get { Vector3 s = localScale; for (Transform p = _parent; p != null; p = p._parent) s = Vector3.Scale(s, p.localScale); return s; } }
 
 		public Vector3 position
 		{

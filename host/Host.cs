@@ -15,8 +15,13 @@ public static class Host
 		return main;
 	}
 
-	static void Player()
+	// the player, its cameras, and the assets the level's inspector hands the environment
+	static void Player(GameObject main)
 	{
+		Environment_Script env = (Environment_Script)main.GetComponent(typeof(Environment_Script));
+		env.water_material = new Material(Shader.Find("FX/Water (simple)"));
+		env.sky_reflect = new Cubemap();
+
 		GameObject fpc = new GameObject("First Person Controller");
 		fpc.transform.position = new Vector3(0, 1, 0);
 		fpc.AddComponent(typeof(CharacterController));
@@ -28,15 +33,16 @@ public static class Host
 		cam.transform.localPosition = new Vector3(0, 0.9f, 0);
 		cam.AddComponent(typeof(Camera));
 		((MouseLook)cam.AddComponent(typeof(MouseLook))).axes = MouseLook.RotationAxes.MouseY;
-		cam.AddComponent(typeof(Skybox));
+		((Skybox)cam.AddComponent(typeof(Skybox))).material = new Material(Shader.Find("RenderFX/Skybox Blended"));
 		GameObject truckCam = new GameObject("Truck_Camera");
 		truckCam.AddComponent(typeof(Camera));
-		truckCam.AddComponent(typeof(Skybox));
+		((Skybox)truckCam.AddComponent(typeof(Skybox))).material = new Material(Shader.Find("RenderFX/Skybox Blended"));
 	}
 
 	/// <summary>Builds the named level with the objects and scripts its scene holds.</summary>
 	public static void Build(string level)
 	{
+		GameObject main;
 		switch (level)
 		{
 			case "setup":
@@ -47,16 +53,16 @@ public static class Host
 				new GameObject("Camera").AddComponent(typeof(Camera));
 				break;
 			case "main_game":
-				Main(typeof(LanguageScript), typeof(ProfilDataScript), typeof(HiscoreScript), typeof(GameScript), typeof(Truck_Script),
+				main = Main(typeof(LanguageScript), typeof(ProfilDataScript), typeof(HiscoreScript), typeof(GameScript), typeof(Truck_Script),
 					typeof(GameGUIScript), typeof(Environment_Script), typeof(CarSystemScript), typeof(HilfeScript), typeof(OptionScript),
 					typeof(RadioScript), typeof(ScreenshotScript), typeof(KompassScript));
-				Player();
+				Player(main);
 				break;
 			case "uebungsplatz":
-				Main(typeof(LanguageScript), typeof(ProfilDataScript), typeof(HiscoreScript), typeof(Truck_Script), typeof(Environment_Script),
+				main = Main(typeof(LanguageScript), typeof(ProfilDataScript), typeof(HiscoreScript), typeof(Truck_Script), typeof(Environment_Script),
 					typeof(HilfeScript), typeof(OptionScript), typeof(RadioScript), typeof(ScreenshotScript), typeof(KompassScript),
 					typeof(UebungsplatzScript));
-				Player();
+				Player(main);
 				break;
 			case "splash_ende":
 				Main(typeof(SplashEndeScript));
@@ -124,7 +130,7 @@ public static class Host
 			case "hold": Input.Press(arg); Frames(1); break;
 			case "release": Input.Release(arg); Frames(1); break;
 			case "axis": Input.SetAxis(string.Join(" ", a.Take(a.Length - 1)), num(a.Length - 1)); break;
-			case "type": GUI.Type(arg); Frames(1); break;
+			case "type": GUI.Type(arg.Replace("\\b", "\b")); Frames(1); break;
 			case "touch":
 				{
 					GameObject x = Named(a[0]), y = Named(a[1]);

@@ -113,6 +113,11 @@ namespace UnityEngine
 		public Material(Shader shader) { this.shader = shader; }
 		public Material(Material source) { shader = source.shader; color = source.color; mainTexture = source.mainTexture; }
 		public void SetTexture(string prop, Texture t) { textures[prop] = t; if (prop == "_MainTex") mainTexture = t; }
+		Dictionary<string, float> floats = new Dictionary<string, float>();
+		Dictionary<string, Color> colors = new Dictionary<string, Color>();
+		public void SetFloat(string prop, float value) { floats[prop] = value; }
+		public float GetFloat(string prop) { float f; return floats.TryGetValue(prop, out f) ? f : 0; }
+		public void SetColor(string prop, Color value) { colors[prop] = value; if (prop == "_Color") color = value; }
 		public Texture GetTexture(string prop) { Texture t; return textures.TryGetValue(prop, out t) ? t : null; }
 	}
 

@@ -99,10 +99,15 @@ namespace UnityEngine
 			return objects.ToArray().SelectMany(o => o.components.ToArray()).OfType<MonoBehaviour>();
 		}
 
-		/// <summary>Delivers an engine message (OnTriggerEnter, OnMouseUp, ...) to every script of an object.</summary>
+		static List<Action> physics = new List<Action>();
+		/// <summary>Delivers an engine message (OnTriggerEnter, OnMouseUp, ...) to every script of an object, in the next
+		/// frame's physics step, after FixedUpdate.</summary>
 		public static void Send(GameObject go, string method, params object[] args)
 		{
-			foreach (MonoBehaviour c in go.components.OfType<MonoBehaviour>().ToArray()) if (Live(c)) Message(c, method, args);
+			physics.Add(() =>
+			{
+				foreach (MonoBehaviour c in go.components.OfType<MonoBehaviour>().ToArray()) if (Live(c)) Message(c, method, args);
+			});
 		}
 
 		internal static void Delayed(float t, Action a) { delayed.Add(new KeyValuePair<float, Action>(Time.time + t, a)); }
@@ -178,6 +183,9 @@ namespace UnityEngine
 			foreach (var d in delayed.Where(d => d.Key <= Time.time).ToArray()) { delayed.Remove(d); d.Value(); }
 			Each("FixedUpdate");
 			RunRoutines("fixed");
+			Action[] messages = physics.ToArray();
+			physics.Clear();
+			foreach (Action m in messages) m();
 			Each("Update");
 			RunRoutines("update");
 			Each("LateUpdate");
@@ -221,7 +229,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			foreach (GameObject go in objects.ToArray()) go.DestroyNow();
-			objects.Clear(); routines.Clear(); delayed.Clear(); destroyQueue.Clear();
+			objects.Clear(); routines.Clear(); delayed.Clear(); destroyQueue.Clear(); physics.Clear();
 			levelToLoad = null; quit = false; Time.time = 0; FrameCount = 0;
 			Input.Reset(); GUI.Reset(); PlayerPrefs.DeleteAll(); Errors.Clear();
 			Screen.width = 1024; Screen.height = 768;

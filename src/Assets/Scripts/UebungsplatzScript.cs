@@ -117,16 +117,16 @@ public class UebungsplatzScript : MonoBehaviour {
 		 yield return typeof(WaitForFixedUpdate);
 		 
 		 //Trucks
-		 yield return truckScript.StartCoroutine(truckScript.Init_KomplettZug(2,0,"machine_6","truck_pos1",1.6f));
-		 yield return truckScript.StartCoroutine(truckScript.Init_KomplettZug(4,0,"tank_1","truck_pos2",1.6f));
-		 yield return truckScript.StartCoroutine(truckScript.Init_KomplettZug(3,0,"yacht_2","truck_pos3",1.6f));
-		 yield return truckScript.StartCoroutine(truckScript.Init_KomplettZug(6,0,"windfluegel","truck_pos4",1.6f));
-		 yield return truckScript.StartCoroutine(truckScript.Init_KomplettZug(5,0,"lok_01","truck_pos5",1.6f));
-		 yield return truckScript.StartCoroutine(truckScript.Init_KomplettZug(0,1,"machine_6","trailer_pos1",1.6f));
-		 yield return truckScript.StartCoroutine(truckScript.Init_KomplettZug(0,2,"tank_1","trailer_pos2",1.6f));
-		 yield return truckScript.StartCoroutine(truckScript.Init_KomplettZug(0,3,"yacht_2","trailer_pos3",1.6f));
-		 yield return truckScript.StartCoroutine(truckScript.Init_KomplettZug(0,4,"windfluegel","trailer_pos4",1.6f));
-		 yield return truckScript.StartCoroutine(truckScript.Init_KomplettZug(0,5,"lok_01","trailer_pos5",1.6f));
+		 yield return truckScript.Init_KomplettZug(2,0,"machine_6","truck_pos1",1.6f);
+		 yield return truckScript.Init_KomplettZug(4,0,"tank_1","truck_pos2",1.6f);
+		 yield return truckScript.Init_KomplettZug(3,0,"yacht_2","truck_pos3",1.6f);
+		 yield return truckScript.Init_KomplettZug(6,0,"windfluegel","truck_pos4",1.6f);
+		 yield return truckScript.Init_KomplettZug(5,0,"lok_01","truck_pos5",1.6f);
+		 yield return truckScript.Init_KomplettZug(0,1,"machine_6","trailer_pos1",1.6f);
+		 yield return truckScript.Init_KomplettZug(0,2,"tank_1","trailer_pos2",1.6f);
+		 yield return truckScript.Init_KomplettZug(0,3,"yacht_2","trailer_pos3",1.6f);
+		 yield return truckScript.Init_KomplettZug(0,4,"windfluegel","trailer_pos4",1.6f);
+		 yield return truckScript.Init_KomplettZug(0,5,"lok_01","trailer_pos5",1.6f);
 
 		 
 		 

@@ -180,14 +180,14 @@ public class GameGUIScript : MonoBehaviour {
 				if(name=="auftraege"){
 					Debug.Log("Auftraege");
 					if(scriptGame.akt_mission==0){Init_MissionAuswahl();}
-					else {scriptGame.Delete_Mission();}
+					else {scriptGame.StartCoroutine(scriptGame.Delete_Mission());}
 				}
 				if(name=="truck_reset" && scriptTruck.akt_truck > 0){
 					Init_Dialog(scriptLang._LANG("lang_reset_spedition"), "truck_reset", "");
 				}
 			}
 			if(scriptGame.spiel_modus == "hs_spiel") {
-				if(name=="auftraege"){scriptGame.Reset_HS_Mission();}
+				if(name=="auftraege"){scriptGame.StartCoroutine(scriptGame.Reset_HS_Mission());}
 			}
 			if(name=="hilfe") {Debug.Log("Init_Hilfe()");scriptHilfe.Init_Hilfe();}
 			if(name=="optionen") {Debug.Log("Init_Optionen();");scriptOptions.Init_Options();}

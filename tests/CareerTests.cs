@@ -1,0 +1,29 @@
+using Xunit;
+
+public class CareerTests : Play
+{
+	// from the main menu's career icon to a mission's reward: list, truck, coupling at the start, parking at the target
+	void PlayFirstMission()
+	{
+		Start("main_menu");
+		Do("frames 2", "click 360 710", "frames 30", "click 50 50");
+		Click("Auftrag spielen");
+		Do("mouseup truck_2", "hold left ctrl", "key j", "release left ctrl",
+			"touch truck_2/kupplung trailer_1/kupplung", "frames 5",
+			"hold left ctrl", "key j", "release left ctrl", "frames 30");
+	}
+
+	[Fact]
+	public void ParkingTheTrailerInTheTargetFieldPaysRaisesTheStatusAndBuysTheNextTruck()
+	{
+		PlayFirstMission();
+		ProfilDataScript profile = Script<ProfilDataScript>();
+		Assert.Equal(1, profile.profil_status[1]);
+		Assert.Equal(2, profile.profil_truck[1]);
+		Assert.Equal(45000 - 40000, profile.profil_konto[1]);
+		Assert.Contains("Auftrag erfüllt!", Screen());
+		Assert.NotNull(UnityEngine.GameObject.Find("truck_4"));
+		profile.Read_Profile();
+		Assert.Equal(1, profile.profil_status[1]);
+	}
+}

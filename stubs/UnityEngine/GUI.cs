@@ -186,7 +186,8 @@ namespace UnityEngine
 		}
 		public static Rect Window(int id, Rect r, WindowFunction func, Texture image) { return Window(id, r, func, Tex(image)); }
 		public static void BringWindowToFront(int id) { front.Remove(id); front.Add(id); }
-		public static void FocusWindow(int id) { BringWindowToFront(id); }
+		// the keyboard goes to the window; its place in front stays
+		public static void FocusWindow(int id) { }
 		public static void DragWindow() { }
 	}
 }

@@ -43,7 +43,7 @@ public class MainMenueScript : MonoBehaviour {
 	private string[] mission_start_ort;
 	private string[] mission_ende_ort;
 	private GameObject[] mission_ziel;
-	private string[] mission_titel;
+	public string[] mission_titel;
 	private string[] mission_text;
 	private int[] mission_min;
 	private int[] mission_gewinn;

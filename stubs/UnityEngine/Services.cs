@@ -103,7 +103,12 @@ namespace UnityEngine
 		public static void LoadLevel(string name) { Engine.levelToLoad = name; }
 		public static void Quit() { Engine.quit = true; Debug.Log("Application.Quit"); }
 		public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
-		public static void CaptureScreenshot(string path) { File.WriteAllBytes(path, Texture2D.BlankPng(Screen.width, Screen.height)); }
+		public static void CaptureScreenshot(string path)
+		{
+			string dir = Path.GetDirectoryName(path);
+			if (dir != "") Directory.CreateDirectory(dir);
+			File.WriteAllBytes(path, Texture2D.BlankPng(Screen.width, Screen.height));
+		}
 	}
 
 	public static class Debug

@@ -1,0 +1,44 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class GameTests : Play
+{
+	void Career(string language = "deutsch")
+	{
+		Start("main_menu");
+		PlayerPrefs.SetString("modus", "karriere");
+		PlayerPrefs.SetString("language", language);
+		Application.LoadLevel("main_game");
+		Do("frames 41");
+	}
+
+	static bool Shown(string name) { return GameObject.Find(name).renderer.enabled; }
+
+	[Fact]
+	public void TheSceneIsBuiltFromItsModulesWithSignsPylonsEnvironmentTrafficAndFuelPoints()
+	{
+		Career("englisch");
+		Transform szene = GameObject.Find("szene").transform;
+		Assert.Equal(new[] { "stadt_1", "industrie_1", "verbindung_1", "fabrik_1", "bahnhof_1", "windpark_1", "hafen_1", "see_1", "spedition" },
+			szene.Cast<Transform>().Select(t => t.name).ToArray());
+		Assert.Same(Resources.Load("_englisch/schilder/schild_hafen"), GameObject.Find("schild_6").renderer.material.mainTexture);
+		Assert.Equal(2, GameObject.Find("pylonen").transform.childCount);
+		Assert.False(Shown("truck_pos1") || Shown("portal_1") || Shown("jump_1") || Shown("start_pos"));
+		Assert.Null(GameObject.Find("dummy_1"));
+		Assert.Equal(12, Script<GameScript>().mission_anzahl);
+		Assert.NotNull(GameObject.Find("laterne_1").GetComponent(typeof(look_camera_script)));
+		Assert.NotNull(GameObject.Find("wasser_1").GetComponent(typeof(WaterSimple)));
+		Assert.True(GameObject.Find("pfuetze_1").collider.isTrigger);
+		Assert.NotNull(GameObject.Find("audio_city1"));
+		Assert.NotNull(((Skybox)GameObject.Find("Main Camera").GetComponent(typeof(Skybox))).material.GetTexture("_FrontTex"));
+		float rad = GameObject.Find("prop_1").transform.eulerAngles.z;
+		Vector3 car = GameObject.Find("car_1").transform.position;
+		Color fuel = GameObject.Find("tank_punkt_1").renderer.material.color;
+		Do("frames 30");
+		Assert.NotEqual(rad, GameObject.Find("prop_1").transform.eulerAngles.z);
+		Assert.NotEqual(car, GameObject.Find("car_1").transform.position);
+		Assert.NotEqual(fuel.a, GameObject.Find("tank_punkt_1").renderer.material.color.a);
+	}
+}

@@ -97,13 +97,20 @@ public static class Host
 	{
 		Collider mine = (Collider)target.GetComponent(typeof(Collider)), theirs = (Collider)other.GetComponent(typeof(Collider));
 		bool trigger = mine != null && mine.isTrigger || theirs != null && theirs.isTrigger;
-		GameObject body = target;
-		while (body.GetComponent(typeof(Rigidbody)) == null && body.transform.parent != null) body = body.transform.parent.gameObject;
+		GameObject body = Body(target);
 		foreach (GameObject go in body == target ? new[] { target } : new[] { target, body })
 		{
 			if (trigger) { if (theirs != null) Engine.Send(go, "OnTriggerEnter", theirs); }
-			else Engine.Send(go, "OnCollisionEnter", new Collision { gameObject = other, collider = theirs, relativeVelocity = new Vector3(0, 0, 10) });
+			else Engine.Send(go, "OnCollisionEnter", new Collision { gameObject = Body(other), collider = theirs, relativeVelocity = new Vector3(0, 0, 10) });
 		}
+	}
+
+	// the object that carries the rigidbody of a collider's object, else the object itself
+	static GameObject Body(GameObject go)
+	{
+		for (Transform t = go.transform; t != null; t = t.parent)
+			if (t.GetComponent(typeof(Rigidbody)) != null) return t.gameObject;
+		return go;
 	}
 
 	static GameObject Named(string name)
@@ -142,6 +149,18 @@ public static class Host
 				{
 					GameObject x = Named(arg);
 					if (x != null) Engine.Send(x, "OnMouseUp");
+					Frames(1);
+					break;
+				}
+			case "break":
+				{
+					GameObject x = Named(arg);
+					if (x != null)
+					{
+						Joint joint = (Joint)x.GetComponent(typeof(Joint));
+						Engine.Send(x, "OnJointBreak", joint != null ? joint.breakForce : 0f);
+						if (joint != null) UnityEngine.Object.Destroy(joint);
+					}
 					Frames(1);
 					break;
 				}

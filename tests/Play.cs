@@ -47,3 +47,11 @@ public abstract class Play : IDisposable
 		Do("click " + (r[0] + r[2] / 2) + " " + (r[1] + r[3] / 2));
 	}
 }
+
+// runs a call of the game's GUI inside OnGUI, where the engine runs GUI code
+public class Calls : MonoBehaviour
+{
+	public System.Action call;
+	public void OnGUI() { call(); }
+	public static void OnGui(System.Action call) { ((Calls)GameObject.Find("_MAIN").AddComponent(typeof(Calls))).call = call; }
+}

@@ -179,6 +179,8 @@ namespace UnityEngine
 		public Color color = Color.white;
 		public float intensity = 1, range = 10, spotAngle = 30;
 		public LightShadows shadows;
+		public bool attenuate = true;
+		public float shadowObjectSizeBias;
 	}
 
 	public static class GL

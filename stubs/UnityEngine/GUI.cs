@@ -49,7 +49,8 @@ namespace UnityEngine
 
 	public static class GUIUtility
 	{
-		public static void RotateAroundPivot(float angle, Vector2 pivot) { }
+		// turns what GUI draws next, until GUI.matrix is set again
+		public static void RotateAroundPivot(float angle, Vector2 pivot) { GUI.angle += angle; }
 	}
 
 	public static class GUI
@@ -60,7 +61,9 @@ namespace UnityEngine
 		// null gives the default skin back, as in Unity
 		public static GUISkin skin { get { return currentSkin; } set { currentSkin = value ?? defaultSkin; } }
 		public static Color color = Color.white, contentColor = Color.white, backgroundColor = Color.white;
-		public static Matrix4x4 matrix = Matrix4x4.identity;
+		static Matrix4x4 currentMatrix = Matrix4x4.identity;
+		internal static float angle;
+		public static Matrix4x4 matrix { get { return currentMatrix; } set { currentMatrix = value; angle = 0; } }
 		public static bool enabled = true;
 		public static int depth;
 
@@ -107,14 +110,17 @@ namespace UnityEngine
 		static void Pass(Action onGui, bool click)
 		{
 			drawing.Clear(); windows.Clear();
-			clickPass = click; clickUsed = false; currentWindow = -1; offset = new Vector2(0, 0);
+			clickPass = click; clickUsed = false; currentWindow = -1; offset = new Vector2(0, 0); matrix = Matrix4x4.identity;
 			onGui();
 			Drawn = new List<string>(drawing);
 			clickPass = false;
 		}
 
 		static string R(Rect r) { return "(" + (r.x + offset.x) + "," + (r.y + offset.y) + "," + r.width + "," + r.height + ")"; }
-		static void Record(string kind, Rect r, string text) { drawing.Add((currentWindow >= 0 ? "  " : "") + kind + " " + R(r) + " " + text); }
+		static void Record(string kind, Rect r, string text)
+		{
+			drawing.Add((currentWindow >= 0 ? "  " : "") + kind + " " + R(r) + " " + text + (angle != 0 ? " turned " + angle.ToString("0.#", System.Globalization.CultureInfo.InvariantCulture) : ""));
+		}
 		static string Tex(Texture t) { return t == null ? "[no texture]" : "[" + t.name + "]"; }
 
 		static bool Hit(Rect r)

@@ -8,7 +8,12 @@ public class CareerTests : Play
 		Start("main_menu");
 		Do("frames 2", "click 360 710", "frames 30", "click 50 50");
 		Click("Auftrag spielen");
-		Do("mouseup truck_2", "hold left ctrl", "key j", "release left ctrl",
+		Do("mouseup truck_2");
+		UnityEngine.GameObject arrow = UnityEngine.GameObject.Find("3d_pfeil(Clone)");
+		Assert.True(arrow.renderer.enabled);
+		UnityEngine.Vector3 toStart = UnityEngine.GameObject.Find("mp_5").transform.position - arrow.transform.position;
+		Assert.True(UnityEngine.Vector3.Dot(arrow.transform.forward, new UnityEngine.Vector3(toStart.x, 0, toStart.z).normalized) > 0.99f);
+		Do("hold left ctrl", "key j", "release left ctrl",
 			"touch truck_2/kupplung trailer_1/kupplung", "frames 5",
 			"hold left ctrl", "key j", "release left ctrl", "frames 30");
 	}

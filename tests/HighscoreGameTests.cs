@@ -19,8 +19,7 @@ public class HighscoreGameTests : Play
 		StartMission1();
 		GameScript game = Script<GameScript>();
 		Assert.Equal("hs_spiel", game.spiel_modus);
-		Jump();
-		Do("frames 30");
+		Do("touch mp_3 truck_2/colli1");
 		Assert.True(Script<HiscoreScript>().anEintrag);
 		Click("Profil 1");
 		Do("type \\b\\b\\b\\b\\b\\b\\b\\bAnna");
@@ -50,6 +49,22 @@ public class HighscoreGameTests : Play
 		Do("click 50 50", "frames 5");
 		Assert.Contains("Ende Setze_HS_Mission 1", log.ToString().Substring(log.ToString().IndexOf("Destroy_Trailer")));
 		Assert.NotNull(UnityEngine.GameObject.Find("truck_2"));
+	}
+
+	[Fact]
+	public void TheTestEntryKeysOpenTheEntryWindowInTheMenu()
+	{
+		Start("main_menu");
+		Do("frames 2", "hold left ctrl", "hold left shift", "key e", "release left shift", "release left ctrl");
+		Assert.Contains("textfield (372,374,280,20) Test", Screen());
+		Click("Weltliste");
+		Click("Eintragen");
+		HiscoreScript hs = Script<HiscoreScript>();
+		hs.HS_Read("mission_1");
+		Assert.Equal("Test", hs.hs_name[1]);
+		hs.HS_Zeigen("mission_1", 2);
+		Do("frames 2");
+		Assert.DoesNotContain("Test", hs.hs_name);
 	}
 
 	[Fact]

@@ -66,6 +66,8 @@ public class MenuTests : Play
 		Assert.Contains("label (984,10,40,20) 1.1", Screen());
 		foreach (string icon in new[] { "btn_profile", "btn_karriere", "btn_hs_spiel", "btn_hs_listen", "btn_uebung", "btn_ende" })
 			Assert.Contains("[" + icon + "]", Screen());
+		AudioSource sound = (AudioSource)GameObject.Find("bg audio").GetComponent(typeof(AudioSource));
+		Assert.True(sound.isPlaying && sound.loop && sound.clip.name == "city1");
 		Do("frames 240");
 		Assert.Equal(first, Screen().Split('\n')[0]);
 		Do("frames 20");

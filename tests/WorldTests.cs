@@ -165,6 +165,13 @@ public class WorldTests : Play
 		Assert.Contains("[btn_hilfe]", Screen());
 		Do("key mouse 1");
 		Assert.True(((SpielerScript)GameObject.Find("First Person Controller").GetComponent(typeof(SpielerScript))).cam_locked);
+		Do("mouseup truck_6", "touch truck_6/kupplung trailer_4/kupplung", "frames 3");
+		Transform trailer = GameObject.Find("trailer_4").transform;
+		float turn = trailer.eulerAngles.y;
+		Do("hold a", "frames 10", "release a");
+		Assert.True(trailer.eulerAngles.y > turn);
+		Do("hold s", "frames 20", "release s");
+		Assert.True(trailer.eulerAngles.y < turn || trailer.eulerAngles.y > 300);
 		Do("click 974 718", "frames 2");
 		Assert.Equal("main_menu", Application.loadedLevelName);
 	}

@@ -64,9 +64,6 @@ namespace UnityEngine
 			}
 			return c ^ 0xffffffff;
 		}
-		public void ReadPixels(Rect source, int destX, int destY) { }
-		public void Apply() { }
-		public byte[] EncodeToPNG() { return BlankPng(width, height); }
 	}
 
 	public class RenderTexture : Texture

@@ -10,8 +10,6 @@ namespace UnityEngine
 		public bool castShadows = true, receiveShadows = true;
 		Material _material;
 		public Material material { get { return _material ?? (_material = new Material()); } set { _material = value; } }
-		public Material sharedMaterial { get { return material; } set { material = value; } }
-		public Material[] materials { get { return new[] { material }; } set { if (value.Length > 0) material = value[0]; } }
 		public Bounds bounds { get { return new Bounds(transform.position, transform.LossyScale); } }
 	}
 	public class MeshRenderer : Renderer { }
@@ -20,7 +18,6 @@ namespace UnityEngine
 	{
 		public Vector3 center, size;
 		public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
-		public Vector3 extents { get { return size * 0.5f; } }
 	}
 
 	public class Collider : Component
@@ -28,7 +25,6 @@ namespace UnityEngine
 		public bool enabled = true;
 		public bool isTrigger;
 		public PhysicMaterial material;
-		public Rigidbody attachedRigidbody { get { return GetComponent<Rigidbody>(); } }
 	}
 	public class BoxCollider : Collider
 	{
@@ -40,23 +36,15 @@ namespace UnityEngine
 		public Vector3 center;
 		public float radius = 0.5f;
 	}
-	public class MeshCollider : Collider
-	{
-		public bool convex;
-	}
+	public class MeshCollider : Collider { }
 
 	public struct WheelFrictionCurve
 	{
-		public float extremumSlip, extremumValue, asymptoteSlip, asymptoteValue, stiffness;
+		public float stiffness;
 	}
 	public struct JointSpring
 	{
 		public float spring, damper, targetPosition;
-	}
-	public struct WheelHit
-	{
-		public Vector3 point;
-		public float forwardSlip, sidewaysSlip;
 	}
 	public class WheelCollider : Collider
 	{
@@ -64,52 +52,35 @@ namespace UnityEngine
 		public float radius = 0.5f, suspensionDistance = 0.1f, mass = 1;
 		public float motorTorque, brakeTorque, steerAngle;
 		public float rpm;
-		public bool isGrounded;
 		public JointSpring suspensionSpring;
 		public WheelFrictionCurve forwardFriction, sidewaysFriction;
-		public bool GetGroundHit(out WheelHit hit) { hit = new WheelHit(); return false; }
 	}
 
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
 	public class Rigidbody : Component
 	{
-		public float mass = 1, drag, angularDrag = 0.05f;
-		public bool isKinematic, useGravity = true, freezeRotation;
-		public Vector3 velocity, angularVelocity, centerOfMass;
+		public float mass = 1, angularDrag = 0.05f;
+		public bool isKinematic;
+		public Vector3 velocity, centerOfMass;
 		public int solverIterationCount = 6;
-		public void Sleep() { velocity = Vector3.zero; angularVelocity = Vector3.zero; }
-		public void WakeUp() { }
-		public void AddForce(Vector3 f) { }
-		public void AddRelativeForce(Vector3 f) { }
-		public void AddTorque(Vector3 t) { }
+		public void Sleep() { velocity = Vector3.zero; }
 	}
 
 	public struct SoftJointLimit
 	{
-		public float limit, spring, damper, bouncyness;
-	}
-	public struct JointLimits
-	{
-		public float min, max, minBounce, maxBounce;
+		public float limit;
 	}
 	public class Joint : Component
 	{
 		public Rigidbody connectedBody;
 		public Vector3 anchor, axis = Vector3.right;
-		public float breakForce = float.PositiveInfinity, breakTorque = float.PositiveInfinity;
+		public float breakForce = float.PositiveInfinity;
 	}
-	public class HingeJoint : Joint
-	{
-		public bool useLimits, useSpring;
-		public JointLimits limits;
-		public JointSpring spring;
-	}
+	public class HingeJoint : Joint { }
 	public class CharacterJoint : Joint
 	{
 		public Vector3 swingAxis = Vector3.up;
-		public SoftJointLimit lowTwistLimit, highTwistLimit, swing1Limit, swing2Limit;
+		public SoftJointLimit lowTwistLimit, highTwistLimit, swing1Limit;
 	}
-	public class FixedJoint : Joint { }
 
 	public class Collision
 	{
@@ -118,15 +89,12 @@ namespace UnityEngine
 		public Transform transform { get { return gameObject.transform; } }
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 		public Vector3 relativeVelocity;
-		public Vector3 impactForceSum;
 	}
 
 	[Flags]
 	public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4, CollidedSides = 1, CollidedAbove = 2, CollidedBelow = 4 }
 	public class CharacterController : Collider
 	{
-		public float height = 2, radius = 0.5f, slopeLimit = 45, stepOffset = 0.3f;
-		public bool isGrounded;
 		public Vector3 velocity;
 		// moves the transform; the ground is the plane y = 0
 		public CollisionFlags Move(Vector3 motion)
@@ -136,21 +104,16 @@ namespace UnityEngine
 			if (p.y < 0) { p.y = 0; flags = CollisionFlags.CollidedBelow; }
 			velocity = Time.deltaTime > 0 ? (p - transform.position) / Time.deltaTime : Vector3.zero;
 			transform.position = p;
-			isGrounded = flags != CollisionFlags.None;
 			return flags;
 		}
 	}
 
-	public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
 	public class Camera : Behaviour
 	{
-		public float depth, fieldOfView = 60, nearClipPlane = 0.3f, farClipPlane = 1000;
-		public Rect rect = new Rect(0, 0, 1, 1);
+		public float depth, fieldOfView = 60, farClipPlane = 1000;
 		public RenderTexture targetTexture;
 		public Color backgroundColor;
-		public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
 		public Matrix4x4 projectionMatrix = Matrix4x4.identity;
-		public int cullingMask = -1;
 		public void ResetWorldToCameraMatrix() { }
 		public void ResetProjectionMatrix() { projectionMatrix = Matrix4x4.identity; }
 		// the camera of the object named "Main Camera", or the first enabled camera
@@ -196,13 +159,11 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1, pitch = 1, minDistance = 1, maxDistance = 500, rolloffFactor = 1;
-		public bool loop, playOnAwake = true, mute;
+		public float volume = 1, pitch = 1, rolloffFactor = 1;
+		public bool loop;
 		float startedAt = -1;
 		public bool isPlaying { get { return startedAt >= 0 && clip != null && (loop || Time.time - startedAt < clip.length); } }
 		public void Play() { startedAt = Time.time; }
 		public void Stop() { startedAt = -1; }
-		public void Pause() { startedAt = -1; }
-		public void PlayOneShot(AudioClip c) { }
 	}
 }

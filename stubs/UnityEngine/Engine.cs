@@ -38,7 +38,6 @@ namespace UnityEngine
 		/// <summary>Builds the named level; set by the host.</summary>
 		public static Action<string> LevelBuilder;
 		public static bool QuitRequested { get { return quit; } }
-		public static int FrameCount;
 
 		internal static Type FindType(string name)
 		{
@@ -193,7 +192,6 @@ namespace UnityEngine
 			RunRoutines("end");
 			Input.EndFrame();
 			EndFrame();
-			FrameCount++;
 		}
 
 		static void EndFrame()
@@ -230,7 +228,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in objects.ToArray()) go.DestroyNow();
 			objects.Clear(); routines.Clear(); delayed.Clear(); destroyQueue.Clear(); physics.Clear();
-			levelToLoad = null; quit = false; Time.time = 0; FrameCount = 0;
+			levelToLoad = null; quit = false; Time.time = 0;
 			Input.Reset(); GUI.Reset(); PlayerPrefs.DeleteAll(); Errors.Clear();
 			Screen.width = 1024; Screen.height = 768;
 		}

@@ -8,8 +8,6 @@ using System.Linq;
 namespace UnityEngine
 {
 	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
-	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
 
 	public class RectOffset
 	{
@@ -23,28 +21,13 @@ namespace UnityEngine
 	public class GUIStyle
 	{
 		public Font font;
-		public int fontSize;
-		public FontStyle fontStyle;
 		public TextAnchor alignment;
-		public bool wordWrap;
-		public GUIStyleState normal = new GUIStyleState(), hover = new GUIStyleState(), active = new GUIStyleState();
+		public GUIStyleState normal = new GUIStyleState();
 		public RectOffset margin = new RectOffset(), padding = new RectOffset();
-		public GUIStyle() { }
-		public GUIStyle(GUIStyle other) { font = other.font; fontSize = other.fontSize; alignment = other.alignment; wordWrap = other.wordWrap; }
 	}
 	public class GUISkin : Object
 	{
-		public Font font;
-		public GUIStyle label = new GUIStyle(), button = new GUIStyle(), box = new GUIStyle(), window = new GUIStyle(),
-			textField = new GUIStyle(), toggle = new GUIStyle(), horizontalSlider = new GUIStyle();
-	}
-	public class GUIContent
-	{
-		public string text = "";
-		public Texture image;
-		public GUIContent(string text) { this.text = text; }
-		public GUIContent(Texture image) { this.image = image; }
-		public GUIContent(string text, Texture image) { this.text = text; this.image = image; }
+		public GUIStyle label = new GUIStyle(), button = new GUIStyle(), window = new GUIStyle();
 	}
 
 	public static class GUIUtility
@@ -60,12 +43,10 @@ namespace UnityEngine
 		static GUISkin defaultSkin = new GUISkin(), currentSkin = defaultSkin;
 		// null gives the default skin back, as in Unity
 		public static GUISkin skin { get { return currentSkin; } set { currentSkin = value ?? defaultSkin; } }
-		public static Color color = Color.white, contentColor = Color.white, backgroundColor = Color.white;
+		public static Color contentColor = Color.white;
 		static Matrix4x4 currentMatrix = Matrix4x4.identity;
 		internal static float angle;
 		public static Matrix4x4 matrix { get { return currentMatrix; } set { currentMatrix = value; angle = 0; } }
-		public static bool enabled = true;
-		public static int depth;
 
 		/// <summary>What the last frame's OnGUI drew, one line an element (windows, labels, buttons with rects and texts).</summary>
 		public static List<string> Drawn = new List<string>();
@@ -125,7 +106,7 @@ namespace UnityEngine
 
 		static bool Hit(Rect r)
 		{
-			if (!clickPass || clickUsed || !enabled || clickWindow != currentWindow) return false;
+			if (!clickPass || clickUsed || clickWindow != currentWindow) return false;
 			Vector2 p = clickAt.Value;
 			if (!r.Contains(new Vector2(p.x - offset.x, p.y - offset.y))) return false;
 			clickUsed = true;
@@ -133,18 +114,11 @@ namespace UnityEngine
 		}
 
 		public static void Label(Rect r, string text) { Record("label", r, text); }
-		public static void Label(Rect r, string text, GUIStyle style) { Label(r, text); }
 		public static void Label(Rect r, Texture image) { Record("label", r, Tex(image)); }
-		public static void Label(Rect r, GUIContent c) { Record("label", r, c.text + (c.image != null ? Tex(c.image) : "")); }
 		public static void Box(Rect r, string text) { Record("box", r, text); }
 		public static void DrawTexture(Rect r, Texture image) { Record("texture", r, Tex(image)); }
-		public static void DrawTexture(Rect r, Texture image, ScaleMode mode) { DrawTexture(r, image); }
-		public static void DrawTexture(Rect r, Texture image, ScaleMode mode, bool alphaBlend) { DrawTexture(r, image); }
 
 		public static bool Button(Rect r, string text) { Record("button", r, text); return Hit(r); }
-		public static bool Button(Rect r, string text, GUIStyle style) { return Button(r, text); }
-		public static bool Button(Rect r, Texture image) { return Button(r, Tex(image)); }
-		public static bool Button(Rect r, GUIContent c) { return Button(r, c.text + (c.image != null ? Tex(c.image) : "")); }
 		public static bool RepeatButton(Rect r, string text) { return Button(r, text); }
 
 		public static bool Toggle(Rect r, bool value, string text)
@@ -152,7 +126,6 @@ namespace UnityEngine
 			Record("toggle", r, (value ? "[x] " : "[ ] ") + text);
 			return Hit(r) ? !value : value;
 		}
-		public static bool Toggle(Rect r, bool value, Texture image) { return Toggle(r, value, Tex(image)); }
 
 		public static float HorizontalSlider(Rect r, float value, float left, float right)
 		{
@@ -194,6 +167,5 @@ namespace UnityEngine
 		public static void BringWindowToFront(int id) { front.Remove(id); front.Add(id); }
 		// the keyboard goes to the window; its place in front stays
 		public static void FocusWindow(int id) { }
-		public static void DragWindow() { }
 	}
 }

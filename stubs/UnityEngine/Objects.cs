@@ -45,7 +45,6 @@ namespace UnityEngine
 			GameObject go = original as GameObject ?? ((Component)original).gameObject;
 			return Instantiate(original, go.transform.position, go.transform.rotation);
 		}
-		public static void DontDestroyOnLoad(Object o) { }
 	}
 
 	public sealed class GameObject : Object
@@ -54,7 +53,6 @@ namespace UnityEngine
 		internal bool activeField = true;
 		internal bool inScene;
 		public string tag = "Untagged";
-		public int layer;
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
@@ -75,11 +73,6 @@ namespace UnityEngine
 		internal bool activeInHierarchy
 		{
 			get { for (Transform t = transform; t != null; t = t.parent) if (!t.gameObject.activeField) return false; return true; }
-		}
-		public void SetActiveRecursively(bool state)
-		{
-			active = state;
-			foreach (Transform c in transform) c.gameObject.SetActiveRecursively(state);
 		}
 
 		Component Add(Type type)
@@ -110,13 +103,6 @@ namespace UnityEngine
 		}
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
 		public Component[] GetComponents(Type type) { return components.Where(c => !c.destroyed && type.IsInstanceOfType(c)).ToArray(); }
-		public Component GetComponentInChildren(Type type)
-		{
-			Component c = GetComponent(type);
-			if (c != null) return c;
-			foreach (Transform t in transform) { c = t.gameObject.GetComponentInChildren(type); if (c != null) return c; }
-			return null;
-		}
 		public Component[] GetComponentsInChildren(Type type)
 		{
 			List<Component> all = new List<Component>(GetComponents(type));
@@ -130,7 +116,6 @@ namespace UnityEngine
 		public Collider collider { get { return GetComponent<Collider>(); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-		public HingeJoint hingeJoint { get { return GetComponent<HingeJoint>(); } }
 
 		// Finds an active object by name, or by a path suffix such as "route_1/p3".
 		public static GameObject Find(string name)
@@ -150,7 +135,7 @@ namespace UnityEngine
 		internal GameObject Clone(Transform parent)
 		{
 			GameObject copy = new GameObject(name, true);
-			copy.activeField = activeField; copy.tag = tag; copy.layer = layer;
+			copy.activeField = activeField; copy.tag = tag;
 			copy.transform.CopyFrom(transform);
 			copy.transform.SetParentRaw(parent);
 			foreach (Component c in components.Skip(1))
@@ -191,7 +176,6 @@ namespace UnityEngine
 		public Component GetComponent(string type) { return go.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return go.GetComponent<T>(); }
 		public Component[] GetComponents(Type type) { return go.GetComponents(type); }
-		public Component GetComponentInChildren(Type type) { return go.GetComponentInChildren(type); }
 		public Component[] GetComponentsInChildren(Type type) { return go.GetComponentsInChildren(type); }
 		public Camera camera { get { return go.camera; } }
 		public Light light { get { return go.light; } }
@@ -199,7 +183,6 @@ namespace UnityEngine
 		public Collider collider { get { return go.collider; } }
 		public Rigidbody rigidbody { get { return go.rigidbody; } }
 		public AudioSource audio { get { return go.audio; } }
-		public HingeJoint hingeJoint { get { return go.hingeJoint; } }
 		internal override void DestroyNow()
 		{
 			if (this is Transform) { go.DestroyNow(); return; }
@@ -215,13 +198,9 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		public bool useGUILayout = true;
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.Start(this, routine); }
 		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
 		public Coroutine StartCoroutine(string method) { return Engine.Start(this, (IEnumerator)Engine.Call(this, method)); }
-		public void StopAllCoroutines() { foreach (Coroutine c in routines) c.done = true; routines.Clear(); }
-		public void Invoke(string method, float time) { Engine.Delayed(time, () => Engine.Call(this, method)); }
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public enum Space { World, Self }
@@ -252,9 +231,7 @@ namespace UnityEngine
 				position = pos; rotation = rot;
 			}
 		}
-		public Transform root { get { Transform t = this; while (t._parent != null) t = t._parent; return t; } }
 		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int i) { return children[i]; }
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 		public Transform Find(string n)
 		{
@@ -311,7 +288,6 @@ namespace UnityEngine
 		public void Rotate(float x, float y, float z, Space space) { Rotate(new Vector3(x, y, z), space); }
 		public void LookAt(Transform target) { LookAt(target.position); }
 		public void LookAt(Vector3 target) { rotation = Quaternion.LookRotation(target - position); }
-		public void DetachChildren() { foreach (Transform c in children.ToArray()) c.parent = null; }
 	}
 }
 

@@ -251,7 +251,6 @@ namespace Boo.Lang.Runtime
 		public static bool UnboxBoolean(object o) { return ToBool(o); }
 		public static int UnboxInt32(object o) { return o is string ? int.Parse((string)o, CultureInfo.InvariantCulture) : Convert.ToInt32(o, CultureInfo.InvariantCulture); }
 		public static float UnboxSingle(object o) { return Convert.ToSingle(o, CultureInfo.InvariantCulture); }
-		public static double UnboxDouble(object o) { return Convert.ToDouble(o, CultureInfo.InvariantCulture); }
 
 		public static IEnumerator GetEnumerator(object o) { return o == null ? new object[0].GetEnumerator() : ((IEnumerable)o).GetEnumerator(); }
 	}

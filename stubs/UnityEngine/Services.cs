@@ -12,8 +12,6 @@ namespace UnityEngine
 	{
 		public static float time;
 		public static float deltaTime = 0.02f;
-		public static float fixedDeltaTime { get { return deltaTime; } }
-		public static int frameCount { get { return Engine.FrameCount; } }
 	}
 
 	public static class Input
@@ -59,16 +57,14 @@ namespace UnityEngine
 
 	public struct Resolution
 	{
-		public int width, height, refreshRate;
+		public int width, height;
 	}
 
 	public static class Screen
 	{
 		public static int width = 1024, height = 768;
-		public static bool fullScreen;
 		public static bool lockCursor;
-		public static bool showCursor = true;
-		public static Resolution currentResolution { get { return new Resolution { width = 1024, height = 768, refreshRate = 60 }; } }
+		public static Resolution currentResolution { get { return new Resolution { width = 1024, height = 768 }; } }
 		public static Resolution[] resolutions
 		{
 			get
@@ -77,7 +73,7 @@ namespace UnityEngine
 					new Resolution { width = 1024, height = 768 }, new Resolution { width = 1280, height = 1024 } };
 			}
 		}
-		public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
+		public static void SetResolution(int w, int h, bool full) { width = w; height = h; }
 	}
 
 	public static class PlayerPrefs
@@ -92,14 +88,12 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { prefs[key] = value; }
 		public static void SetFloat(string key, float value) { prefs[key] = value; }
 		public static void SetString(string key, string value) { prefs[key] = value; }
-		public static bool HasKey(string key) { return prefs.ContainsKey(key); }
 		public static void DeleteAll() { prefs.Clear(); }
 	}
 
 	public static class Application
 	{
 		public static string loadedLevelName = "";
-		public static string dataPath { get { return Directory.GetCurrentDirectory(); } }
 		public static void LoadLevel(string name) { Engine.levelToLoad = name; }
 		public static void Quit() { Engine.quit = true; Debug.Log("Application.Quit"); }
 		public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
@@ -115,8 +109,6 @@ namespace UnityEngine
 	{
 		public static Action<string> Output = Console.WriteLine;
 		public static void Log(object message) { Output(message == null ? "Null" : message.ToString()); }
-		public static void LogWarning(object message) { Log(message); }
-		public static void LogError(object message) { Log(message); }
 	}
 
 	public enum QualityLevel { Fastest, Fast, Simple, Good, Beautiful, Fantastic }
@@ -130,8 +122,6 @@ namespace UnityEngine
 		public static Color ambientLight;
 		public static bool fog;
 		public static float fogDensity;
-		public static Color fogColor;
-		public static Material skybox;
 	}
 
 	public struct RaycastHit
@@ -151,8 +141,8 @@ namespace UnityEngine
 	public static class Resources
 	{
 		static string root;
-		/// <summary>The folder that Resources.Load reads: the nearest src/Assets/Resources above the working folder or the program.</summary>
-		public static string Root
+		// the folder that Load reads: the nearest src/Assets/Resources above the working folder or the program
+		static string Root
 		{
 			get
 			{
@@ -165,7 +155,6 @@ namespace UnityEngine
 					}
 				return root = Path.Combine(Directory.GetCurrentDirectory(), "src", "Assets", "Resources");
 			}
-			set { root = value; }
 		}
 		static Dictionary<string, Object> cache = new Dictionary<string, Object>();
 

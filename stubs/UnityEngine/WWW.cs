@@ -6,18 +6,10 @@ namespace UnityEngine
 {
 	public class WWW
 	{
-		public string url;
-		public string text = "";
-		public string error;
+		public string text;
 		public bool isDone = true;
-		public WWW(string url)
-		{
-			this.url = url;
-			try { text = HighscoreServer.Answer(url); }
-			catch (Exception e) { error = e.Message; }
-		}
+		public WWW(string url) { text = HighscoreServer.Answer(url); }
 		public string data { get { return text; } }
 		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(text); } }
-		public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
 	}
 }

@@ -2,7 +2,6 @@
 // frame loop, and plays the commands it reads, one a line (see README).
 using System;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 
@@ -42,7 +41,6 @@ public static class Host
 	/// <summary>Builds the named level with the objects and scripts its scene holds.</summary>
 	public static void Build(string level)
 	{
-		GameObject main;
 		switch (level)
 		{
 			case "setup":
@@ -53,16 +51,14 @@ public static class Host
 				new GameObject("Camera").AddComponent(typeof(Camera));
 				break;
 			case "main_game":
-				main = Main(typeof(LanguageScript), typeof(ProfilDataScript), typeof(HiscoreScript), typeof(GameScript), typeof(Truck_Script),
+				Player(Main(typeof(LanguageScript), typeof(ProfilDataScript), typeof(HiscoreScript), typeof(GameScript), typeof(Truck_Script),
 					typeof(GameGUIScript), typeof(Environment_Script), typeof(CarSystemScript), typeof(HilfeScript), typeof(OptionScript),
-					typeof(RadioScript), typeof(ScreenshotScript), typeof(KompassScript));
-				Player(main);
+					typeof(RadioScript), typeof(ScreenshotScript), typeof(KompassScript)));
 				break;
 			case "uebungsplatz":
-				main = Main(typeof(LanguageScript), typeof(ProfilDataScript), typeof(HiscoreScript), typeof(Truck_Script), typeof(Environment_Script),
+				Player(Main(typeof(LanguageScript), typeof(ProfilDataScript), typeof(HiscoreScript), typeof(Truck_Script), typeof(Environment_Script),
 					typeof(HilfeScript), typeof(OptionScript), typeof(RadioScript), typeof(ScreenshotScript), typeof(KompassScript),
-					typeof(UebungsplatzScript));
-				Player(main);
+					typeof(UebungsplatzScript)));
 				break;
 			case "splash_ende":
 				Main(typeof(SplashEndeScript));

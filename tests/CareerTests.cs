@@ -31,4 +31,28 @@ public class CareerTests : Play
 		profile.Read_Profile();
 		Assert.Equal(1, profile.profil_status[1]);
 	}
+
+	[Fact]
+	public void TheLastMissionWithEnoughMoneyShowsTheFinalMessageOnce()
+	{
+		Start("main_menu");
+		ProfilDataScript profile = Script<ProfilDataScript>();
+		profile.profil_status[1] = 11;
+		profile.profil_truck[1] = 5;
+		profile.profil_konto[1] = 360000;
+		profile.Write_Profile();
+		Do("click 360 710", "frames 30", "click 50 50");
+		Assert.Contains("Spedition ausbauen: 400000", Screen());
+		Click(">");
+		Assert.Contains("label (202,244,20,30) 11.", Screen());
+		Click("Auftrag spielen");
+		Do("mouseup truck_3", "hold left ctrl", "key j", "release left ctrl",
+			"touch truck_3/kupplung trailer_3/kupplung", "frames 5",
+			"hold left ctrl", "key j", "release left ctrl", "frames 30");
+		profile = Script<ProfilDataScript>();
+		Assert.Contains("Du hast alle Aufträge erfüllt", Screen());
+		Assert.Equal(12, profile.profil_status[1]);
+		Assert.Equal(1, profile.profil_finale[1]);
+		Assert.Equal(410000, profile.profil_konto[1]);
+	}
 }

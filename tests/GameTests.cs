@@ -40,5 +40,9 @@ public class GameTests : Play
 		Assert.NotEqual(rad, GameObject.Find("prop_1").transform.eulerAngles.z);
 		Assert.NotEqual(car, GameObject.Find("car_1").transform.position);
 		Assert.NotEqual(fuel.a, GameObject.Find("tank_punkt_1").renderer.material.color.a);
+		Material sky = ((Skybox)GameObject.Find("Main Camera").GetComponent(typeof(Skybox))).material;
+		Do("frames 9100");
+		Assert.NotNull(sky.GetTexture("_FrontTex2"));
+		Assert.True(sky.GetFloat("_Blend") > 0);
 	}
 }

@@ -549,7 +549,7 @@ public class GameScript : UnityEngine.MonoBehaviour
                 {
                     if (RuntimeServices.EqualityOperator(profil_finale, 0))
                     {
-                        txt = "lang_reach_final";
+                        txt = (string)RuntimeServices.Coerce(RuntimeServices.Invoke(scriptLang, "_LANG", new object[] { "lang_reach_final" }), typeof(string));
                         RuntimeServices.SetProperty(gui_script, "info_text", txt);
                         RuntimeServices.SetSlice(scriptProfile, "profil_finale", new object[] { RuntimeServices.GetProperty(scriptProfile, "akt_profil"), 1 });
                         UnityScript.Lang.UnityRuntimeServices.Invoke(scriptProfile, "Write_Profile", new object[] {}, typeof(UnityEngine.MonoBehaviour));

@@ -46,6 +46,9 @@ public class HighscoreGameTests : Play
 		StartMission1();
 		Do("frames 200");
 		Assert.Contains("label (624,0,300,80) 999", Screen());
+		Do("touch truck_2/colli1 laterne_1");
+		Assert.Contains("- 1000", Screen());
+		Assert.Contains("label (624,0,300,80) 989", Screen());
 		Do("click 50 50", "frames 5");
 		Assert.Contains("Ende Setze_HS_Mission 1", log.ToString().Substring(log.ToString().IndexOf("Destroy_Trailer")));
 		Assert.NotNull(UnityEngine.GameObject.Find("truck_2"));
@@ -72,6 +75,9 @@ public class HighscoreGameTests : Play
 	{
 		Start("main_menu");
 		Do("frames 2", "click 460 710");
+		Do("click 497 569");
+		Assert.Contains("11. Stadt nach Landstraße (gesperrt)", Screen());
+		Do("click 497 569");
 		Click("2. Industriegebiet nach Stadt (gesperrt)");
 		Click("Start");
 		Do("frames 3");

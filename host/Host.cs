@@ -7,7 +7,7 @@ using UnityEngine;
 
 public static class Host
 {
-	static GameObject Main(params Type[] scripts)
+	static GameObject MainObject(params Type[] scripts)
 	{
 		GameObject main = new GameObject("_MAIN");
 		foreach (Type t in scripts) main.AddComponent(t);
@@ -44,24 +44,24 @@ public static class Host
 		switch (level)
 		{
 			case "setup":
-				Main(typeof(LanguageScript), typeof(SetupScript));
+				MainObject(typeof(LanguageScript), typeof(SetupScript));
 				break;
 			case "main_menu":
-				Main(typeof(LanguageScript), typeof(ProfilDataScript), typeof(HiscoreScript), typeof(MainMenueScript));
+				MainObject(typeof(LanguageScript), typeof(ProfilDataScript), typeof(HiscoreScript), typeof(MainMenueScript));
 				new GameObject("Camera").AddComponent(typeof(Camera));
 				break;
 			case "main_game":
-				Player(Main(typeof(LanguageScript), typeof(ProfilDataScript), typeof(HiscoreScript), typeof(GameScript), typeof(Truck_Script),
+				Player(MainObject(typeof(LanguageScript), typeof(ProfilDataScript), typeof(HiscoreScript), typeof(GameScript), typeof(Truck_Script),
 					typeof(GameGUIScript), typeof(Environment_Script), typeof(CarSystemScript), typeof(HilfeScript), typeof(OptionScript),
 					typeof(RadioScript), typeof(ScreenshotScript), typeof(KompassScript)));
 				break;
 			case "uebungsplatz":
-				Player(Main(typeof(LanguageScript), typeof(ProfilDataScript), typeof(HiscoreScript), typeof(Truck_Script), typeof(Environment_Script),
+				Player(MainObject(typeof(LanguageScript), typeof(ProfilDataScript), typeof(HiscoreScript), typeof(Truck_Script), typeof(Environment_Script),
 					typeof(HilfeScript), typeof(OptionScript), typeof(RadioScript), typeof(ScreenshotScript), typeof(KompassScript),
 					typeof(UebungsplatzScript)));
 				break;
 			case "splash_ende":
-				Main(typeof(SplashEndeScript));
+				MainObject(typeof(SplashEndeScript));
 				break;
 			default:
 				throw new ArgumentException("no level " + level);

@@ -7,10 +7,8 @@ public class ContactTests : Play
 	[Fact]
 	public void CrashesLampsPillarsCarsBrokenCouplingAndAMissionPointWithoutTrailer()
 	{
-		Start("main_menu");
-		PlayerPrefs.SetString("modus", "karriere");
-		Application.LoadLevel("main_game");
-		Do("frames 41", "click 50 50");
+		Career();
+		Do("click 50 50");
 		Click("Auftrag spielen");
 		Do("mouseup truck_2", "hold left ctrl", "key j", "release left ctrl",
 			"touch truck_2/kupplung trailer_1/kupplung", "frames 5");

@@ -5,15 +5,6 @@ using Xunit;
 
 public class GameTests : Play
 {
-	void Career(string language = "deutsch")
-	{
-		Start("main_menu");
-		PlayerPrefs.SetString("modus", "karriere");
-		PlayerPrefs.SetString("language", language);
-		Application.LoadLevel("main_game");
-		Do("frames 41");
-	}
-
 	static bool Shown(string name) { return GameObject.Find(name).renderer.enabled; }
 
 	[Fact]

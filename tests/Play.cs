@@ -28,6 +28,16 @@ public abstract class Play : IDisposable
 
 	protected void Start(string level) { Host.Start(level); }
 
+	// the career level, loaded from the menu with the prefs the menu writes
+	protected void Career(string language = "deutsch")
+	{
+		Start("main_menu");
+		PlayerPrefs.SetString("modus", "karriere");
+		PlayerPrefs.SetString("language", language);
+		Application.LoadLevel("main_game");
+		Do("frames 41");
+	}
+
 	protected void Do(params string[] commands)
 	{
 		foreach (string c in commands) Host.Command(c);

@@ -8,10 +8,7 @@ public class PublicCallTests : Play
 	[Fact]
 	public void EnvironmentDaylightTreesHorizonModulesMirrorsAndTraffic()
 	{
-		Start("main_menu");
-		PlayerPrefs.SetString("modus", "karriere");
-		Application.LoadLevel("main_game");
-		Do("frames 41");
+		Career();
 		Environment_Script env = Script<Environment_Script>();
 
 		env.Create_Sonne("nacht");

@@ -4,16 +4,9 @@ using Xunit;
 
 public class TruckTests : Play
 {
-	Truck_Script truck;
+	static Truck_Script truck { get { return Script<Truck_Script>(); } }
 
-	void Career()
-	{
-		Start("main_menu");
-		PlayerPrefs.SetString("modus", "karriere");
-		Application.LoadLevel("main_game");
-		Do("frames 41");
-		truck = Script<Truck_Script>();
-	}
+
 
 	AudioSource Playing(string clip)
 	{

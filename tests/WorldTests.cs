@@ -5,14 +5,6 @@ using Xunit;
 
 public class WorldTests : Play
 {
-	void Career()
-	{
-		Start("main_menu");
-		PlayerPrefs.SetString("modus", "karriere");
-		Application.LoadLevel("main_game");
-		Do("frames 41");
-	}
-
 	[Fact]
 	public void WalkingTurnsAndMovesThePlayerUntilTheRightMouseButtonLocksTheCamera()
 	{

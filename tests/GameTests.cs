@@ -25,11 +25,14 @@ public class GameTests : Play
 		Assert.NotNull(GameObject.Find("audio_city1"));
 		Assert.NotNull(((Skybox)GameObject.Find("Main Camera").GetComponent(typeof(Skybox))).material.GetTexture("_FrontTex"));
 		float rad = GameObject.Find("prop_1").transform.eulerAngles.z;
+		Vector3[] route = Enumerable.Range(1, 4).Select(i => GameObject.Find("stadt_1/route_1/p" + i).transform.position).ToArray();
+		Assert.Equal(new Vector3(400, 0, -200), route[0]);
 		Vector3 car = GameObject.Find("car_1").transform.position;
 		Color fuel = GameObject.Find("tank_punkt_1").renderer.material.color;
 		Do("frames 30");
 		Assert.NotEqual(rad, GameObject.Find("prop_1").transform.eulerAngles.z);
-		Assert.NotEqual(car, GameObject.Find("car_1").transform.position);
+		Vector3 moved = GameObject.Find("car_1").transform.position;
+		Assert.Equal(6 * 30 * Time.deltaTime, route.Max(p => Vector3.Distance(car, p) - Vector3.Distance(moved, p)), 2);
 		Assert.NotEqual(fuel.a, GameObject.Find("tank_punkt_1").renderer.material.color.a);
 		Material sky = ((Skybox)GameObject.Find("Main Camera").GetComponent(typeof(Skybox))).material;
 		Do("frames 9100");

@@ -262,11 +262,11 @@ namespace UnityEngine
 		public Vector3 up { get { return rotation * Vector3.up; } }
 		public Vector3 right { get { return rotation * Vector3.right; } }
 
-		public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(localScale, p); }
+		public Vector3 TransformPoint(Vector3 p) { p = localPosition + localRotation * Vector3.Scale(localScale, p); return _parent == null ? p : _parent.TransformPoint(p); }
 		public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
 		public Vector3 InverseTransformPoint(Vector3 p)
 		{
-			Vector3 l = Quaternion.Inverse(rotation) * (p - position);
+			Vector3 l = Quaternion.Inverse(localRotation) * ((_parent == null ? p : _parent.InverseTransformPoint(p)) - localPosition);
 			return new Vector3(l.x / localScale.x, l.y / localScale.y, l.z / localScale.z);
 		}
 		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }

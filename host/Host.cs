@@ -87,16 +87,16 @@ public static class Host
 		Input.Release(key); Frames(1);
 	}
 
-	// Contact as the physics engine reports it: OnTriggerEnter where a trigger takes part, else OnCollisionEnter,
-	// to the object's scripts and to those of the object that carries its rigidbody.
+	// Contact as the physics engine reports it, between two colliders: OnTriggerEnter where a trigger takes part,
+	// else OnCollisionEnter, to the object's scripts and to those of the object that carries its rigidbody.
 	static void Contact(GameObject target, GameObject other)
 	{
-		Collider mine = (Collider)target.GetComponent(typeof(Collider)), theirs = (Collider)other.GetComponent(typeof(Collider));
-		bool trigger = mine != null && mine.isTrigger || theirs != null && theirs.isTrigger;
+		Collider mine = target.collider, theirs = other.collider;
+		bool trigger = mine.isTrigger || theirs.isTrigger;
 		GameObject body = Body(target);
 		foreach (GameObject go in body == target ? new[] { target } : new[] { target, body })
 		{
-			if (trigger) { if (theirs != null) Engine.Send(go, "OnTriggerEnter", theirs); }
+			if (trigger) Engine.Send(go, "OnTriggerEnter", theirs);
 			else Engine.Send(go, "OnCollisionEnter", new Collision { gameObject = Body(other), collider = theirs, relativeVelocity = new Vector3(0, 0, 10) });
 		}
 	}
@@ -136,8 +136,16 @@ public static class Host
 			case "type": GUI.Type(arg.Replace("\\b", "\b")); Frames(1); break;
 			case "touch":
 				{
-					GameObject x = Named(a[0]), y = Named(a[1]);
-					if (x != null && y != null) { Contact(x, y); Contact(y, x); }
+					// names may hold spaces: the split is where both parts name an object
+					GameObject x = null, y = null;
+					for (int i = 1; i < a.Length && (x == null || y == null); i++)
+					{
+						x = GameObject.Find(string.Join(" ", a.Take(i)));
+						y = GameObject.Find(string.Join(" ", a.Skip(i)));
+					}
+					if (x == null || y == null) Console.WriteLine("no two objects in " + arg);
+					else if (x.collider == null || y.collider == null) Console.WriteLine("no contact: " + (x.collider == null ? x : y).name + " has no collider");
+					else { Contact(x, y); Contact(y, x); }
 					Frames(1);
 					break;
 				}
@@ -151,12 +159,13 @@ public static class Host
 			case "break":
 				{
 					GameObject x = Named(arg);
-					if (x != null)
+					Joint joint = x == null ? null : (Joint)x.GetComponent(typeof(Joint));
+					if (joint != null)
 					{
-						Joint joint = (Joint)x.GetComponent(typeof(Joint));
-						Engine.Send(x, "OnJointBreak", joint != null ? joint.breakForce : 0f);
-						if (joint != null) UnityEngine.Object.Destroy(joint);
+						Engine.Send(x, "OnJointBreak", joint.breakForce);
+						UnityEngine.Object.Destroy(joint);
 					}
+					else if (x != null) Console.WriteLine("no joint on " + arg);
 					Frames(1);
 					break;
 				}

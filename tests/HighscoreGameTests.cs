@@ -19,7 +19,7 @@ public class HighscoreGameTests : Play
 		StartMission1();
 		GameScript game = Script<GameScript>();
 		Assert.Equal("hs_spiel", game.spiel_modus);
-		Do("touch mp_3 truck_2/colli1");
+		Jump();
 		Assert.True(Script<HiscoreScript>().anEintrag);
 		Click("Profil 1");
 		Do("type \\b\\b\\b\\b\\b\\b\\b\\bAnna");

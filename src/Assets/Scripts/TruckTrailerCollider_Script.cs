@@ -39,7 +39,7 @@ public class TruckTrailerColliderScript : MonoBehaviour {
 		if(pname == "passanten")colli="passanten";
 		if(pname == "ampeln")colli="ampeln";
 		if(pname == "pflanzen")colli="pflanzen";
-		if(pname == "pylone")colli="pylone";
+		if(pname == "pylonen")colli="pylone";
 		if(pname.Length >= 8) if(pname.Substring(0,8) == "r_schild")colli="r_schild";
 		if(pname.Length >= 5) if(pname.Substring(0,5) == "truck")colli="truck";
 		if(pname.Length >= 7) if(pname.Substring(0,7) == "trailer")colli="trailer";

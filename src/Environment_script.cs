@@ -190,7 +190,7 @@ public class Environment_Script : MonoBehaviour
 			coll.volume = 0f;
 			coll.loop = true;
 			coll.rolloffFactor = 0;
-			coll.Stop();
+			coll.Play();
 		}
 		
 		// ### SPEICHERN ###

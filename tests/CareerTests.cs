@@ -3,12 +3,13 @@ using Xunit;
 public class CareerTests : Play
 {
 	// from the main menu's career icon to a mission's reward: list, truck, coupling at the start, parking at the target
-	void PlayFirstMission()
+	void PlayFirstMission(float targetTurn = 0)
 	{
 		Start("main_menu");
 		Do("frames 2", "click 360 710", "frames 30", "click 50 50");
 		Click("Auftrag spielen");
 		Do("mouseup truck_2");
+		UnityEngine.GameObject.Find("mp_3").transform.Rotate(0, targetTurn, 0);
 		UnityEngine.GameObject arrow = UnityEngine.GameObject.Find("3d_pfeil(Clone)");
 		Assert.True(arrow.renderer.enabled);
 		UnityEngine.Vector3 toStart = UnityEngine.GameObject.Find("mp_5").transform.position - arrow.transform.position;
@@ -19,9 +20,12 @@ public class CareerTests : Play
 	}
 
 	[Fact]
-	public void ParkingTheTrailerInTheTargetFieldPaysRaisesTheStatusAndBuysTheNextTruck()
+	public void ParkingTheTrailerStraightInTheTargetFieldPaysRaisesTheStatusAndBuysTheNextTruck()
 	{
-		PlayFirstMission();
+		PlayFirstMission(270);
+		Assert.DoesNotContain("Auftrag erfüllt!", Screen());
+		UnityEngine.GameObject.Find("mp_3").transform.Rotate(0, 90, 0);
+		Do("frames 30");
 		ProfilDataScript profile = Script<ProfilDataScript>();
 		Assert.Equal(1, profile.profil_status[1]);
 		Assert.Equal(2, profile.profil_truck[1]);

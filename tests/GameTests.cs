@@ -22,7 +22,7 @@ public class GameTests : Play
 		Assert.NotNull(GameObject.Find("laterne_1").GetComponent(typeof(look_camera_script)));
 		Assert.NotNull(GameObject.Find("wasser_1").GetComponent(typeof(WaterSimple)));
 		Assert.True(GameObject.Find("pfuetze_1").collider.isTrigger);
-		Assert.NotNull(GameObject.Find("audio_city1"));
+		Assert.True(((AudioSource)GameObject.Find("audio_city1").GetComponent(typeof(AudioSource))).isPlaying);
 		Assert.NotNull(((Skybox)GameObject.Find("Main Camera").GetComponent(typeof(Skybox))).material.GetTexture("_FrontTex"));
 		float rad = GameObject.Find("prop_1").transform.eulerAngles.z;
 		Vector3[] route = Enumerable.Range(1, 4).Select(i => GameObject.Find("stadt_1/route_1/p" + i).transform.position).ToArray();

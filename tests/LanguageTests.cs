@@ -22,6 +22,19 @@ public class LanguageTests : Play
 		Assert.Equal("Quitter", lang._LANG("lang_quit"));
 		Assert.Equal("", lang._LANG("lang_nothing"));
 		Assert.Contains("ERROR Uebersetzung: lang_nothing", log.ToString());
+
+		// a config that names one language sets it, whatever the default says
+		TextAsset config = (TextAsset)Resources.Load("_sprachwahl");
+		config.text = "englisch;";
+		try
+		{
+			Start("setup");
+			Do("frames 1");
+			lang = Script<LanguageScript>();
+			Assert.Equal("englisch", lang.sel_language);
+			Assert.False(lang.multi_language);
+		}
+		finally { config.text = "multi;"; }
 	}
 
 	[Fact]

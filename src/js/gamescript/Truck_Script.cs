@@ -351,7 +351,7 @@ public class Truck_Script : MonoBehaviour
         zielfeld_ok = false;
         GameObject trailer = GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("trailer_", akt_trailer), "/ladung"));
         if (Vector3.Distance(trailer.transform.position, objZielfeld.transform.position) < 2) {
-            float diff_dreh = Mathf.Abs(trailer.transform.rotation.eulerAngles.y - objZielfeld.transform.rotation.eulerAngles.y);
+            float diff_dreh = Mathf.Abs(trailer.transform.rotation.eulerAngles.y - objZielfeld.transform.rotation.eulerAngles.y) % 180;
             Debug.Log(RuntimeServices.op_Addition("diff_dreh: ", diff_dreh));
             if (diff_dreh < 10 || diff_dreh > 170) {
                 zielfeld_ok = true;

@@ -41,6 +41,8 @@ public class LanguageScript : MonoBehaviour
             this.sel_language = "englisch";
         if (array[0] == "franzoesisch")
             this.sel_language = "franzoesisch";
+        if (this.sel_language == array[0])
+            this.multi_language = false;
         return;
     }
 

@@ -25,6 +25,7 @@ public class LanguageTests : Play
 
 		// a config that names one language sets it, whatever the default says
 		TextAsset config = (TextAsset)Resources.Load("_sprachwahl");
+		string shipped = config.text;
 		config.text = "englisch;";
 		try
 		{
@@ -34,7 +35,7 @@ public class LanguageTests : Play
 			Assert.Equal("englisch", lang.sel_language);
 			Assert.False(lang.multi_language);
 		}
-		finally { config.text = "multi;"; }
+		finally { config.text = shipped; }
 	}
 
 	[Fact]

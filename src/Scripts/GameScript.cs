@@ -161,43 +161,41 @@ public class GameScript : UnityEngine.MonoBehaviour
 
     public void Update()
     {
-        GameScript self_ = this;
         if (loading) return;
         if (UnityEngine.Input.GetKey("left ctrl"))
         {
-            if (UnityEngine.Input.GetKeyDown("1")) self_.Init_Portal(1);
-            if (UnityEngine.Input.GetKeyDown("2")) self_.Init_Portal(2);
-            if (UnityEngine.Input.GetKeyDown("3")) self_.Init_Portal(3);
-            if (UnityEngine.Input.GetKeyDown("4")) self_.Init_Portal(4);
-            if (UnityEngine.Input.GetKeyDown("5")) self_.Init_Portal(5);
-            if (UnityEngine.Input.GetKeyDown("6")) self_.Init_Portal(6);
-            if (UnityEngine.Input.GetKeyDown("7")) self_.Init_Portal(7);
-            if (UnityEngine.Input.GetKeyDown("8")) self_.Init_Portal(8);
-            if (UnityEngine.Input.GetKeyDown("9")) self_.Init_Portal(9);
+            if (UnityEngine.Input.GetKeyDown("1")) Init_Portal(1);
+            if (UnityEngine.Input.GetKeyDown("2")) Init_Portal(2);
+            if (UnityEngine.Input.GetKeyDown("3")) Init_Portal(3);
+            if (UnityEngine.Input.GetKeyDown("4")) Init_Portal(4);
+            if (UnityEngine.Input.GetKeyDown("5")) Init_Portal(5);
+            if (UnityEngine.Input.GetKeyDown("6")) Init_Portal(6);
+            if (UnityEngine.Input.GetKeyDown("7")) Init_Portal(7);
+            if (UnityEngine.Input.GetKeyDown("8")) Init_Portal(8);
+            if (UnityEngine.Input.GetKeyDown("9")) Init_Portal(9);
         }
 
-        if (UnityEngine.Input.GetKey("left ctrl") && UnityEngine.Input.GetKeyDown("j") && !RuntimeServices.ToBool(RuntimeServices.GetProperty(hiscore_script, "anEintrag"))) self_.Jump_Sprungpunkt();
+        if (UnityEngine.Input.GetKey("left ctrl") && UnityEngine.Input.GetKeyDown("j") && !RuntimeServices.ToBool(RuntimeServices.GetProperty(hiscore_script, "anEintrag"))) Jump_Sprungpunkt();
         if (RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(truckScript, "akt_truck"), 0) && UnityEngine.Input.GetMouseButtonDown(1))
         {
             if (cam_locked) cam_locked = false; else cam_locked = true;
             UnityEngine.Debug.Log(RuntimeServices.op_Addition("Sperre_FPC ", cam_locked));
-            self_.Sperre_FPC(cam_locked);
+            Sperre_FPC(cam_locked);
         }
 
-        self_.Update_Entfernung();
+        Update_Entfernung();
     }
 
     public void OnGUI()
     {
-        GameScript self_ = this;
         if (loading)
             UnityEngine.GUI.DrawTexture(rectHG, hg_bild);
         else
         {
-            self_.Draw_MiniCam();
-            self_.Draw_Mission_HUD();
-            self_.Draw_Stat_HUD();
-            self_.Draw_Spielstand_HUD();
+            Draw_MiniCam();
+            Draw_Mission_HUD();
+            Draw_Stat_HUD();
+            Draw_Spielstand_HUD();
         }
     }
 
@@ -356,63 +354,62 @@ public class GameScript : UnityEngine.MonoBehaviour
 
     public void Gerammt(string was, object kraft)
     {
-        GameScript self_ = this;
         UnityEngine.Debug.Log(RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.op_Addition(RuntimeServices.op_Addition("**** GERAMMT: ", was), " kraft: "), RuntimeServices.GetProperty(kraft, "magnitude")));
         UnityScript.Lang.UnityRuntimeServices.Invoke(truckScript, "Brake", new object[] {}, typeof(UnityEngine.MonoBehaviour));
         int abzug = 0;
         string crash_sound_name = string.Empty;
         if (was == "gebaeude")
         {
-            self_.Setze_Stat(was);
+            Setze_Stat(was);
             abzug = 5000;
             crash_sound_name = "crash_metall";
         }
 
         if (was == "laternen")
         {
-            self_.Setze_Stat(was);
+            Setze_Stat(was);
             abzug = 1000;
             crash_sound_name = "crash_laterne";
         }
 
         if (was == "pflanzen")
         {
-            self_.Setze_Stat(was);
+            Setze_Stat(was);
             abzug = 700;
             crash_sound_name = "crash_laterne";
         }
 
         if (was == "pylone")
         {
-            self_.Setze_Stat(was);
+            Setze_Stat(was);
             abzug = 50;
             crash_sound_name = "crash_pylon";
         }
 
         if (was == "r_schild")
         {
-            self_.Setze_Stat(was);
+            Setze_Stat(was);
             abzug = 50;
             crash_sound_name = "crash_schild";
         }
 
         if (was == "truck")
         {
-            self_.Setze_Stat(was);
+            Setze_Stat(was);
             abzug = 1000;
             crash_sound_name = "crash_metall";
         }
 
         if (was == "trailer")
         {
-            self_.Setze_Stat(was);
+            Setze_Stat(was);
             abzug = 1000;
             crash_sound_name = "crash_metall";
         }
 
         if (was == "zaun")
         {
-            self_.Setze_Stat(was);
+            Setze_Stat(was);
             abzug = 500;
             crash_sound_name = "crash_mauer";
         }
@@ -437,8 +434,7 @@ public class GameScript : UnityEngine.MonoBehaviour
 
     public void Kupplung_Break()
     {
-        GameScript self_ = this;
-        self_.Setze_Stat("kupplung");
+        Setze_Stat("kupplung");
         if (RuntimeServices.EqualityOperator(spiel_modus, "karriere")) RuntimeServices.SetProperty(gui_script, "info_text", UnityScript.Lang.UnityRuntimeServices.Invoke(scriptLang, "_LANG", new object[] { "lang_broken_coupling" }, typeof(UnityEngine.MonoBehaviour)));
         if (RuntimeServices.EqualityOperator(spiel_modus, "hs_spiel")) RuntimeServices.SetProperty(gui_script, "info_text", UnityScript.Lang.UnityRuntimeServices.Invoke(scriptLang, "_LANG", new object[] { "lang_broken_coupling_final" }, typeof(UnityEngine.MonoBehaviour)));
     }
@@ -495,14 +491,13 @@ public class GameScript : UnityEngine.MonoBehaviour
 
     public void Enter_MissionPunkt(string was)
     {
-        GameScript self_ = this;
         if (RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(truckScript, "akt_truck"), 0)) return;
         if (was == "start" && !mission_start_erreicht)
         {
             UnityEngine.Debug.Log(RuntimeServices.op_Addition("START Missionpunkt: ", was));
             mission_start_erreicht = true;
             string mpName = mission_ende[RuntimeServices.NormalizeArrayIndex((System.Array)mission_ende, akt_mission)];
-            self_.Show_MissionPunkt(mpName);
+            Show_MissionPunkt(mpName);
             UnityScript.Lang.UnityRuntimeServices.Invoke(truckScript, "Init_Zielfeld", new object[] { mpName }, typeof(UnityEngine.MonoBehaviour));
             UnityScript.Lang.UnityRuntimeServices.Invoke(truckScript, "Init_RichtungsPfeil", new object[] { mpName }, typeof(UnityEngine.MonoBehaviour));
             object info = RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.Invoke(scriptLang, "_LANG", new object[] { "lang_to_destination" }), "\n\n");
@@ -532,7 +527,7 @@ public class GameScript : UnityEngine.MonoBehaviour
             {
                 UnityScript.Lang.UnityRuntimeServices.Invoke(truckScript, "Brake", new object[] {}, typeof(UnityEngine.MonoBehaviour));
                 int akt_akt_mission = akt_mission;
-                StartCoroutine_Auto(self_.Delete_Mission());
+                StartCoroutine_Auto(Delete_Mission());
                 // *** Missionsstatus im Profile erhöhen
                 if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", akt_akt_mission, profil_spielstand)))
                 {
@@ -558,7 +553,7 @@ public class GameScript : UnityEngine.MonoBehaviour
                 else
                 {
                     // *** hier truck kauf check!!!
-                    if (self_.Check_TruckKauf())
+                    if (Check_TruckKauf())
                     {
                         txt = (string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.Invoke(scriptLang, "_LANG", new object[] { "lang_success" }), "\n"), typeof(string));
                         txt = (string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", txt, RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.Invoke(scriptLang, "_LANG", new object[] { "lang_transfer_money" }), " "), karriere_mission_gewinn), "€\u00A0\n")), typeof(string));
@@ -581,9 +576,8 @@ public class GameScript : UnityEngine.MonoBehaviour
 
     public System.Collections.IEnumerator Setze_HS_Mission(object m_nr)
     {
-        GameScript self_ = this;
         UnityEngine.Debug.Log(RuntimeServices.InvokeBinaryOperator("op_Addition", "*** Setze_HS_Mission() ", m_nr));
-        yield return self_.Show_MissionPunkt(string.Empty);
+        yield return Show_MissionPunkt(string.Empty);
         string start_ort = mission_start[RuntimeServices.NormalizeArrayIndex((System.Array)mission_start, RuntimeServices.UnboxInt32(m_nr))];
         string akt_ladung = mission_ladung[RuntimeServices.NormalizeArrayIndex((System.Array)mission_ladung, RuntimeServices.UnboxInt32(m_nr))];
         int akt_trailer = mission_trailer[RuntimeServices.NormalizeArrayIndex((System.Array)mission_trailer, RuntimeServices.UnboxInt32(m_nr))];
@@ -623,11 +617,11 @@ public class GameScript : UnityEngine.MonoBehaviour
         mission_start_obj = UnityEngine.GameObject.Find(mission_start[RuntimeServices.NormalizeArrayIndex((System.Array)mission_start, RuntimeServices.UnboxInt32(m_nr))]);
         mission_ende_obj = UnityEngine.GameObject.Find(mission_ende[RuntimeServices.NormalizeArrayIndex((System.Array)mission_ende, RuntimeServices.UnboxInt32(m_nr))]);
         string akt_ziel = mission_ende[RuntimeServices.NormalizeArrayIndex((System.Array)mission_ende, RuntimeServices.UnboxInt32(m_nr))];
-        self_.Show_MissionPunkt(akt_ziel);
+        Show_MissionPunkt(akt_ziel);
         UnityScript.Lang.UnityRuntimeServices.Invoke(truckScript, "Init_Zielfeld", new object[] { akt_ziel }, typeof(UnityEngine.MonoBehaviour));
         UnityScript.Lang.UnityRuntimeServices.Invoke(truckScript, "Init_RichtungsPfeil", new object[] { akt_ziel }, typeof(UnityEngine.MonoBehaviour));
         UnityScript.Lang.UnityRuntimeServices.Invoke(truckScript, "Reset_Fahrdaten", new object[] {}, typeof(UnityEngine.MonoBehaviour));
-        self_.Reset_Stat();
+        Reset_Stat();
         spiel_punkte = 100000;
         spiel_punkte_timer = 0;
         spiel_abzug = 0;
@@ -651,7 +645,6 @@ public class GameScript : UnityEngine.MonoBehaviour
 
     public void Waehle_Mission(object nr)
     {
-        GameScript self_ = this;
         //*** Richtigen Truck berücksichtigen
         object akt_truck = RuntimeServices.GetProperty(truckScript, "akt_truck");
         int next_akt_trailer = 0;
@@ -673,7 +666,7 @@ public class GameScript : UnityEngine.MonoBehaviour
         RuntimeServices.SetProperty(truckScript, "akt_trailer", 0);
         UnityEngine.GameObject t_obj = UnityEngine.GameObject.Find(RuntimeServices.op_Addition("trailer_", akt_trailer));
         if (t_obj != null) t_obj.rigidbody.isKinematic = true;
-        self_.Show_MissionPunkt(string.Empty);
+        Show_MissionPunkt(string.Empty);
         string akt_skybox = mission_skybox[RuntimeServices.NormalizeArrayIndex((System.Array)mission_skybox, RuntimeServices.UnboxInt32(nr))];
         akt_mission = RuntimeServices.UnboxInt32(nr);
         mission_start_erreicht = false;
@@ -685,7 +678,7 @@ public class GameScript : UnityEngine.MonoBehaviour
         UnityScript.Lang.UnityRuntimeServices.Invoke(truckScript, "Reset_Fahrdaten", new object[] {}, typeof(UnityEngine.MonoBehaviour));
         object info = RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.Invoke(scriptLang, "_LANG", new object[] { "lang_to_start" }), " \n\n");
         RuntimeServices.SetProperty(gui_script, "info_text", RuntimeServices.InvokeBinaryOperator("op_Addition", info, mission_start_ort[RuntimeServices.NormalizeArrayIndex((System.Array)mission_start_ort, RuntimeServices.UnboxInt32(nr))]));
-        self_.Reset_Stat();
+        Reset_Stat();
         object log_text = RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", "*** Waehle_Mission() Nr: ", nr), " Start: "), start_ort), " "), akt_ladung), "von ");
         log_text = RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", log_text, mission_start_ort[RuntimeServices.NormalizeArrayIndex((System.Array)mission_start_ort, akt_mission)]), " - ");
         UnityEngine.Debug.Log(RuntimeServices.InvokeBinaryOperator("op_Addition", log_text, mission_ende_ort[RuntimeServices.NormalizeArrayIndex((System.Array)mission_ende_ort, akt_mission)]));
@@ -693,10 +686,9 @@ public class GameScript : UnityEngine.MonoBehaviour
 
     public System.Collections.IEnumerator Delete_Mission()
     {
-        GameScript self_ = this;
         if (akt_mission == 0) yield break;
         UnityEngine.Debug.Log(RuntimeServices.op_Addition("Delete_Mission ", akt_mission));
-        self_.Show_MissionPunkt(string.Empty);
+        Show_MissionPunkt(string.Empty);
         int akt_trailer = mission_trailer[RuntimeServices.NormalizeArrayIndex((System.Array)mission_trailer, akt_mission)];
         yield return UnityScript.Lang.UnityRuntimeServices.Invoke(truckScript, "Destroy_Trailer", new object[] { akt_trailer }, typeof(UnityEngine.MonoBehaviour));
         akt_mission = 0;
@@ -706,10 +698,9 @@ public class GameScript : UnityEngine.MonoBehaviour
 
     public void Init_Missionen()
     {
-        GameScript self_ = this;
         UnityEngine.GameObject szene = UnityEngine.GameObject.Find("szene");
         mp_anzahl = 0;
-        self_.Make_MissionPunkt(szene.transform);
+        Make_MissionPunkt(szene.transform);
         UnityEngine.Debug.Log(RuntimeServices.op_Addition("*** mp_ Punkte gefunden: ", mp_anzahl));
         string alg_file = "Missionen";
         UnityEngine.TextAsset file = (UnityEngine.TextAsset)UnityEngine.Resources.Load((string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.GetProperty(scriptLang, "lang_pfad"), "/"), alg_file), typeof(string)));
@@ -796,7 +787,6 @@ public class GameScript : UnityEngine.MonoBehaviour
 
     public void Make_MissionPunkt(object obj)
     {
-        GameScript self_ = this;
         object loop_obj;
         System.Collections.IEnumerator enumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(obj);
         while (enumerator.MoveNext())
@@ -820,7 +810,7 @@ public class GameScript : UnityEngine.MonoBehaviour
                 }
             }
 
-            self_.Make_MissionPunkt(loop_obj);
+            Make_MissionPunkt(loop_obj);
             UnityScript.Lang.UnityRuntimeServices.Update(enumerator, loop_obj);
         }
     }
@@ -970,32 +960,31 @@ public class GameScript : UnityEngine.MonoBehaviour
 
     public bool Init_Szene()
     {
-        GameScript self_ = this;
         // *** Dynamisch Module laden
         UnityEngine.GameObject parObj = new UnityEngine.GameObject("szene");
-        self_.Init_SzeneModul("stadt_1", parObj);
-        self_.Init_SzeneModul("industrie_1", parObj);
-        self_.Init_SzeneModul("verbindung_1", parObj);
-        self_.Init_SzeneModul("fabrik_1", parObj);
-        self_.Init_SzeneModul("bahnhof_1", parObj);
-        self_.Init_SzeneModul("windpark_1", parObj);
-        self_.Init_SzeneModul("hafen_1", parObj);
-        self_.Init_SzeneModul("see_1", parObj);
-        self_.Init_SzeneModul("spedition", parObj);
+        Init_SzeneModul("stadt_1", parObj);
+        Init_SzeneModul("industrie_1", parObj);
+        Init_SzeneModul("verbindung_1", parObj);
+        Init_SzeneModul("fabrik_1", parObj);
+        Init_SzeneModul("bahnhof_1", parObj);
+        Init_SzeneModul("windpark_1", parObj);
+        Init_SzeneModul("hafen_1", parObj);
+        Init_SzeneModul("see_1", parObj);
+        Init_SzeneModul("spedition", parObj);
         // *** Schilder Texturen ändern
-        self_.Setze_Schilder();
+        Setze_Schilder();
         // *** Pylone setzen
         UnityEngine.GameObject pylon_par = new UnityEngine.GameObject("pylonen");
         object pylonNeu = UnityEngine.Resources.Load("3d/objekte/pylon");
-        self_.Setze_Objekt(parObj.transform, (UnityEngine.GameObject)RuntimeServices.Coerce(pylonNeu, typeof(UnityEngine.GameObject)), "pylone_", pylon_par);
-        if (parObj != null) self_.Make_MeshCollider(parObj.transform);
-        self_.Remove_Objekt(parObj.transform, "dummy_");
+        Setze_Objekt(parObj.transform, (UnityEngine.GameObject)RuntimeServices.Coerce(pylonNeu, typeof(UnityEngine.GameObject)), "pylone_", pylon_par);
+        if (parObj != null) Make_MeshCollider(parObj.transform);
+        Remove_Objekt(parObj.transform, "dummy_");
         // **** Hide Portal
-        self_.Hide_Objekt(parObj.transform, "portal_", true);
-        self_.Hide_Objekt(parObj.transform, "start_pos", true);
-        self_.Hide_Objekt(parObj.transform, "truck_pos", true);
-        self_.Hide_Objekt(parObj.transform, "grenze", false);
-        self_.Hide_Objekt(parObj.transform, "jump_", true);
+        Hide_Objekt(parObj.transform, "portal_", true);
+        Hide_Objekt(parObj.transform, "start_pos", true);
+        Hide_Objekt(parObj.transform, "truck_pos", true);
+        Hide_Objekt(parObj.transform, "grenze", false);
+        Hide_Objekt(parObj.transform, "jump_", true);
         // *** Environment_Script ... Himmel
         UnityScript.Lang.UnityRuntimeServices.Invoke(env_script, "Init_Environment", new object[] {}, typeof(UnityEngine.MonoBehaviour));
         UnityScript.Lang.UnityRuntimeServices.Invoke(env_script, "Add_Skybox_Kamera", new object[] { RuntimeServices.GetProperty(truckScript, "FPC_camera") }, typeof(UnityEngine.MonoBehaviour));
@@ -1010,14 +999,12 @@ public class GameScript : UnityEngine.MonoBehaviour
 
     public void Show_Modul(string was, bool zustand)
     {
-        GameScript self_ = this;
         UnityEngine.GameObject Objekt = UnityEngine.GameObject.Find(was);
-        if (Objekt != null) self_.Set_Modul(Objekt.transform, zustand);
+        if (Objekt != null) Set_Modul(Objekt.transform, zustand);
     }
 
     public void Set_Modul(object obj, object zustand)
     {
-        GameScript self_ = this;
         object loop_obj;
         System.Collections.IEnumerator enumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(obj);
         while (enumerator.MoveNext())
@@ -1026,7 +1013,7 @@ public class GameScript : UnityEngine.MonoBehaviour
             RuntimeServices.SetProperty(RuntimeServices.GetProperty(loop_obj, "gameObject"), "active", zustand);
             UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[] { new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(loop_obj, "gameObject", RuntimeServices.GetProperty(loop_obj, "gameObject")) });
             UnityScript.Lang.UnityRuntimeServices.Update(enumerator, loop_obj);
-            self_.Set_Modul(loop_obj, zustand);
+            Set_Modul(loop_obj, zustand);
             UnityScript.Lang.UnityRuntimeServices.Update(enumerator, loop_obj);
         }
     }
@@ -1050,7 +1037,6 @@ public class GameScript : UnityEngine.MonoBehaviour
 
     public void Hide_Objekt(object obj, string was, bool destroy_collider)
     {
-        GameScript self_ = this;
         object loop_obj;
         System.Collections.IEnumerator enumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(obj);
         while (enumerator.MoveNext())
@@ -1078,14 +1064,13 @@ public class GameScript : UnityEngine.MonoBehaviour
                 }
             }
 
-            self_.Hide_Objekt(loop_obj, was, destroy_collider);
+            Hide_Objekt(loop_obj, was, destroy_collider);
             UnityScript.Lang.UnityRuntimeServices.Update(enumerator, loop_obj);
         }
     }
 
     public void Remove_Objekt(object obj, string was)
     {
-        GameScript self_ = this;
         object loop_obj;
         System.Collections.IEnumerator enumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(obj);
         while (enumerator.MoveNext())
@@ -1097,14 +1082,13 @@ public class GameScript : UnityEngine.MonoBehaviour
                 UnityScript.Lang.UnityRuntimeServices.Update(enumerator, loop_obj);
             }
 
-            self_.Remove_Objekt(loop_obj, was);
+            Remove_Objekt(loop_obj, was);
             UnityScript.Lang.UnityRuntimeServices.Update(enumerator, loop_obj);
         }
     }
 
     public void Make_MeshCollider(object obj)
     {
-        GameScript self_ = this;
         object loop_obj;
         System.Collections.IEnumerator enumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(obj);
         while (enumerator.MoveNext())
@@ -1116,14 +1100,13 @@ public class GameScript : UnityEngine.MonoBehaviour
                 UnityScript.Lang.UnityRuntimeServices.Update(enumerator, loop_obj);
             }
 
-            self_.Make_MeshCollider(loop_obj);
+            Make_MeshCollider(loop_obj);
             UnityScript.Lang.UnityRuntimeServices.Update(enumerator, loop_obj);
         }
     }
 
     public void Setze_Objekt(UnityEngine.Transform obj, UnityEngine.GameObject was, string wo, UnityEngine.GameObject par)
     {
-        GameScript self_ = this;
         object loop_obj;
         object put_pos;
         object put_pos_u;
@@ -1162,23 +1145,21 @@ public class GameScript : UnityEngine.MonoBehaviour
                 UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[] { new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(neuObj, "transform", Transform3) });
             }
 
-            self_.Setze_Objekt((UnityEngine.Transform)RuntimeServices.Coerce(loop_obj, typeof(UnityEngine.Transform)), was, wo, par);
+            Setze_Objekt((UnityEngine.Transform)RuntimeServices.Coerce(loop_obj, typeof(UnityEngine.Transform)), was, wo, par);
             UnityScript.Lang.UnityRuntimeServices.Update(enumerator, loop_obj);
         }
     }
 
     public void Setze_Schilder()
     {
-        GameScript self_ = this;
         UnityEngine.Debug.Log("*** Setze_Schilder() ...");
         UnityEngine.GameObject verObj = UnityEngine.GameObject.Find("verbindung_1");
-        self_.Change_Schilder(verObj.transform);
+        Change_Schilder(verObj.transform);
     }
 
     // *** spezielle Objekte ändern
     public void Change_Schilder(object obj)
     {
-        GameScript self_ = this;
         object loop_obj;
         object alt_schild;
         string neu_schild;
@@ -1214,7 +1195,7 @@ public class GameScript : UnityEngine.MonoBehaviour
                 }
             }
 
-            self_.Change_Schilder(loop_obj);
+            Change_Schilder(loop_obj);
             UnityScript.Lang.UnityRuntimeServices.Update(enumerator, loop_obj);
         }
     }

@@ -173,7 +173,6 @@ public class MainMenueScript : MonoBehaviour {
 	*	Zweck			
 	*/
 	public void Update_MainMenue(){
-		var zs = this;
 		var tt=""; var xx = 100;
 		
 		var px = Screen.width;
@@ -190,7 +189,7 @@ public class MainMenueScript : MonoBehaviour {
 		if(Input.GetButtonDown("Fire1") && tt != ""){
 			if(tt=="icon0"){
 				Debug.Log("Profile");
-				zs.Init_Profile();
+				Init_Profile();
 			}
 			if(tt=="icon1"){
 				Debug.Log("Karriere");
@@ -198,11 +197,11 @@ public class MainMenueScript : MonoBehaviour {
 			}
 			if(tt=="icon2"){
 				Debug.Log("Highscore Spiel");
-				zs.Init_Highscore_Spiel();
+				Init_Highscore_Spiel();
 			}
 			if(tt=="icon3"){
 				Debug.Log("Highscore Listen");
-				zs.Init_Highscore_Listen();
+				Init_Highscore_Listen();
 			}
 			if(tt=="icon4"){
 				Debug.Log("Berufinfos");
@@ -308,7 +307,6 @@ public class MainMenueScript : MonoBehaviour {
 	}
 	
 	public void eventProfile(){
-		var zs = this;
 		//Event Window Profile
 		GUI.Label(new Rect(10, 10, 380, 20), scriptLang._LANG("lang_select_profil")+scriptProfile.profil_name[scriptProfile.akt_profil]);
 		GUI.Label(new Rect(10, 40, 380, 20), scriptLang._LANG("lang_info_profil"));
@@ -322,7 +320,7 @@ public class MainMenueScript : MonoBehaviour {
 		}
 		if(GUI.Button(new Rect(150,230,100,20),scriptLang._LANG("lang_ok"))){
 			scriptProfile.Write_Profile();
-			zs.Init_Menue();
+			Init_Menue();
 		}
 		
 	}
@@ -332,7 +330,6 @@ public class MainMenueScript : MonoBehaviour {
 	*	Zweck			
 	*/
 	public void Init_Mission_Wahl(string modus){
-		var zs = this;
 		mission_wahl_modus = modus;
 		seiteMission = 1;
 		seiteMissionMax = mission_anzahl/10;
@@ -340,7 +337,7 @@ public class MainMenueScript : MonoBehaviour {
 		Debug.Log("seiteMissionMax: "+seiteMissionMax);
 		max_missionen = mission_anzahl;
 		selMission = 1;
-		zs.Make_Infodaten();
+		Make_Infodaten();
 		winMissionAn = true;
 	}
 	
@@ -358,7 +355,6 @@ public class MainMenueScript : MonoBehaviour {
 	}
 	
 	public void eventMissionWahl(){
-		var zs = this;
 		GUI.skin.label.alignment = TextAnchor.MiddleCenter;
 		if(mission_wahl_modus=="karriere") GUI.Label(new Rect(10, 10, 580, 20),scriptLang._LANG("lang_carrer_mode"));
 		if(mission_wahl_modus=="hs_spiel") GUI.Label(new Rect(10, 10, 580, 20),scriptLang._LANG("lang_hs_mode"));
@@ -381,7 +377,7 @@ public class MainMenueScript : MonoBehaviour {
 				}
 				if(GUI.Button(new Rect(10, 40+((i-1)*40), 300, 30), txt)){
 					selMission = nummer;
-					zs.Make_Infodaten();
+					Make_Infodaten();
 				}
 			}
 		}
@@ -409,7 +405,7 @@ public class MainMenueScript : MonoBehaviour {
 		
 		if(GUI.Button(new Rect(10,490,120,40),scriptLang._LANG("lang_cancel"))){
 			winMissionAn = false;
-			zs.Init_Menue();
+			Init_Menue();
 		}
 		
 		if(GUI.Button(new Rect(470,490,120,40),scriptLang._LANG("lang_start"))){
@@ -497,10 +493,9 @@ public class MainMenueScript : MonoBehaviour {
 	*	Zweck			
 	*/
 	public void Init_Highscore_Spiel(){
-		var zs = this;
 		karriere_stufe = scriptProfile.profil_status[scriptProfile.akt_profil]+1;
 		main_modus="hs_spiel";
-		zs.Init_Mission_Wahl("hs_spiel");
+		Init_Mission_Wahl("hs_spiel");
 	}
 	
 	/*********************************************************
@@ -528,9 +523,8 @@ public class MainMenueScript : MonoBehaviour {
 	*	Zweck			
 	*/
 	public void Init_Beruf(){
-		var zs = this;
 		Debug.Log("Init_Beruf();");
-		zs.GetBerufText("beruf_1");
+		GetBerufText("beruf_1");
 		
 		main_modus="beruf";
 	}
@@ -552,7 +546,6 @@ public class MainMenueScript : MonoBehaviour {
 	}
 	
 	public void eventBeruf(){
-		var zs = this;
 		var sw = 800;
 		if(Screen.width<1024) sw = Screen.width;
 		if(sw>Screen.height) sw = Screen.height;
@@ -562,16 +555,16 @@ public class MainMenueScript : MonoBehaviour {
 		if(seiteBeruf>1){
 			if(GUI.Button(new Rect(5, sw-30, 100, 20), "<<")){
 				seiteBeruf--;
-				zs.GetBerufText("beruf_"+seiteBeruf);
+				GetBerufText("beruf_"+seiteBeruf);
 			}
 		}
 		if(GUI.Button(new Rect((sw-100)/2, sw-30, 100, 20), scriptLang._LANG("lang_ok"))){
-			zs.Init_Menue();
+			Init_Menue();
 		}
 		if(seiteBeruf<3){
 			if(GUI.Button(new Rect(sw-100-5, sw-30, 100, 20), ">>")){
 				seiteBeruf++;
-				zs.GetBerufText("beruf_"+seiteBeruf);
+				GetBerufText("beruf_"+seiteBeruf);
 			}
 		}
 		if(beruf_text != ""){

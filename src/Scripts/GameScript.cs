@@ -154,9 +154,9 @@ public class GameScript : UnityEngine.MonoBehaviour
         UnityScript.Lang.UnityRuntimeServices.Invoke(scriptProfile, "Read_Profile", new object[] {}, typeof(UnityEngine.MonoBehaviour));
         profil_spielstand = RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(scriptProfile, "profil_status", new object[] { RuntimeServices.GetProperty(scriptProfile, "akt_profil") }));
         Init_Szene();
-        yield return (UnityEngine.YieldInstruction)new UnityEngine.WaitForFixedUpdate();
+        yield return new UnityEngine.WaitForFixedUpdate();
         Init_Missionen();
-        yield return (UnityEngine.YieldInstruction)StartCoroutine_Auto(Init_Spielstart());
+        yield return StartCoroutine_Auto(Init_Spielstart());
     }
 
     public void Update()
@@ -244,13 +244,13 @@ public class GameScript : UnityEngine.MonoBehaviour
         max_truck = RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(scriptProfile, "profil_truck", new object[] { RuntimeServices.GetProperty(scriptProfile, "akt_profil") }));
         if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", profil_spielstand, mission_anzahl)))
         {
-            int next_truck = mission_trailer[RuntimeServices.NormalizeArrayIndex((System.Array)mission_trailer, RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Addition", profil_spielstand, 1)))];
+            int next_truck = mission_trailer[RuntimeServices.NormalizeArrayIndex(mission_trailer, RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Addition", profil_spielstand, 1)))];
             UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("+++ bis hier ++++ next_truck: ", next_truck), " max_truck: "), max_truck));
             if (next_truck > max_truck)
             {
-                if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", profil_konto, truck_kosten[RuntimeServices.NormalizeArrayIndex((System.Array)truck_kosten, max_truck)])))
+                if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", profil_konto, truck_kosten[RuntimeServices.NormalizeArrayIndex(truck_kosten, max_truck)])))
                 {
-                    RuntimeServices.SetSlice(scriptProfile, "profil_konto", new object[] { RuntimeServices.GetProperty(scriptProfile, "akt_profil"), RuntimeServices.InvokeBinaryOperator("op_Subtraction", RuntimeServices.GetSlice(scriptProfile, "profil_konto", new object[] { RuntimeServices.GetProperty(scriptProfile, "akt_profil") }), truck_kosten[RuntimeServices.NormalizeArrayIndex((System.Array)truck_kosten, max_truck)]) });
+                    RuntimeServices.SetSlice(scriptProfile, "profil_konto", new object[] { RuntimeServices.GetProperty(scriptProfile, "akt_profil"), RuntimeServices.InvokeBinaryOperator("op_Subtraction", RuntimeServices.GetSlice(scriptProfile, "profil_konto", new object[] { RuntimeServices.GetProperty(scriptProfile, "akt_profil") }), truck_kosten[RuntimeServices.NormalizeArrayIndex(truck_kosten, max_truck)]) });
                     RuntimeServices.SetSlice(scriptProfile, "profil_truck", new object[] { RuntimeServices.GetProperty(scriptProfile, "akt_profil"), next_truck });
                     object TruckObj = RuntimeServices.GetProperty(truckScript, "objTruck");
                     object akt_truck = RuntimeServices.GetProperty(truckScript, "akt_truck");
@@ -333,7 +333,7 @@ public class GameScript : UnityEngine.MonoBehaviour
         UnityScript.Lang.UnityRuntimeServices.Invoke(typeof(UnityEngine.GUI), "Label", new object[] { new UnityEngine.Rect(5, 40, 200, 20), RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.Invoke(scriptLang, "_LANG", new object[] { "lang_crash_trees" }), " "), Stat_Baeume.ToString()) }, typeof(UnityEngine.MonoBehaviour));
         UnityScript.Lang.UnityRuntimeServices.Invoke(typeof(UnityEngine.GUI), "Label", new object[] { new UnityEngine.Rect(5, 60, 200, 20), RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.Invoke(scriptLang, "_LANG", new object[] { "lang_crash_latern" }), " "), Stat_Laternen.ToString()) }, typeof(UnityEngine.MonoBehaviour));
         UnityScript.Lang.UnityRuntimeServices.Invoke(typeof(UnityEngine.GUI), "Label", new object[] { new UnityEngine.Rect(5, 80, 200, 20), RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.Invoke(scriptLang, "_LANG", new object[] { "lang_crash_achse" }), " "), Stat_Kupplung) }, typeof(UnityEngine.MonoBehaviour));
-        UnityScript.Lang.UnityRuntimeServices.Invoke(typeof(UnityEngine.GUI), "Label", new object[] { new UnityEngine.Rect(5, 100, 200, 20), RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.Invoke(scriptLang, "_LANG", new object[] { "lang_stat_driving" }), " "), ((object)RuntimeServices.GetProperty(truckScript, "fahr_meter")).ToString()), " m") }, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke(typeof(UnityEngine.GUI), "Label", new object[] { new UnityEngine.Rect(5, 100, 200, 20), RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.Invoke(scriptLang, "_LANG", new object[] { "lang_stat_driving" }), " "), RuntimeServices.GetProperty(truckScript, "fahr_meter").ToString()), " m") }, typeof(UnityEngine.MonoBehaviour));
     }
 
     public void Setze_Stat(object was)
@@ -450,12 +450,12 @@ public class GameScript : UnityEngine.MonoBehaviour
             string txt = string.Empty;
             if (!mission_start_erreicht)
             {
-                txt = mission_start_ort[RuntimeServices.NormalizeArrayIndex((System.Array)mission_start_ort, akt_mission)];
+                txt = mission_start_ort[RuntimeServices.NormalizeArrayIndex(mission_start_ort, akt_mission)];
             }
 
             if (mission_start_erreicht && !mission_ende_erreicht)
             {
-                txt = mission_ende_ort[RuntimeServices.NormalizeArrayIndex((System.Array)mission_ende_ort, akt_mission)];
+                txt = mission_ende_ort[RuntimeServices.NormalizeArrayIndex(mission_ende_ort, akt_mission)];
             }
 
             UnityEngine.GUI.Label(new UnityEngine.Rect(gui_anz_x, 0, 600, 120), txt);
@@ -496,12 +496,12 @@ public class GameScript : UnityEngine.MonoBehaviour
         {
             UnityEngine.Debug.Log(RuntimeServices.op_Addition("START Missionpunkt: ", was));
             mission_start_erreicht = true;
-            string mpName = mission_ende[RuntimeServices.NormalizeArrayIndex((System.Array)mission_ende, akt_mission)];
+            string mpName = mission_ende[RuntimeServices.NormalizeArrayIndex(mission_ende, akt_mission)];
             Show_MissionPunkt(mpName);
             UnityScript.Lang.UnityRuntimeServices.Invoke(truckScript, "Init_Zielfeld", new object[] { mpName }, typeof(UnityEngine.MonoBehaviour));
             UnityScript.Lang.UnityRuntimeServices.Invoke(truckScript, "Init_RichtungsPfeil", new object[] { mpName }, typeof(UnityEngine.MonoBehaviour));
             object info = RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.Invoke(scriptLang, "_LANG", new object[] { "lang_to_destination" }), "\n\n");
-            RuntimeServices.SetProperty(gui_script, "info_text", RuntimeServices.InvokeBinaryOperator("op_Addition", info, mission_ende_ort[RuntimeServices.NormalizeArrayIndex((System.Array)mission_ende_ort, akt_mission)]));
+            RuntimeServices.SetProperty(gui_script, "info_text", RuntimeServices.InvokeBinaryOperator("op_Addition", info, mission_ende_ort[RuntimeServices.NormalizeArrayIndex(mission_ende_ort, akt_mission)]));
         }
 
         if (was == "ziel" && mission_start_erreicht && !mission_ende_erreicht)
@@ -578,9 +578,9 @@ public class GameScript : UnityEngine.MonoBehaviour
     {
         UnityEngine.Debug.Log(RuntimeServices.InvokeBinaryOperator("op_Addition", "*** Setze_HS_Mission() ", m_nr));
         yield return Show_MissionPunkt(string.Empty);
-        string start_ort = mission_start[RuntimeServices.NormalizeArrayIndex((System.Array)mission_start, RuntimeServices.UnboxInt32(m_nr))];
-        string akt_ladung = mission_ladung[RuntimeServices.NormalizeArrayIndex((System.Array)mission_ladung, RuntimeServices.UnboxInt32(m_nr))];
-        int akt_trailer = mission_trailer[RuntimeServices.NormalizeArrayIndex((System.Array)mission_trailer, RuntimeServices.UnboxInt32(m_nr))];
+        string start_ort = mission_start[RuntimeServices.NormalizeArrayIndex(mission_start, RuntimeServices.UnboxInt32(m_nr))];
+        string akt_ladung = mission_ladung[RuntimeServices.NormalizeArrayIndex(mission_ladung, RuntimeServices.UnboxInt32(m_nr))];
+        int akt_trailer = mission_trailer[RuntimeServices.NormalizeArrayIndex(mission_trailer, RuntimeServices.UnboxInt32(m_nr))];
         int next_akt_truck = 0;
         int next_akt_trailer = 0;
         switch (akt_trailer)
@@ -608,15 +608,15 @@ public class GameScript : UnityEngine.MonoBehaviour
         }
 
         yield return UnityScript.Lang.UnityRuntimeServices.Invoke(truckScript, "Init_KomplettZug", new object[] { next_akt_truck, next_akt_trailer, akt_ladung, start_ort, 1.6f }, typeof(UnityEngine.MonoBehaviour));
-        yield return (UnityEngine.YieldInstruction)new UnityEngine.WaitForFixedUpdate();
+        yield return new UnityEngine.WaitForFixedUpdate();
         UnityScript.Lang.UnityRuntimeServices.Invoke(truckScript, "Enter_Truck", new object[] { next_akt_truck }, typeof(UnityEngine.MonoBehaviour));
-        string akt_skybox = mission_skybox[RuntimeServices.NormalizeArrayIndex((System.Array)mission_skybox, RuntimeServices.UnboxInt32(m_nr))];
+        string akt_skybox = mission_skybox[RuntimeServices.NormalizeArrayIndex(mission_skybox, RuntimeServices.UnboxInt32(m_nr))];
         akt_mission = RuntimeServices.UnboxInt32(m_nr);
         mission_start_erreicht = true;
         mission_ende_erreicht = false;
-        mission_start_obj = UnityEngine.GameObject.Find(mission_start[RuntimeServices.NormalizeArrayIndex((System.Array)mission_start, RuntimeServices.UnboxInt32(m_nr))]);
-        mission_ende_obj = UnityEngine.GameObject.Find(mission_ende[RuntimeServices.NormalizeArrayIndex((System.Array)mission_ende, RuntimeServices.UnboxInt32(m_nr))]);
-        string akt_ziel = mission_ende[RuntimeServices.NormalizeArrayIndex((System.Array)mission_ende, RuntimeServices.UnboxInt32(m_nr))];
+        mission_start_obj = UnityEngine.GameObject.Find(mission_start[RuntimeServices.NormalizeArrayIndex(mission_start, RuntimeServices.UnboxInt32(m_nr))]);
+        mission_ende_obj = UnityEngine.GameObject.Find(mission_ende[RuntimeServices.NormalizeArrayIndex(mission_ende, RuntimeServices.UnboxInt32(m_nr))]);
+        string akt_ziel = mission_ende[RuntimeServices.NormalizeArrayIndex(mission_ende, RuntimeServices.UnboxInt32(m_nr))];
         Show_MissionPunkt(akt_ziel);
         UnityScript.Lang.UnityRuntimeServices.Invoke(truckScript, "Init_Zielfeld", new object[] { akt_ziel }, typeof(UnityEngine.MonoBehaviour));
         UnityScript.Lang.UnityRuntimeServices.Invoke(truckScript, "Init_RichtungsPfeil", new object[] { akt_ziel }, typeof(UnityEngine.MonoBehaviour));
@@ -629,16 +629,16 @@ public class GameScript : UnityEngine.MonoBehaviour
         RuntimeServices.SetProperty(truckScript, "akt_truck", next_akt_truck);
         RuntimeServices.SetProperty(truckScript, "akt_trailer", next_akt_trailer);
         object info = RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.Invoke(scriptLang, "_LANG", new object[] { "lang_to_destination" }), " \n\n");
-        RuntimeServices.SetProperty(gui_script, "info_text", RuntimeServices.InvokeBinaryOperator("op_Addition", info, mission_ende_ort[RuntimeServices.NormalizeArrayIndex((System.Array)mission_ende_ort, RuntimeServices.UnboxInt32(m_nr))]));
+        RuntimeServices.SetProperty(gui_script, "info_text", RuntimeServices.InvokeBinaryOperator("op_Addition", info, mission_ende_ort[RuntimeServices.NormalizeArrayIndex(mission_ende_ort, RuntimeServices.UnboxInt32(m_nr))]));
         object log_text = RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", "*** Ende Setze_HS_Mission ", m_nr), " Start: "), start_ort), " "), akt_ladung), " von ");
-        log_text = RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", log_text, mission_start_ort[RuntimeServices.NormalizeArrayIndex((System.Array)mission_start_ort, akt_mission)]), " - ");
-        UnityEngine.Debug.Log(RuntimeServices.InvokeBinaryOperator("op_Addition", log_text, mission_ende_ort[RuntimeServices.NormalizeArrayIndex((System.Array)mission_ende_ort, akt_mission)]));
+        log_text = RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", log_text, mission_start_ort[RuntimeServices.NormalizeArrayIndex(mission_start_ort, akt_mission)]), " - ");
+        UnityEngine.Debug.Log(RuntimeServices.InvokeBinaryOperator("op_Addition", log_text, mission_ende_ort[RuntimeServices.NormalizeArrayIndex(mission_ende_ort, akt_mission)]));
     }
 
     public System.Collections.IEnumerator Reset_HS_Mission()
     {
         UnityScript.Lang.UnityRuntimeServices.Invoke(truckScript, "Destroy_Truck", new object[] { RuntimeServices.GetProperty(truckScript, "akt_truck") }, typeof(UnityEngine.MonoBehaviour));
-        UnityScript.Lang.UnityRuntimeServices.Invoke(truckScript, "Destroy_Trailer", new object[] { mission_trailer[RuntimeServices.NormalizeArrayIndex((System.Array)mission_trailer, akt_mission)] }, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke(truckScript, "Destroy_Trailer", new object[] { mission_trailer[RuntimeServices.NormalizeArrayIndex(mission_trailer, akt_mission)] }, typeof(UnityEngine.MonoBehaviour));
         yield return new UnityEngine.WaitForFixedUpdate();
         StartCoroutine_Auto(Setze_HS_Mission(akt_mission));
     }
@@ -649,7 +649,7 @@ public class GameScript : UnityEngine.MonoBehaviour
         object akt_truck = RuntimeServices.GetProperty(truckScript, "akt_truck");
         int next_akt_trailer = 0;
         if (RuntimeServices.EqualityOperator(akt_truck, 2)) next_akt_trailer = 1; else if (RuntimeServices.EqualityOperator(akt_truck, 4)) next_akt_trailer = 2; else if (RuntimeServices.EqualityOperator(akt_truck, 3)) next_akt_trailer = 3; else if (RuntimeServices.EqualityOperator(akt_truck, 6)) next_akt_trailer = 4; else if (RuntimeServices.EqualityOperator(akt_truck, 5)) next_akt_trailer = 5;
-        int current_akt_trailer = mission_trailer[RuntimeServices.NormalizeArrayIndex((System.Array)mission_trailer, RuntimeServices.UnboxInt32(nr))];
+        int current_akt_trailer = mission_trailer[RuntimeServices.NormalizeArrayIndex(mission_trailer, RuntimeServices.UnboxInt32(nr))];
         if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", RuntimeServices.GetProperty(truckScript, "akt_truck"), 0)) && current_akt_trailer != next_akt_trailer)
         {
             object txt = RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.Invoke(scriptLang, "_LANG", new object[] { "lang_sit_truck" }), " "), next_akt_trailer), ".\n\n");
@@ -659,29 +659,29 @@ public class GameScript : UnityEngine.MonoBehaviour
         }
 
         // *******************************************************
-        string start_ort = mission_start[RuntimeServices.NormalizeArrayIndex((System.Array)mission_start, RuntimeServices.UnboxInt32(nr))];
-        string akt_ladung = mission_ladung[RuntimeServices.NormalizeArrayIndex((System.Array)mission_ladung, RuntimeServices.UnboxInt32(nr))];
-        int akt_trailer = mission_trailer[RuntimeServices.NormalizeArrayIndex((System.Array)mission_trailer, RuntimeServices.UnboxInt32(nr))];
+        string start_ort = mission_start[RuntimeServices.NormalizeArrayIndex(mission_start, RuntimeServices.UnboxInt32(nr))];
+        string akt_ladung = mission_ladung[RuntimeServices.NormalizeArrayIndex(mission_ladung, RuntimeServices.UnboxInt32(nr))];
+        int akt_trailer = mission_trailer[RuntimeServices.NormalizeArrayIndex(mission_trailer, RuntimeServices.UnboxInt32(nr))];
         UnityScript.Lang.UnityRuntimeServices.Invoke(truckScript, "Init_KomplettZug", new object[] { 0, akt_trailer, akt_ladung, start_ort, 1.6f }, typeof(UnityEngine.MonoBehaviour)); // Truck an Missionsstartort (START..0)
         RuntimeServices.SetProperty(truckScript, "akt_trailer", 0);
         UnityEngine.GameObject t_obj = UnityEngine.GameObject.Find(RuntimeServices.op_Addition("trailer_", akt_trailer));
         if (t_obj != null) t_obj.rigidbody.isKinematic = true;
         Show_MissionPunkt(string.Empty);
-        string akt_skybox = mission_skybox[RuntimeServices.NormalizeArrayIndex((System.Array)mission_skybox, RuntimeServices.UnboxInt32(nr))];
+        string akt_skybox = mission_skybox[RuntimeServices.NormalizeArrayIndex(mission_skybox, RuntimeServices.UnboxInt32(nr))];
         akt_mission = RuntimeServices.UnboxInt32(nr);
         mission_start_erreicht = false;
         mission_ende_erreicht = false;
-        mission_start_obj = UnityEngine.GameObject.Find(mission_start[RuntimeServices.NormalizeArrayIndex((System.Array)mission_start, RuntimeServices.UnboxInt32(nr))]);
-        mission_ende_obj = UnityEngine.GameObject.Find(mission_ende[RuntimeServices.NormalizeArrayIndex((System.Array)mission_ende, RuntimeServices.UnboxInt32(nr))]);
-        karriere_mission_gewinn = mission_gewinn[RuntimeServices.NormalizeArrayIndex((System.Array)mission_gewinn, RuntimeServices.UnboxInt32(nr))];
+        mission_start_obj = UnityEngine.GameObject.Find(mission_start[RuntimeServices.NormalizeArrayIndex(mission_start, RuntimeServices.UnboxInt32(nr))]);
+        mission_ende_obj = UnityEngine.GameObject.Find(mission_ende[RuntimeServices.NormalizeArrayIndex(mission_ende, RuntimeServices.UnboxInt32(nr))]);
+        karriere_mission_gewinn = mission_gewinn[RuntimeServices.NormalizeArrayIndex(mission_gewinn, RuntimeServices.UnboxInt32(nr))];
         UnityScript.Lang.UnityRuntimeServices.Invoke(truckScript, "Init_RichtungsPfeil", new object[] { start_ort }, typeof(UnityEngine.MonoBehaviour));
         UnityScript.Lang.UnityRuntimeServices.Invoke(truckScript, "Reset_Fahrdaten", new object[] {}, typeof(UnityEngine.MonoBehaviour));
         object info = RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.Invoke(scriptLang, "_LANG", new object[] { "lang_to_start" }), " \n\n");
-        RuntimeServices.SetProperty(gui_script, "info_text", RuntimeServices.InvokeBinaryOperator("op_Addition", info, mission_start_ort[RuntimeServices.NormalizeArrayIndex((System.Array)mission_start_ort, RuntimeServices.UnboxInt32(nr))]));
+        RuntimeServices.SetProperty(gui_script, "info_text", RuntimeServices.InvokeBinaryOperator("op_Addition", info, mission_start_ort[RuntimeServices.NormalizeArrayIndex(mission_start_ort, RuntimeServices.UnboxInt32(nr))]));
         Reset_Stat();
         object log_text = RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", "*** Waehle_Mission() Nr: ", nr), " Start: "), start_ort), " "), akt_ladung), "von ");
-        log_text = RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", log_text, mission_start_ort[RuntimeServices.NormalizeArrayIndex((System.Array)mission_start_ort, akt_mission)]), " - ");
-        UnityEngine.Debug.Log(RuntimeServices.InvokeBinaryOperator("op_Addition", log_text, mission_ende_ort[RuntimeServices.NormalizeArrayIndex((System.Array)mission_ende_ort, akt_mission)]));
+        log_text = RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", log_text, mission_start_ort[RuntimeServices.NormalizeArrayIndex(mission_start_ort, akt_mission)]), " - ");
+        UnityEngine.Debug.Log(RuntimeServices.InvokeBinaryOperator("op_Addition", log_text, mission_ende_ort[RuntimeServices.NormalizeArrayIndex(mission_ende_ort, akt_mission)]));
     }
 
     public System.Collections.IEnumerator Delete_Mission()
@@ -689,7 +689,7 @@ public class GameScript : UnityEngine.MonoBehaviour
         if (akt_mission == 0) yield break;
         UnityEngine.Debug.Log(RuntimeServices.op_Addition("Delete_Mission ", akt_mission));
         Show_MissionPunkt(string.Empty);
-        int akt_trailer = mission_trailer[RuntimeServices.NormalizeArrayIndex((System.Array)mission_trailer, akt_mission)];
+        int akt_trailer = mission_trailer[RuntimeServices.NormalizeArrayIndex(mission_trailer, akt_mission)];
         yield return UnityScript.Lang.UnityRuntimeServices.Invoke(truckScript, "Destroy_Trailer", new object[] { akt_trailer }, typeof(UnityEngine.MonoBehaviour));
         akt_mission = 0;
         mission_start_erreicht = false;
@@ -742,7 +742,7 @@ public class GameScript : UnityEngine.MonoBehaviour
     {
         UnityEngine.GameObject a_mp_obj;
         if (!mission_start_erreicht) a_mp_obj = mission_start_obj; else a_mp_obj = mission_ende_obj;
-        string[] name_parts = ((UnityEngine.Object)a_mp_obj).name.Split("_"[0]);
+        string[] name_parts = a_mp_obj.name.Split("_"[0]);
         string neu_name = RuntimeServices.op_Addition("jump_", name_parts[1]);
         UnityEngine.GameObject neu_mp_obj = UnityEngine.GameObject.Find(neu_name);
         if (neu_mp_obj != null)
@@ -1123,7 +1123,7 @@ public class GameScript : UnityEngine.MonoBehaviour
                 UnityScript.Lang.UnityRuntimeServices.Update(enumerator, loop_obj);
                 UnityEngine.Object.Destroy((UnityEngine.Object)RuntimeServices.Coerce(RuntimeServices.GetProperty(loop_obj, "gameObject"), typeof(UnityEngine.Object)));
                 UnityScript.Lang.UnityRuntimeServices.Update(enumerator, loop_obj);
-                neuObj = UnityEngine.Object.Instantiate((UnityEngine.Object)was, UnityEngine.Vector3.zero, UnityEngine.Quaternion.identity);
+                neuObj = UnityEngine.Object.Instantiate(was, UnityEngine.Vector3.zero, UnityEngine.Quaternion.identity);
                 UnityScript.Lang.UnityRuntimeServices.Invoke(neuObj, "AddComponent", new object[] { typeof(UnityEngine.BoxCollider) }, typeof(UnityEngine.MonoBehaviour));
                 object new_pos = RuntimeServices.InvokeBinaryOperator("op_Addition", put_pos, new UnityEngine.Vector3(0, 0.1F, 0));
                 object Transform;
@@ -1223,12 +1223,6 @@ public class GameScript : UnityEngine.MonoBehaviour
 
     public GameScript()
     {
-        this.truck_kosten = new int[] { 0, 40000, 80000, 130000, 200000, 400000 };
-        this.alpha_shader = UnityEngine.Shader.Find("Transparent/Diffuse");
-        this.cam_locked = false;
-        this.mini_cam_an = true;
-        this.mini_cam_get_x = true;
-        this.mission_max = 30 + 1;
         this.mission_start_ort = new string[this.mission_max];
         this.mission_ende_ort = new string[this.mission_max];
         this.mission_ziel = new UnityEngine.GameObject[this.mission_max];
@@ -1241,29 +1235,7 @@ public class GameScript : UnityEngine.MonoBehaviour
         this.mission_skybox = new string[this.mission_max];
         this.mission_ladung = new string[this.mission_max];
         this.mission_trailer = new int[this.mission_max];
-        this.mission_anzahl = 0;
-        this.akt_gewinn = 13000;
-        this.akt_mission = 0;
-        this.mission_start_erreicht = false;
-        this.mission_ende_erreicht = false;
-        this.max_mp = 50 + 1;
         this.mp_punkt = new UnityEngine.GameObject[this.max_mp];
-        this.mp_anzahl = 0;
-        this.update_entf_timer = 0;
-        this.ziel_entf = 0;
-        this.Stat_Kupplung = 0;
-        this.Stat_Baeume = 0;
-        this.Stat_Laternen = 0;
-        this.Stat_Gebaeude = 0;
-        this.spiel_punkte = 0;
-        this.spiel_abzug = 0;
-        this.spiel_abzug_timer = 0;
-        this.spiel_punkte_timer = 0;
-        this.fntPunkteGr = (UnityEngine.Font)UnityEngine.Resources.Load("fonts/Comic64");
-        this.fntPunkteKl = (UnityEngine.Font)UnityEngine.Resources.Load("fonts/Comic32");
-        this.max_truck = 1;
-        this.karriere_mission_gewinn = 0;
-        this.loading = true;
     }
 
     public void Main()

@@ -526,14 +526,14 @@ public class GameScript : UnityEngine.MonoBehaviour
             if (RuntimeServices.EqualityOperator(spiel_modus, "karriere"))
             {
                 UnityScript.Lang.UnityRuntimeServices.Invoke(truckScript, "Brake", new object[] {}, typeof(UnityEngine.MonoBehaviour));
-                int akt_akt_mission = akt_mission;
+                int erfuellte_mission = akt_mission;
                 StartCoroutine_Auto(Delete_Mission());
                 // *** Missionsstatus im Profile erhöhen
-                if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", akt_akt_mission, profil_spielstand)))
+                if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", erfuellte_mission, profil_spielstand)))
                 {
-                    RuntimeServices.SetSlice(scriptProfile, "profil_status", new object[] { RuntimeServices.GetProperty(scriptProfile, "akt_profil"), akt_akt_mission });
+                    RuntimeServices.SetSlice(scriptProfile, "profil_status", new object[] { RuntimeServices.GetProperty(scriptProfile, "akt_profil"), erfuellte_mission });
                     UnityScript.Lang.UnityRuntimeServices.Invoke(scriptProfile, "Write_Profile", new object[] {}, typeof(UnityEngine.MonoBehaviour));
-                    profil_spielstand = akt_akt_mission;
+                    profil_spielstand = erfuellte_mission;
                 }
 
                 RuntimeServices.SetSlice(scriptProfile, "profil_konto", new object[] { RuntimeServices.GetProperty(scriptProfile, "akt_profil"), RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.GetSlice(scriptProfile, "profil_konto", new object[] { RuntimeServices.GetProperty(scriptProfile, "akt_profil") }), karriere_mission_gewinn) });

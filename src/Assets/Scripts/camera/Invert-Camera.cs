@@ -9,23 +9,19 @@ public class InvertCameraScript : MonoBehaviour
         this.camera.ResetWorldToCameraMatrix();
         this.camera.ResetProjectionMatrix();
         this.camera.projectionMatrix *= Matrix4x4.Scale(new Vector3(1f, -1f, 1f));
-        return;
     }
 
     public virtual void OnPreRender()
     {
         GL.SetRevertBackfacing(true);
-        return;
     }
 
     public virtual void OnPostRender()
     {
         GL.SetRevertBackfacing(false);
-        return;
     }
 
     public virtual void Main()
     {
-        return;
     }
 }

@@ -13,7 +13,6 @@ public class KompassScript : MonoBehaviour
     {
         this.Create_Nordpol();
         this.Init_Kompass();
-        return;
     }
 
     public virtual void Update()
@@ -23,18 +22,15 @@ public class KompassScript : MonoBehaviour
             this.Update_Kompass();
             this.kompass_timer = Time.time + 0.5f;
         }
-        return;
     }
 
     public virtual void OnGUI()
     {
         this.Draw_Kompass();
-        return;
     }
 
     public virtual void Update_Kompass()
     {
-        return;
     }
 
     public virtual void Draw_Kompass()
@@ -46,26 +42,22 @@ public class KompassScript : MonoBehaviour
         GUIUtility.RotateAroundPivot(num, new Vector2(num2, num3));
         GUI.DrawTexture(this.drawRect, this.texNadel);
         GUI.matrix = Matrix4x4.identity;
-        return;
     }
 
     public virtual void Create_Nordpol()
     {
         this.nordpol = new GameObject("NORDPOL");
         this.nordpol.transform.position = new Vector3(0f, 0f, -10000f);
-        return;
     }
 
     public virtual void Init_Kompass()
     {
         this.texKompass = (Texture2D)Resources.Load("gfx/kompass");
         this.texNadel = (Texture2D)Resources.Load("gfx/kompass_nadel");
-        this.drawRect = new Rect((Screen.width - this.drawBreite) - 10, 10f, (float)this.drawBreite, (float)this.drawBreite);
-        return;
+        this.drawRect = new Rect((Screen.width - this.drawBreite) - 10, 10f, this.drawBreite, this.drawBreite);
     }
 
     public virtual void Main()
     {
-        return;
     }
 }

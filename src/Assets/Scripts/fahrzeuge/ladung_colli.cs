@@ -7,22 +7,19 @@ public class LadungColliScript : MonoBehaviour
     public virtual void Start()
     {
         this.scriptTruck = GameObject.Find("_MAIN").GetComponent("Truck_Script");
-        return;
     }
 
     public virtual void OnCollisionEnter(Collision collision)
     {
-        string text = ((UnityEngine.Object)collision.transform).name;
+        string text = collision.transform.name;
         if (text == "pfeiler")
         {
             Debug.Log(RuntimeServices.op_Addition("Enter Ladung Colli: ", text));
             UnityRuntimeServices.Invoke(this.scriptTruck, "Brake", new object[0], typeof(MonoBehaviour));
         }
-        return;
     }
 
     public virtual void Main()
     {
-        return;
     }
 }

@@ -22,7 +22,6 @@ public class LanguageScript : MonoBehaviour
         Debug.Log(RuntimeServices.op_Addition("language: ", this.sel_language));
         this.GetLanguage();
         PlayerPrefs.SetString("language", this.sel_language);
-        return;
     }
 
     public virtual void Get_ConfigSprache()
@@ -43,7 +42,6 @@ public class LanguageScript : MonoBehaviour
             this.sel_language = "franzoesisch";
         if (this.sel_language == array[0])
             this.multi_language = false;
-        return;
     }
 
     public virtual string _LANG(string was)
@@ -78,7 +76,6 @@ public class LanguageScript : MonoBehaviour
                 this.lang_uebersetzung[RuntimeServices.NormalizeArrayIndex(this.lang_uebersetzung, this.lang_anzahl)] = array2[1];
             }
         }
-        return;
     }
 
     public virtual string GetConfig(string wo, string was)
@@ -107,6 +104,5 @@ public class LanguageScript : MonoBehaviour
 
     public virtual void Main()
     {
-        return;
     }
 }

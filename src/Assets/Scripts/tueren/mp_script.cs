@@ -7,24 +7,20 @@ public class MP_Script : MonoBehaviour
     public virtual void Start()
     {
         this.gameScript = GameObject.Find("_MAIN").GetComponent("GameScript");
-        return;
     }
 
     public virtual void OnTriggerEnter(Collider other)
     {
-        UnityRuntimeServices.Invoke(this.gameScript, "Enter_MissionPunkt", new object[]{this.gameObject, ((Component)other).gameObject}, typeof(MonoBehaviour));
-        return;
+        UnityRuntimeServices.Invoke(this.gameScript, "Enter_MissionPunkt", new object[]{this.gameObject, other.gameObject}, typeof(MonoBehaviour));
     }
 
     public virtual void OnCollisionEnter(Collision colli)
     {
         if (!RuntimeServices.EqualityOperator(this.gameScript, null))
             UnityRuntimeServices.Invoke(this.gameScript, "Enter_MissionPunkt", new object[]{this.gameObject, colli.gameObject}, typeof(MonoBehaviour));
-        return;
     }
 
     public virtual void Main()
     {
-        return;
     }
 }

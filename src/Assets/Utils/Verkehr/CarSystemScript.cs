@@ -61,7 +61,7 @@ public  class CarSystemScript : MonoBehaviour
 				}
 				else
 				{
-					car_mesh[autox].transform.Translate( car_speed*Time.deltaTime, 0, (float)(0) );
+					car_mesh[autox].transform.Translate( car_speed*Time.deltaTime, 0, 0 );
 					float entfernung = Vector3.Distance( car_mesh[autox].transform.position, car_next_wp[autox].transform.position ) ;
 					if( entfernung < 2 )
 					{
@@ -99,7 +99,7 @@ public  class CarSystemScript : MonoBehaviour
 						rotation_0.eulerAngles = euler_0;
 						car_mesh[autox].transform.rotation = rotation_0;
 						{
-							int xdeg = (int)(0);
+							int xdeg = 0;
 							Quaternion rotation_1 = car_mesh[autox].transform.rotation;
 							Vector3 euler_1 = rotation_1.eulerAngles;
 							euler_1.x = xdeg;
@@ -107,7 +107,7 @@ public  class CarSystemScript : MonoBehaviour
 							car_mesh[autox].transform.rotation = rotation_1;
 						}
 						{
-							int zdeg = (int)(0);
+							int zdeg = 0;
 							Quaternion rotation_2 = car_mesh[autox].transform.rotation;
 							Vector3 euler_2 = rotation_2.eulerAngles;
 							euler_2.z = zdeg;
@@ -135,7 +135,7 @@ public  class CarSystemScript : MonoBehaviour
 		rotation.eulerAngles = euler;
 		car_mesh[autox].transform.rotation = rotation;
 		{
-			int xdeg = (int)(0);
+			int xdeg = 0;
 			Quaternion rotation_0 = car_mesh[autox].transform.rotation;
 			Vector3 euler_0 = rotation_0.eulerAngles;
 			euler_0.x = xdeg;
@@ -143,7 +143,7 @@ public  class CarSystemScript : MonoBehaviour
 			car_mesh[autox].transform.rotation = rotation_0;
 		}
 		{
-			int zdeg = (int)(0);
+			int zdeg = 0;
 			Quaternion rotation_1 = car_mesh[autox].transform.rotation;
 			Vector3 euler_1 = rotation_1.eulerAngles;
 			euler_1.z = zdeg;
@@ -166,7 +166,7 @@ public  class CarSystemScript : MonoBehaviour
 		Make_Routen( route_Go.transform );
 		{
 			int route_x = 1;
-			int route_cnt = (int)(anzahl_routen);
+			int route_cnt = anzahl_routen;
 			while( route_x <= route_cnt )
 			{
 				int km_stand1 = route_km[route_x];
@@ -178,17 +178,17 @@ public  class CarSystemScript : MonoBehaviour
 	
 	public virtual  void Make_Routen( object obj )
 	{
-		System.Collections.IEnumerator temp_iterator_0 = UnityRuntimeServices.GetEnumerator( obj );
-		while( temp_iterator_0.MoveNext() )
+		System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator( obj );
+		while( enumerator.MoveNext() )
 		{
-			Transform child = (Transform)temp_iterator_0.Current;
+			Transform child = (Transform)enumerator.Current;
 			if( (child.name.Length >= 5 && child.name.Substring( 0, 5 ) == "route" ) )
 			{
 				Make_Route( child );
-				UnityRuntimeServices.Update( temp_iterator_0, child );
+				UnityRuntimeServices.Update( enumerator, child );
 			}
 			Make_Routen( child );
-			UnityRuntimeServices.Update( temp_iterator_0, child );
+			UnityRuntimeServices.Update( enumerator, child );
 		}
 	}
 	
@@ -199,21 +199,20 @@ public  class CarSystemScript : MonoBehaviour
 		route_trans.name = "route_" + anzahl_routen;
 		route_name[anzahl_routen] = route_trans.name;
 		route_ccount[anzahl_routen] = route_trans.childCount;
-		System.Collections.IEnumerator temp_iterator_0 = UnityRuntimeServices.GetEnumerator( obj );
-		while( temp_iterator_0.MoveNext() )
+		System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator( obj );
+		while( enumerator.MoveNext() )
 		{
-			Transform child = (Transform)temp_iterator_0.Current;
+			Transform child = (Transform)enumerator.Current;
 			string[] name_parts = child.name.Split( '.' );
-			UnityRuntimeServices.Update( temp_iterator_0, child );
+			UnityRuntimeServices.Update( enumerator, child );
 			child.name = name_parts[0];
-			UnityRuntimeServices.Update( temp_iterator_0, child );
-			bool temp_Prop_0 = false;
-			child.renderer.enabled = temp_Prop_0;
-			UnityRuntimeServices.Update( temp_iterator_0, child );
-			UnityEngine.Object.Destroy( (UnityEngine.Object)(child.collider) );
-			UnityRuntimeServices.Update( temp_iterator_0, child );
+			UnityRuntimeServices.Update( enumerator, child );
+			child.renderer.enabled = false;
+			UnityRuntimeServices.Update( enumerator, child );
+			UnityEngine.Object.Destroy( child.collider );
+			UnityRuntimeServices.Update( enumerator, child );
 		}
-		int km_stand = (int)(Berechne_KM( route_trans.name ));
+		int km_stand = Berechne_KM( route_trans.name );
 		route_km[anzahl_routen] = km_stand;
 	}
 	
@@ -224,20 +223,19 @@ public  class CarSystemScript : MonoBehaviour
 		object o_res = Resources.Load( "verkehr/autos/car_" + nr.ToString( "d2" ) );
 		car_mesh[anzahl_car] = (GameObject)(UnityEngine.Object.Instantiate( (UnityEngine.Object)(o_res), transform.position, Quaternion.identity ));
 		car_mesh[anzahl_car].name = "car_" + anzahl_car;
-		int size = (int)(8);
+		int size = 8;
 		car_mesh[anzahl_car].transform.localScale = new Vector3( size, size, size ) ;
 		car_route_nr[anzahl_car] = Convert.ToInt32( route_nr );
 		car_mesh[anzahl_car].AddComponent( typeof(BoxCollider) );
 		((BoxCollider)car_mesh[anzahl_car].collider).size = new Vector3( 0.5F, 0.2F, 0.2F ) ;
 		((BoxCollider)car_mesh[anzahl_car].collider).center = new Vector3( 0, 0.1F, 0 ) ;
 		car_mesh[anzahl_car].AddComponent( typeof(Rigidbody) );
-		car_mesh[anzahl_car].rigidbody.mass = (int)(10);
+		car_mesh[anzahl_car].rigidbody.mass = 10;
 		car_mesh[anzahl_car].AddComponent( typeof(CarColliderScript) );
 		RuntimeServices.SetProperty( car_mesh[anzahl_car].GetComponent( typeof(CarColliderScript) ), "car_nr", anzahl_car );
 		car_collide[anzahl_car] = false;
-		car_stop_timer[anzahl_car] = (float)(0);
-		object km_var = km_stand;
-		SetKMPos( anzahl_car, route_nr, km_var );
+		car_stop_timer[anzahl_car] = 0;
+		SetKMPos( anzahl_car, route_nr, km_stand );
 	}
 	
 	public virtual  void SetKMPos( object car_nr, object route_nr, object km_stand )
@@ -245,11 +243,11 @@ public  class CarSystemScript : MonoBehaviour
 		GameObject new_car_mesh = car_mesh[Convert.ToInt32( car_nr )];
 		int routecount = route_ccount[Convert.ToInt32( route_nr )];
 		string routename = route_name[Convert.ToInt32( route_nr )];
-		int km_stand_berechnet = (int)(0);
+		int km_stand_berechnet = 0;
 		GameObject meshgo_last = GameObject.Find( routename + "/p1" );
 		{
 			int wp_x = 2;
-			int wp_cnt = (int)(routecount);
+			int wp_cnt = routecount;
 			while( wp_x <= wp_cnt )
 			{
 				GameObject meshgo = GameObject.Find( routename + "/p" + wp_x );
@@ -283,11 +281,11 @@ public  class CarSystemScript : MonoBehaviour
 	
 	public virtual  int Berechne_KM( string r_name )
 	{
-		int km_stand_temp = (int)(0);
+		int km_stand_temp = 0;
 		GameObject meshgo_last = GameObject.Find( r_name + "/p1" );
 		{
 			int wp_x = 2;
-			int wp_max = (int)(50);
+			int wp_max = 50;
 			while( wp_x <= wp_max )
 			{
 				GameObject meshgo = GameObject.Find( r_name + "/p" + wp_x );

@@ -220,20 +220,16 @@ public class Environment_Script : MonoBehaviour
 			{
 				if (pfuetze_typ == 1)
 				{
-					var shade = alpha_shader;
-					RuntimeServices.SetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(p, "renderer"), "material"), "shader", shade);
+					RuntimeServices.SetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(p, "renderer"), "material"), "shader", alpha_shader);
 					UnityRuntimeServices.Update(enumerator, p);
-					object tex = null;
-					RuntimeServices.SetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(p, "renderer"), "material"), "mainTexture", tex);
+					RuntimeServices.SetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(p, "renderer"), "material"), "mainTexture", null);
 					UnityRuntimeServices.Update(enumerator, p);
-					var col = new Color(0, 0, 0, 0.3f);
-					RuntimeServices.SetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(p, "renderer"), "material"), "color", col);
+					RuntimeServices.SetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(p, "renderer"), "material"), "color", new Color(0, 0, 0, 0.3f));
 					UnityRuntimeServices.Update(enumerator, p);
 				}
 				if (pfuetze_typ == 2)
 				{
-					var shade = reflect_shader;
-					RuntimeServices.SetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(p, "renderer"), "material"), "shader", shade);
+					RuntimeServices.SetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(p, "renderer"), "material"), "shader", reflect_shader);
 					UnityRuntimeServices.Update(enumerator, p);
 					UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(RuntimeServices.GetProperty(p, "renderer"), "material"), "SetTexture", new object[]{"_MainTex", null}, typeof(MonoBehaviour));
 					UnityRuntimeServices.Update(enumerator, p);
@@ -246,8 +242,7 @@ public class Environment_Script : MonoBehaviour
 				}
 				if (!RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(p, "collider"), null))
 				{
-					var trig = true;
-					RuntimeServices.SetProperty(RuntimeServices.GetProperty(p, "collider"), "isTrigger", trig);
+					RuntimeServices.SetProperty(RuntimeServices.GetProperty(p, "collider"), "isTrigger", true);
 					UnityRuntimeServices.Update(enumerator, p);
 				}
 			}
@@ -297,8 +292,7 @@ public class Environment_Script : MonoBehaviour
 			a = enumerator.Current;
 			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", RuntimeServices.GetProperty(RuntimeServices.GetProperty(a, "name"), "length"), RuntimeServices.GetProperty(o_name, "length"))) && RuntimeServices.EqualityOperator(RuntimeServices.Invoke(RuntimeServices.GetProperty(a, "name"), "Substring", new object[]{0, RuntimeServices.GetProperty(o_name, "length")}), o_name) && !RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(a, "renderer"), null))
 			{
-				var state = zustand;
-				RuntimeServices.SetProperty(RuntimeServices.GetProperty(a, "renderer"), "enabled", state);
+				RuntimeServices.SetProperty(RuntimeServices.GetProperty(a, "renderer"), "enabled", zustand);
 				UnityRuntimeServices.Update(enumerator, a);
 			}
 			Show_Objekt(a, o_name, zustand);
@@ -316,8 +310,7 @@ public class Environment_Script : MonoBehaviour
 			m = enumerator.Current;
 			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", RuntimeServices.GetProperty(RuntimeServices.GetProperty(m, "name"), "length"), 6)) && RuntimeServices.EqualityOperator(RuntimeServices.Invoke(RuntimeServices.GetProperty(m, "name"), "Substring", new object[]{0, 6}), "wasser") && !RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(RuntimeServices.GetProperty(m, "gameObject"), "renderer"), null))
 			{
-				var wm = new Material(water_material);
-				RuntimeServices.SetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(m, "gameObject"), "renderer"), "material", wm);
+				RuntimeServices.SetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(m, "gameObject"), "renderer"), "material", new Material(water_material));
 				UnityRuntimeServices.Update(enumerator, m);
 				UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(m, "gameObject"), "AddComponent", new object[]{typeof(WaterSimple)}, typeof(MonoBehaviour));
 				UnityRuntimeServices.Update(enumerator, m);
@@ -443,10 +436,8 @@ public class Environment_Script : MonoBehaviour
 		RuntimeServices.SetProperty(zklon, "name", RuntimeServices.op_Addition("laterne_", laterne_nr));
 		UnityRuntimeServices.Invoke(zklon, "AddComponent", new object[]{typeof(look_camera_script)}, typeof(MonoBehaviour));
 		var zw1 = 6f;
-		var to1 = new UnityEngine.Vector3(zw1 / 32, zw1, zw1);
-		RuntimeServices.SetProperty(RuntimeServices.GetProperty(zklon, "transform"), "localScale", to1);
-		var szene_obj = szene_laternen.transform;
-		RuntimeServices.SetProperty(RuntimeServices.GetProperty(zklon, "transform"), "parent", szene_obj);
+		RuntimeServices.SetProperty(RuntimeServices.GetProperty(zklon, "transform"), "localScale", new UnityEngine.Vector3(zw1 / 32, zw1, zw1));
+		RuntimeServices.SetProperty(RuntimeServices.GetProperty(zklon, "transform"), "parent", szene_laternen.transform);
 	}
 	public void Colli_Laterne(GameObject was)
 	{
@@ -498,18 +489,15 @@ public class Environment_Script : MonoBehaviour
 		var zobj = Resources.Load("u_buesche/Bush" + zrand);
 		var zz = UnityEngine.Random.Range(80, 100);
 		var zklon = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)RuntimeServices.Coerce(zobj, typeof(UnityEngine.Object)), pos, Quaternion.identity);
-		var sca = new UnityEngine.Vector3(zz, zz, zz);
-		zklon.transform.localScale = sca;
+		zklon.transform.localScale = new UnityEngine.Vector3(zz, zz, zz);
 		var neu_y = UnityEngine.Random.Range(1, 360);
 		var rot = zklon.transform.rotation;
 		var euler = rot.eulerAngles;
 		euler.y = neu_y;
 		rot.eulerAngles = euler;
 		zklon.transform.rotation = rot;
-		var rsh = false;
-		zklon.renderer.receiveShadows = rsh;
-		var szene_obj = szene_pflanzen.transform;
-		zklon.transform.parent = szene_obj;
+		zklon.renderer.receiveShadows = false;
+		zklon.transform.parent = szene_pflanzen.transform;
 	}
 	public void Make_UBaeume(object obj)
 	{
@@ -592,18 +580,15 @@ public class Environment_Script : MonoBehaviour
 		size_h.z = h;
 		((BoxCollider)zklon.collider).size = size_h;
 		zklon.name = "baum";
-		var sca = new UnityEngine.Vector3(baum_size / 5, baum_size / 5, baum_size / 5);
-		zklon.transform.localScale = sca;
+		zklon.transform.localScale = new UnityEngine.Vector3(baum_size / 5, baum_size / 5, baum_size / 5);
 		var neu_y = UnityEngine.Random.Range(1, 360);
 		var rot = zklon.transform.rotation;
 		var euler = rot.eulerAngles;
 		euler.y = neu_y;
 		rot.eulerAngles = euler;
 		zklon.transform.rotation = rot;
-		var rsh = false;
-		zklon.renderer.receiveShadows = rsh;
-		var szene_obj = szene_pflanzen.transform;
-		zklon.transform.parent = szene_obj;
+		zklon.renderer.receiveShadows = false;
+		zklon.transform.parent = szene_pflanzen.transform;
 	}
 	public void Make_Baumgruppen(object obj)
 	{
@@ -615,8 +600,7 @@ public class Environment_Script : MonoBehaviour
 			f = enumerator.Current;
 			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", RuntimeServices.GetProperty(RuntimeServices.GetProperty(f, "name"), "length"), 6)) && RuntimeServices.EqualityOperator(RuntimeServices.Invoke(RuntimeServices.GetProperty(f, "name"), "Substring", new object[]{0, 6}), "grbaum") && RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(f, "childCount"), 0))
 			{
-				var off = false;
-				RuntimeServices.SetProperty(RuntimeServices.GetProperty(f, "renderer"), "enabled", off);
+				RuntimeServices.SetProperty(RuntimeServices.GetProperty(f, "renderer"), "enabled", false);
 				UnityRuntimeServices.Update(enumerator, f);
 				baum = Make_Baumgruppe();
 				baum.transform.position = (UnityEngine.Vector3)RuntimeServices.GetProperty(RuntimeServices.GetProperty(f, "transform"), "position");
@@ -691,8 +675,7 @@ public class Environment_Script : MonoBehaviour
 					var bklon = Make_Baum(baum_obj);
 					var bx = baum_x + UnityEngine.Random.Range(baum_w * -1 / 2, baum_w / 2);
 					var bz = baum_z + UnityEngine.Random.Range(baum_h * -1 / 2, baum_h / 2);
-					var by = 0;
-					bklon.transform.position = new UnityEngine.Vector3(bx, by, bz);
+					bklon.transform.position = new UnityEngine.Vector3(bx, 0, bz);
 					bklon.transform.LookAt(Camera.main.transform);
 					var bw = 0;
 					var rot1 = bklon.transform.rotation;
@@ -749,8 +732,7 @@ public class Environment_Script : MonoBehaviour
 				RuntimeServices.SetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(g, "renderer"), "material"), "shader", Shade);
 				UnityRuntimeServices.Update(enumerator, g);
 				r1 = UnityEngine.Random.Range(1, checked(2 + 1));
-				var tex1 = baum_tex[RuntimeServices.NormalizeArrayIndex(baum_tex, r1)];
-				RuntimeServices.SetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(g, "renderer"), "material"), "mainTexture", tex1);
+				RuntimeServices.SetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(g, "renderer"), "material"), "mainTexture", baum_tex[RuntimeServices.NormalizeArrayIndex(baum_tex, r1)]);
 				UnityRuntimeServices.Update(enumerator, g);
 			}
 			Get_Baeume(g);
@@ -776,8 +758,7 @@ public class Environment_Script : MonoBehaviour
 			{
 				Make_ExtraObj((UnityEngine.Vector3)RuntimeServices.GetProperty(RuntimeServices.GetProperty(g, "transform"), "position"));
 				UnityRuntimeServices.Update(enumerator, g);
-				var off = false;
-				RuntimeServices.SetProperty(RuntimeServices.GetProperty(g, "renderer"), "enabled", off);
+				RuntimeServices.SetProperty(RuntimeServices.GetProperty(g, "renderer"), "enabled", false);
 				UnityRuntimeServices.Update(enumerator, g);
 			}
 			Make_Extra(g);
@@ -813,10 +794,8 @@ public class Environment_Script : MonoBehaviour
 		euler.y = bw;
 		rot.eulerAngles = euler;
 		uKlon.transform.rotation = rot;
-		var rsh = false;
-		uKlon.renderer.receiveShadows = rsh;
-		var szene_obj = szene_pflanzen.transform;
-		uKlon.transform.parent = szene_obj;
+		uKlon.renderer.receiveShadows = false;
+		uKlon.transform.parent = szene_pflanzen.transform;
 	}
 	public void Init_Umwelt(object was)
 	{
@@ -838,32 +817,21 @@ public class Environment_Script : MonoBehaviour
 		{
 			sky_sun = new UnityEngine.GameObject("SUN");
 			UnityRuntimeServices.Invoke(sky_sun, "AddComponent", new object[]{typeof(UnityEngine.Light)}, typeof(MonoBehaviour));
-			var v3 = new UnityEngine.Vector3(180, 200, -30);
-			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "transform"), "position", v3);
+			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "transform"), "position", new UnityEngine.Vector3(180, 200, -30));
 			var v4 = new UnityEngine.Vector3(90, 0, 0);
 			var sun_rotation = ((GameObject)sky_sun).transform.rotation;
 			sun_rotation.eulerAngles = v4;
 			((GameObject)sky_sun).transform.rotation = sun_rotation;
-			var a1 = true;
-			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "attenuate", a1);
-			var t1 = UnityEngine.LightType.Point;
-			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "type", t1);
-			var r1 = 500;
-			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "range", r1);
-			var a2 = 120;
-			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "spotAngle", a2);
-			var s1 = UnityEngine.LightShadows.Hard;
-			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "shadows", s1);
-			var s2 = 1f;
-			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "shadowObjectSizeBias", s2);
-			var b1 = false;
-			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "active", b1);
-			var b2 = true;
-			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "active", b2);
-			var p1 = Camera.main.transform;
-			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "transform"), "parent", p1);
-			var v1 = Camera.main.transform.position;
-			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "transform"), "position", v1);
+			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "attenuate", true);
+			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "type", UnityEngine.LightType.Point);
+			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "range", 500);
+			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "spotAngle", 120);
+			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "shadows", UnityEngine.LightShadows.Hard);
+			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "shadowObjectSizeBias", 1f);
+			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "active", false);
+			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "active", true);
+			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "transform"), "parent", Camera.main.transform);
+			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "transform"), "position", Camera.main.transform.position);
 			var p2 = 200;
 			var sun_position = ((GameObject)sky_sun).transform.position;
 			sun_position.y = p2;
@@ -881,25 +849,19 @@ public class Environment_Script : MonoBehaviour
 		if (RuntimeServices.EqualityOperator(sky_name_switch, "morgen"))
 		{
 			if (!RuntimeServices.EqualityOperator(sky_box, null)) RuntimeServices.SetProperty(sky_box, "enabled", true);
-			var co1 = new Color(0.1f, 0.1f, 0.1f);
-			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_kamera, "camera"), "backgroundColor", co1);
+			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_kamera, "camera"), "backgroundColor", new Color(0.1f, 0.1f, 0.1f));
 			var c1 = 0.1f;
-			var co2 = new Color(c1, c1, c1);
-			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "color", co2);
+			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "color", new Color(c1, c1, c1));
 			RenderSettings.ambientLight = new UnityEngine.Color(0.5f, 0.3f, 0.3f);
-			var li1 = 1;
-			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "intensity", li1);
+			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "intensity", 1);
 			Set_Lampen(RuntimeServices.GetProperty(szene_lampen, "transform"), false);
 		}
 		else if (RuntimeServices.EqualityOperator(sky_name_switch, "mittag"))
 		{
 			if (!RuntimeServices.EqualityOperator(sky_box, null)) RuntimeServices.SetProperty(sky_box, "enabled", true);
-			var li2 = new Color(0.9f, 0.9f, 0.9f);
-			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "color", li2);
-			var li3 = 3;
-			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "intensity", li3);
-			var co3 = new Color(0.9f, 0.9f, 0.9f);
-			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_kamera, "camera"), "backgroundColor", co3);
+			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "color", new Color(0.9f, 0.9f, 0.9f));
+			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "intensity", 3);
+			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_kamera, "camera"), "backgroundColor", new Color(0.9f, 0.9f, 0.9f));
 			RenderSettings.ambientLight = new UnityEngine.Color(0.7f, 0.7f, 0.7f);
 			Set_Lampen(RuntimeServices.GetProperty(szene_lampen, "transform"), false);
 		}
@@ -907,13 +869,10 @@ public class Environment_Script : MonoBehaviour
 		{
 			if (!RuntimeServices.EqualityOperator(sky_box, null)) RuntimeServices.SetProperty(sky_box, "enabled", true);
 			var c4 = 0.6f;
-			var co4 = new Color(c4, c4, c4);
-			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_kamera, "camera"), "backgroundColor", co4);
+			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_kamera, "camera"), "backgroundColor", new Color(c4, c4, c4));
 			var c5 = 0.9f;
-			var li4 = new Color(c5, c5, c5);
-			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "color", li4);
-			var li5 = 2;
-			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "intensity", li5);
+			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "color", new Color(c5, c5, c5));
+			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "intensity", 2);
 			RenderSettings.fog = false;
 			RenderSettings.ambientLight = new UnityEngine.Color(0.3f, 0.3f, 0.3f);
 			Set_Lampen(RuntimeServices.GetProperty(szene_lampen, "transform"), true);
@@ -921,11 +880,9 @@ public class Environment_Script : MonoBehaviour
 		else if (RuntimeServices.EqualityOperator(sky_name_switch, "nacht"))
 		{
 			if (!RuntimeServices.EqualityOperator(sky_box, null)) RuntimeServices.SetProperty(sky_box, "enabled", true);
-			var c7 = new Color(0.1f, 0.1f, 0.1f);
-			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_kamera, "camera"), "backgroundColor", c7);
+			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_kamera, "camera"), "backgroundColor", new Color(0.1f, 0.1f, 0.1f));
 			var c8 = 0.1f;
-			var li6 = new Color(c8, c8, c8);
-			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "color", li6);
+			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "color", new Color(c8, c8, c8));
 			RenderSettings.fog = false;
 			RenderSettings.ambientLight = new UnityEngine.Color(0.1f, 0.1f, 0.1f);
 			Set_Lampen(RuntimeServices.GetProperty(szene_lampen, "transform"), true);
@@ -933,21 +890,17 @@ public class Environment_Script : MonoBehaviour
 		else if (RuntimeServices.EqualityOperator(sky_name_switch, "nebel"))
 		{
 			if (!RuntimeServices.EqualityOperator(sky_box, null)) RuntimeServices.SetProperty(sky_box, "enabled", false);
-			var li7 = new Color(0.3f, 0.3f, 0.3f);
-			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "color", li7);
+			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "color", new Color(0.3f, 0.3f, 0.3f));
 			RenderSettings.fog = true;
 			RenderSettings.fogDensity = 0.01f;
-			var c10 = new Color(0.5f, 0.5f, 0.5f);
-			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_kamera, "camera"), "backgroundColor", c10);
+			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_kamera, "camera"), "backgroundColor", new Color(0.5f, 0.5f, 0.5f));
 			RenderSettings.ambientLight = new UnityEngine.Color(0.4f, 0.4f, 0.4f);
 			Set_Lampen(RuntimeServices.GetProperty(szene_lampen, "transform"), false);
 		}
 		else
 		{
-			var li8 = new Color(0.9f, 0.9f, 0.9f);
-			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "color", li8);
-			var li9 = 0.5f;
-			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "intensity", li9);
+			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "color", new Color(0.9f, 0.9f, 0.9f));
+			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "intensity", 0.5f);
 		}
 	}
 	public void Set_Lampen(object obj, object zustand)
@@ -1065,8 +1018,7 @@ public class Environment_Script : MonoBehaviour
 			l.wrapMode = TextureWrapMode.Clamp;
 			b.wrapMode = TextureWrapMode.Clamp;
 			u.wrapMode = TextureWrapMode.Clamp;
-			var shade = sky_blended;
-			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sbox, "material"), "shader", shade);
+			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sbox, "material"), "shader", sky_blended);
 			if (this.akt_skybox == 1)
 			{
 				UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(sbox, "material"), "SetTexture", new object[]{"_FrontTex", f}, typeof(MonoBehaviour));
@@ -1108,8 +1060,7 @@ public class Environment_Script : MonoBehaviour
 		var zklon = UnityEngine.Object.Instantiate((UnityEngine.Object)zobj, new Vector3(0, 0, 0), Quaternion.identity);
 		RuntimeServices.SetProperty(zklon, "name", "horizont");
 		var ww = 10000;
-		var sca = new UnityEngine.Vector3(ww, ww, ww);
-		RuntimeServices.SetProperty(RuntimeServices.GetProperty(zklon, "transform"), "localScale", sca);
+		RuntimeServices.SetProperty(RuntimeServices.GetProperty(zklon, "transform"), "localScale", new UnityEngine.Vector3(ww, ww, ww));
 		var t1 = new UnityEngine.Texture2D[checked(3 + 1)];
 		int xj;
 		for (
@@ -1132,16 +1083,11 @@ public class Environment_Script : MonoBehaviour
 			var zRing = UnityRuntimeServices.Invoke(zklon, "Find", new object[]{RuntimeServices.op_Addition("Ebene.", xj.ToString())}, typeof(MonoBehaviour));
 			if (!RuntimeServices.EqualityOperator(zRing, null))
 			{
-				var shade = alpha_shader;
-				RuntimeServices.SetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(zRing, "renderer"), "material"), "shader", shade);
-				var tx1 = t1[RuntimeServices.NormalizeArrayIndex(t1, j)];
-				RuntimeServices.SetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(zRing, "renderer"), "material"), "mainTexture", tx1);
-				var so1 = new UnityEngine.Vector2(10, 5);
-				RuntimeServices.SetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(zRing, "renderer"), "material"), "mainTextureScale", so1);
-				var cs = false;
-				RuntimeServices.SetProperty(RuntimeServices.GetProperty(zRing, "renderer"), "castShadows", cs);
-				var rs = false;
-				RuntimeServices.SetProperty(RuntimeServices.GetProperty(zRing, "renderer"), "receiveShadows", rs);
+				RuntimeServices.SetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(zRing, "renderer"), "material"), "shader", alpha_shader);
+				RuntimeServices.SetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(zRing, "renderer"), "material"), "mainTexture", t1[RuntimeServices.NormalizeArrayIndex(t1, j)]);
+				RuntimeServices.SetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(zRing, "renderer"), "material"), "mainTextureScale", new UnityEngine.Vector2(10, 5));
+				RuntimeServices.SetProperty(RuntimeServices.GetProperty(zRing, "renderer"), "castShadows", false);
+				RuntimeServices.SetProperty(RuntimeServices.GetProperty(zRing, "renderer"), "receiveShadows", false);
 				j = checked(j + 1);
 				if (j > 3) j = 1;
 			}

@@ -182,19 +182,19 @@ public class Environment_Script : MonoBehaviour
 		var audio_name = RuntimeServices.GetSlice(tok, string.Empty, new object[]{1, });
 		soundpunkte_anzahl = checked(soundpunkte_anzahl + 1);
 		var g = new GameObject((string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", "audio_", audio_name), typeof(string)));
-		var coll = (AudioSource)g.AddComponent(typeof(AudioSource));
-		var obj2 = Resources.Load((string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", "sound/", audio_name), typeof(string)));
-		if (obj2 != null)
+		var quelle = (AudioSource)g.AddComponent(typeof(AudioSource));
+		var clip = Resources.Load((string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", "sound/", audio_name), typeof(string)));
+		if (clip != null)
 		{
-			coll.clip = (AudioClip)obj2;
-			coll.volume = 0f;
-			coll.loop = true;
-			coll.rolloffFactor = 0;
-			coll.Play();
+			quelle.clip = (AudioClip)clip;
+			quelle.volume = 0f;
+			quelle.loop = true;
+			quelle.rolloffFactor = 0;
+			quelle.Play();
 		}
 		
 		// ### SPEICHERN ###
-		audioSoundpunkt[RuntimeServices.NormalizeArrayIndex(audioSoundpunkt, soundpunkte_anzahl)] = coll;
+		audioSoundpunkt[RuntimeServices.NormalizeArrayIndex(audioSoundpunkt, soundpunkte_anzahl)] = quelle;
 		
 		var w = RuntimeServices.GetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(obj, "renderer"), "bounds"), "size"), "x");
 		var h = RuntimeServices.GetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(obj, "renderer"), "bounds"), "size"), "z");
@@ -204,8 +204,7 @@ public class Environment_Script : MonoBehaviour
 		
 		// ### LOG ###
 		var log_text = "Soundpunkt rect: ";
-		var rects = rectSoundpunkt;
-		Debug.Log((object) RuntimeServices.op_Addition(log_text, (object) rects[RuntimeServices.NormalizeArrayIndex(rects, soundpunkte_anzahl)]));
+		Debug.Log(RuntimeServices.op_Addition(log_text, rectSoundpunkt[RuntimeServices.NormalizeArrayIndex(rectSoundpunkt, soundpunkte_anzahl)]));
 	}
 	
 	// ### PFUETZE ###
@@ -441,7 +440,7 @@ public class Environment_Script : MonoBehaviour
 	}
 	public void Colli_Laterne(GameObject was)
 	{
-		Debug.Log((object) ("Colli Laterne " + was.name));
+		Debug.Log("Colli Laterne " + was.name);
 		was.renderer.enabled = false;
 		UnityEngine.Object.Destroy((UnityEngine.Object)RuntimeServices.Coerce(was.collider, typeof(UnityEngine.Object)));
 	}
@@ -638,8 +637,8 @@ public class Environment_Script : MonoBehaviour
 		baum_obj[RuntimeServices.NormalizeArrayIndex(baum_obj, baum_anzahl)].transform.parent = szene_pflanzen.transform;
 		baum_obj[RuntimeServices.NormalizeArrayIndex(baum_obj, baum_anzahl)].name = "baum_gruppe";
 		var xbSize = UnityEngine.Random.Range(20, 40);
-		var zWodth = xbSize * 1.5f;
-		baum_obj[RuntimeServices.NormalizeArrayIndex(baum_obj, baum_anzahl)].transform.localScale = new UnityEngine.Vector3(zWodth, xbSize, xbSize);
+		var zWidth = xbSize * 1.5f;
+		baum_obj[RuntimeServices.NormalizeArrayIndex(baum_obj, baum_anzahl)].transform.localScale = new UnityEngine.Vector3(zWidth, xbSize, xbSize);
 		var r1 = UnityEngine.Random.Range(1, checked(2 + 1));
 		baum_obj[RuntimeServices.NormalizeArrayIndex(baum_obj, baum_anzahl)].renderer.material.shader = alpha_shader;
 		baum_obj[RuntimeServices.NormalizeArrayIndex(baum_obj, baum_anzahl)].renderer.material.mainTexture = baum_tex[RuntimeServices.NormalizeArrayIndex(baum_tex, r1)];
@@ -664,7 +663,7 @@ public class Environment_Script : MonoBehaviour
 				var baum_x = baum_block.transform.position.x;
 				var baum_z = baum_block.transform.position.z;
 				var baum_cnt = baum_w * baum_h / 2000 * 50 / 100;
-				Debug.Log((object) RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Bume verteilen: ", baum_w), " * "), baum_h), " "), baum_cnt));
+				Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Bume verteilen: ", baum_w), " * "), baum_h), " "), baum_cnt));
 				baum_block.renderer.enabled = false;
 				for (
 					int i_cnt = 1;
@@ -787,7 +786,7 @@ public class Environment_Script : MonoBehaviour
 		var obj = Resources.Load("extra_obj/" + typ_extra);
 		if (RuntimeServices.EqualityOperator(obj, null)) return;
 		var uKlon = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)RuntimeServices.Coerce(obj, typeof(UnityEngine.Object)), pos, Quaternion.identity);
-		Debug.Log((object) ("Extra_Obj: " + typ_extra));
+		Debug.Log("Extra_Obj: " + typ_extra);
 		var bw = UnityEngine.Random.Range(1, 360);
 		var rot = uKlon.transform.rotation;
 		var euler = rot.eulerAngles;
@@ -836,14 +835,14 @@ public class Environment_Script : MonoBehaviour
 			var sun_position = ((GameObject)sky_sun).transform.position;
 			sun_position.y = p2;
 			((GameObject)sky_sun).transform.position = sun_position;
-			Debug.Log((object) "SUN angelegt ...");
+			Debug.Log("SUN angelegt ...");
 		}
 		else {
-			Debug.Log((object) "SUN bereits vorhanden!");
+			Debug.Log("SUN bereits vorhanden!");
 		}
 		szene_lampen = GameObject.Find("szene_lampen");
 		if (RuntimeServices.EqualityOperator(szene_lampen, null)) {
-			Debug.Log((object) "Keine szene_lampen gefunden!");
+			Debug.Log("Keine szene_lampen gefunden!");
 		}
 		var sky_name_switch = sky_name;
 		if (RuntimeServices.EqualityOperator(sky_name_switch, "morgen"))
@@ -979,7 +978,7 @@ public class Environment_Script : MonoBehaviour
 		{
 			anzahl_sky_cam = checked(anzahl_sky_cam + 1);
 			sky_cam_liste[RuntimeServices.NormalizeArrayIndex(sky_cam_liste, anzahl_sky_cam)] = was;
-			Debug.Log((object) RuntimeServices.op_Addition("*** Add_Skybox_Kamera ", was.name));
+			Debug.Log(RuntimeServices.op_Addition("*** Add_Skybox_Kamera ", was.name));
 			Make_Skybox(sky_cam_liste[RuntimeServices.NormalizeArrayIndex(sky_cam_liste, anzahl_sky_cam)]);
 		}
 	}
@@ -1044,8 +1043,8 @@ public class Environment_Script : MonoBehaviour
 		}
 		else {
 			if (!RuntimeServices.EqualityOperator(sbox, null)) RuntimeServices.SetProperty(sbox, "enabled", false);
-			if (RuntimeServices.EqualityOperator(sbox, null)) Debug.Log((object) RuntimeServices.op_Addition(RuntimeServices.op_Addition("Skybox Objekt Cam: ", cam.name), "  nicht gefunden!!!!"));
-			if (RuntimeServices.EqualityOperator(test1, null)) Debug.Log((object) RuntimeServices.op_Addition("Skybox nicht gefunden: ", this.p_skybox));
+			if (RuntimeServices.EqualityOperator(sbox, null)) Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Skybox Objekt Cam: ", cam.name), "  nicht gefunden!!!!"));
+			if (RuntimeServices.EqualityOperator(test1, null)) Debug.Log(RuntimeServices.op_Addition("Skybox nicht gefunden: ", this.p_skybox));
 		}
 		this.sky_box = sbox;
 	}

@@ -1007,9 +1007,9 @@ public class Environment_Script : MonoBehaviour
 		if (!RuntimeServices.EqualityOperator(sbox, null) && RuntimeServices.ToBool(test1))
 		{
 			var f = (Texture2D)Resources.Load("skybox/" + this.p_skybox + "/f 0002");
-			var r = (Texture2D)Resources.Load("skybox/" + this.p_skybox + "/f 0004");
+			var b = (Texture2D)Resources.Load("skybox/" + this.p_skybox + "/f 0004");
 			var l = (Texture2D)Resources.Load("skybox/" + this.p_skybox + "/f 0003");
-			var b = (Texture2D)Resources.Load("skybox/" + this.p_skybox + "/f 0001");
+			var r = (Texture2D)Resources.Load("skybox/" + this.p_skybox + "/f 0001");
 			var u = (Texture2D)Resources.Load("skybox/" + this.p_skybox + "/f 0005");
 			var d = (Texture2D)Resources.Load("skybox/" + this.p_skybox + "/f 0006");
 			f.wrapMode = TextureWrapMode.Clamp;
@@ -1021,17 +1021,17 @@ public class Environment_Script : MonoBehaviour
 			if (this.akt_skybox == 1)
 			{
 				UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(sbox, "material"), "SetTexture", new object[]{"_FrontTex", f}, typeof(MonoBehaviour));
-				UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(sbox, "material"), "SetTexture", new object[]{"_BackTex", r}, typeof(MonoBehaviour));
+				UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(sbox, "material"), "SetTexture", new object[]{"_BackTex", b}, typeof(MonoBehaviour));
 				UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(sbox, "material"), "SetTexture", new object[]{"_LeftTex", l}, typeof(MonoBehaviour));
-				UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(sbox, "material"), "SetTexture", new object[]{"_RightTex", b}, typeof(MonoBehaviour));
+				UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(sbox, "material"), "SetTexture", new object[]{"_RightTex", r}, typeof(MonoBehaviour));
 				UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(sbox, "material"), "SetTexture", new object[]{"_UpTex", u}, typeof(MonoBehaviour));
 			}
 			if (this.akt_skybox == 2)
 			{
 				UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(sbox, "material"), "SetTexture", new object[]{"_FrontTex2", f}, typeof(MonoBehaviour));
-				UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(sbox, "material"), "SetTexture", new object[]{"_BackTex2", r}, typeof(MonoBehaviour));
+				UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(sbox, "material"), "SetTexture", new object[]{"_BackTex2", b}, typeof(MonoBehaviour));
 				UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(sbox, "material"), "SetTexture", new object[]{"_LeftTex2", l}, typeof(MonoBehaviour));
-				UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(sbox, "material"), "SetTexture", new object[]{"_RightTex2", b}, typeof(MonoBehaviour));
+				UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(sbox, "material"), "SetTexture", new object[]{"_RightTex2", r}, typeof(MonoBehaviour));
 				UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(sbox, "material"), "SetTexture", new object[]{"_UpTex2", u}, typeof(MonoBehaviour));
 			}
 			UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(sbox, "material"), "SetFloat", new object[]{"_Blend", this.sky_blender}, typeof(MonoBehaviour));

@@ -287,7 +287,7 @@ public class Truck_Script : MonoBehaviour
     public void Make_RichtungsPfeil()
     {
         object Obj = Resources.Load("3d/objekte/3d_pfeil");
-        hdlPfeil = (GameObject)((UnityEngine.Object)UnityEngine.Object.Instantiate(((UnityEngine.Object)RuntimeServices.Coerce(Obj, typeof(UnityEngine.Object))), Vector3.zero, Quaternion.identity));
+        hdlPfeil = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)RuntimeServices.Coerce(Obj, typeof(UnityEngine.Object)), Vector3.zero, Quaternion.identity);
         RuntimeServices.SetProperty(hdlPfeil.GetComponent(typeof(MeshRenderer)), "castShadows", false);
         RuntimeServices.SetProperty(hdlPfeil.GetComponent(typeof(MeshRenderer)), "receiveShadows", false);
         float d = 0.2f;
@@ -433,12 +433,12 @@ public class Truck_Script : MonoBehaviour
 
     public void Rotate_Truck_Camera(object wie)
     {
-        truck_spieler_rotate = (float)RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", truck_spieler_rotate, RuntimeServices.InvokeBinaryOperator("op_Multiply", wie, Time.deltaTime)));
+        truck_spieler_rotate = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", truck_spieler_rotate, RuntimeServices.InvokeBinaryOperator("op_Multiply", wie, Time.deltaTime)));
     }
 
     public void Zoom_Truck_Camera(object wie)
     {
-        truck_spieler_zoom = (float)RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", truck_spieler_zoom, RuntimeServices.InvokeBinaryOperator("op_Multiply", wie, Time.deltaTime)));
+        truck_spieler_zoom = RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", truck_spieler_zoom, RuntimeServices.InvokeBinaryOperator("op_Multiply", wie, Time.deltaTime)));
     }
 
     public void Update_Truck_Kamera()
@@ -472,7 +472,7 @@ public class Truck_Script : MonoBehaviour
                 truck_camera.transform.rotation = temp_cam.transform.rotation;
                 kamera_sofort = false;
             }
-            UnityEngine.Object.Destroy((UnityEngine.Object)temp_cam);
+            UnityEngine.Object.Destroy(temp_cam);
         }
     }
 
@@ -851,7 +851,7 @@ public class Truck_Script : MonoBehaviour
             }
         }
         Show_FPC(false);
-        akt_truck = (int)RuntimeServices.UnboxInt32(truck_nr);
+        akt_truck = RuntimeServices.UnboxInt32(truck_nr);
         objTruck = GameObject.Find((string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", "truck_", truck_nr), typeof(string)));
         truck_camera.active = true;
         truck_camera.transform.position = objTruck.transform.position + new Vector3(0, 3.5f, 0);
@@ -865,17 +865,17 @@ public class Truck_Script : MonoBehaviour
         if (akt_tank > 0) {
             object nr = truck_nr;
             if (RuntimeServices.EqualityOperator(nr, 1))
-                Klang(truck_audio[RuntimeServices.NormalizeArrayIndex(truck_audio, (int)RuntimeServices.UnboxInt32(truck_nr))], "truck/gear_1", 1, 0.5f, true);
+                Klang(truck_audio[RuntimeServices.NormalizeArrayIndex(truck_audio, RuntimeServices.UnboxInt32(truck_nr))], "truck/gear_1", 1, 0.5f, true);
             else if (RuntimeServices.EqualityOperator(nr, 2))
-                Klang(truck_audio[RuntimeServices.NormalizeArrayIndex(truck_audio, (int)RuntimeServices.UnboxInt32(truck_nr))], "truck/gear_2", 1, 0.5f, true);
+                Klang(truck_audio[RuntimeServices.NormalizeArrayIndex(truck_audio, RuntimeServices.UnboxInt32(truck_nr))], "truck/gear_2", 1, 0.5f, true);
             else if (RuntimeServices.EqualityOperator(nr, 3))
-                Klang(truck_audio[RuntimeServices.NormalizeArrayIndex(truck_audio, (int)RuntimeServices.UnboxInt32(truck_nr))], "truck/gear_2", 1, 0.5f, true);
+                Klang(truck_audio[RuntimeServices.NormalizeArrayIndex(truck_audio, RuntimeServices.UnboxInt32(truck_nr))], "truck/gear_2", 1, 0.5f, true);
             else if (RuntimeServices.EqualityOperator(nr, 4))
-                Klang(truck_audio[RuntimeServices.NormalizeArrayIndex(truck_audio, (int)RuntimeServices.UnboxInt32(truck_nr))], "truck/gear_3", 1, 0.5f, true);
+                Klang(truck_audio[RuntimeServices.NormalizeArrayIndex(truck_audio, RuntimeServices.UnboxInt32(truck_nr))], "truck/gear_3", 1, 0.5f, true);
             else if (RuntimeServices.EqualityOperator(nr, 5))
-                Klang(truck_audio[RuntimeServices.NormalizeArrayIndex(truck_audio, (int)RuntimeServices.UnboxInt32(truck_nr))], "truck/gear_3", 1, 0.5f, true);
+                Klang(truck_audio[RuntimeServices.NormalizeArrayIndex(truck_audio, RuntimeServices.UnboxInt32(truck_nr))], "truck/gear_3", 1, 0.5f, true);
             else if (RuntimeServices.EqualityOperator(nr, 6))
-                Klang(truck_audio[RuntimeServices.NormalizeArrayIndex(truck_audio, (int)RuntimeServices.UnboxInt32(truck_nr))], "truck/gear_3", 1, 0.5f, true);
+                Klang(truck_audio[RuntimeServices.NormalizeArrayIndex(truck_audio, RuntimeServices.UnboxInt32(truck_nr))], "truck/gear_3", 1, 0.5f, true);
         }
         wheelFL = GameObject.Find((string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", "truck_", truck_nr), "/WheelFL"), typeof(string)));
         wheelFR = GameObject.Find((string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", "truck_", truck_nr), "/WheelFR"), typeof(string)));
@@ -899,14 +899,14 @@ public class Truck_Script : MonoBehaviour
         if (!RuntimeServices.EqualityOperator(scriptGame, null) && hdlPfeil != null)
             hdlPfeil.renderer.enabled = true;
         if (!RuntimeServices.EqualityOperator(objTruck.rigidbody.GetComponent(typeof(CharacterJoint)), null) && RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(objTruck.rigidbody.GetComponent(typeof(CharacterJoint)), "connectedBody"), null))
-            UnityEngine.Object.Destroy((UnityEngine.Object)objTruck.rigidbody.GetComponent(typeof(CharacterJoint)));
+            UnityEngine.Object.Destroy(objTruck.rigidbody.GetComponent(typeof(CharacterJoint)));
         if (!RuntimeServices.EqualityOperator(objTruck.rigidbody.GetComponent(typeof(CharacterJoint)), null)) {
             object trailer_name = RuntimeServices.GetProperty(RuntimeServices.GetProperty(objTruck.rigidbody.GetComponent(typeof(CharacterJoint)), "connectedBody"), "name");
             Debug.Log(RuntimeServices.InvokeBinaryOperator("op_Addition", "Connected Trailer: ", trailer_name));
             object name_teile = UnityRuntimeServices.Invoke(trailer_name, "Split", new object[] { '_' }, typeof(MonoBehaviour));
             object nummer = UnityRuntimeServices.Invoke(typeof(UnityBuiltins), "parseInt", new object[] { RuntimeServices.GetSlice(name_teile, string.Empty, new object[] { 1 }) }, typeof(MonoBehaviour));
             if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", nummer, 0)) && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", nummer, 12))) {
-                akt_trailer = (int)RuntimeServices.UnboxInt32(nummer);
+                akt_trailer = RuntimeServices.UnboxInt32(nummer);
                 objTrailer = (GameObject)RuntimeServices.Coerce(RuntimeServices.GetProperty(RuntimeServices.GetProperty(objTruck.rigidbody.GetComponent(typeof(CharacterJoint)), "connectedBody"), "gameObject"), typeof(GameObject));
                 Init_Akt_Trailer_Wheels(akt_trailer);
             }
@@ -914,7 +914,7 @@ public class Truck_Script : MonoBehaviour
             akt_trailer = 0;
         }
         truck_brake = false;
-        Debug.Log(RuntimeServices.op_Addition("Aktiver Truck: ", ((UnityEngine.Object)objTruck).name));
+        Debug.Log(RuntimeServices.op_Addition("Aktiver Truck: ", objTruck.name));
     }
 
     public void Exit_Truck()
@@ -1046,7 +1046,7 @@ public class Truck_Script : MonoBehaviour
                 ladung_col.renderer.enabled = false;
                 ladung_col.transform.name = "colli_ladung";
             }
-            trailer_ladung[RuntimeServices.NormalizeArrayIndex(trailer_ladung, (int)RuntimeServices.UnboxInt32(trailer_nr))] = was;
+            trailer_ladung[RuntimeServices.NormalizeArrayIndex(trailer_ladung, RuntimeServices.UnboxInt32(trailer_nr))] = was;
         }
         return true;
     }
@@ -1077,11 +1077,11 @@ public class Truck_Script : MonoBehaviour
                 Destroy_Truck(truck_nr);
                 Destroy_Trailer(trailer_nr);
                 yield return new WaitForFixedUpdate();
-                string ladung = trailer_ladung[RuntimeServices.NormalizeArrayIndex(trailer_ladung, (int)RuntimeServices.UnboxInt32(trailer_nr))];
+                string ladung = trailer_ladung[RuntimeServices.NormalizeArrayIndex(trailer_ladung, RuntimeServices.UnboxInt32(trailer_nr))];
                 Init_KomplettZug(truck_nr, trailer_nr, ladung, "hilf", 1.6f);
                 objTruck.transform.Translate(new Vector3(0, 0, 2));
                 Enter_Truck(truck_nr);
-                UnityEngine.Object.Destroy((UnityEngine.Object)temp_obj);
+                UnityEngine.Object.Destroy(temp_obj);
                 if (!RuntimeServices.EqualityOperator(scriptGame, null) && RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(scriptGame, "spiel_modus"), "karriere"))
                     UnityRuntimeServices.Invoke(scriptGame, "Enter_MissionPunkt", new object[] { "start" }, typeof(MonoBehaviour));
                 yield return null;
@@ -1144,7 +1144,7 @@ public class Truck_Script : MonoBehaviour
             RuntimeServices.SetProperty(objTruck.GetComponent(typeof(CharacterJoint)), "swingAxis", new Vector3(0, 0, 0));
         }
         Debug.Log(RuntimeServices.op_Addition("Check_Kupplung t_y: ", winkel_temp));
-        Klang(trailer_audio[RuntimeServices.NormalizeArrayIndex(trailer_audio, (int)RuntimeServices.UnboxInt32(trailer_nr))], "truck/bremsen_1", 1, 0.7f, false);
+        Klang(trailer_audio[RuntimeServices.NormalizeArrayIndex(trailer_audio, RuntimeServices.UnboxInt32(trailer_nr))], "truck/bremsen_1", 1, 0.7f, false);
         objTruck.rigidbody.Sleep();
         objTrailer.rigidbody.Sleep();
         return true;
@@ -1189,17 +1189,17 @@ public class Truck_Script : MonoBehaviour
         wheelRL2 = null;
         wheelRR2 = null;
         GameObject truck_temp = GameObject.Find((string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", "truck_", nr), typeof(string)));
-        UnityEngine.Object.Destroy((UnityEngine.Object)truck_temp);
+        UnityEngine.Object.Destroy(truck_temp);
         Debug.Log(RuntimeServices.InvokeBinaryOperator("op_Addition", "Destroy_Truck() ", nr));
     }
 
     public bool Destroy_Trailer(object nr)
     {
         GameObject trailer_temp = GameObject.Find((string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", "trailer_", nr), typeof(string)));
-        UnityEngine.Object.Destroy((UnityEngine.Object)trailer_temp);
+        UnityEngine.Object.Destroy(trailer_temp);
         Debug.Log(RuntimeServices.InvokeBinaryOperator("op_Addition", "Destroy_Trailer() ", nr));
         akt_trailer = 0;
-        UnityEngine.Object.Destroy((UnityEngine.Object)objTruck.rigidbody.GetComponent(typeof(CharacterJoint)));
+        UnityEngine.Object.Destroy(objTruck.rigidbody.GetComponent(typeof(CharacterJoint)));
         return true;
     }
 
@@ -1257,12 +1257,12 @@ public class Truck_Script : MonoBehaviour
         cc_wheelRR1 = (WheelCollider)RuntimeServices.Coerce(Init_Wheel("WheelRR1", objTruck, 1), typeof(WheelCollider));
         cc_wheelRL2 = (WheelCollider)RuntimeServices.Coerce(Init_Wheel("WheelRL2", objTruck, 1), typeof(WheelCollider));
         cc_wheelRR2 = (WheelCollider)RuntimeServices.Coerce(Init_Wheel("WheelRR2", objTruck, 1), typeof(WheelCollider));
-        truck_audio[RuntimeServices.NormalizeArrayIndex(truck_audio, (int)RuntimeServices.UnboxInt32(nr))] = (AudioSource)objTruck.AddComponent(typeof(AudioSource));
-        truck_audio[RuntimeServices.NormalizeArrayIndex(truck_audio, (int)RuntimeServices.UnboxInt32(nr))].rolloffFactor = 0.05f;
-        wheels_audio[RuntimeServices.NormalizeArrayIndex(wheels_audio, (int)RuntimeServices.UnboxInt32(nr))] = (AudioSource)objTruck.AddComponent(typeof(AudioSource));
-        wheels_audio[RuntimeServices.NormalizeArrayIndex(wheels_audio, (int)RuntimeServices.UnboxInt32(nr))].rolloffFactor = 0.05f;
-        reverse_audio[RuntimeServices.NormalizeArrayIndex(reverse_audio, (int)RuntimeServices.UnboxInt32(nr))] = (AudioSource)objTruck.AddComponent(typeof(AudioSource));
-        reverse_audio[RuntimeServices.NormalizeArrayIndex(reverse_audio, (int)RuntimeServices.UnboxInt32(nr))].rolloffFactor = 0.05f;
+        truck_audio[RuntimeServices.NormalizeArrayIndex(truck_audio, RuntimeServices.UnboxInt32(nr))] = (AudioSource)objTruck.AddComponent(typeof(AudioSource));
+        truck_audio[RuntimeServices.NormalizeArrayIndex(truck_audio, RuntimeServices.UnboxInt32(nr))].rolloffFactor = 0.05f;
+        wheels_audio[RuntimeServices.NormalizeArrayIndex(wheels_audio, RuntimeServices.UnboxInt32(nr))] = (AudioSource)objTruck.AddComponent(typeof(AudioSource));
+        wheels_audio[RuntimeServices.NormalizeArrayIndex(wheels_audio, RuntimeServices.UnboxInt32(nr))].rolloffFactor = 0.05f;
+        reverse_audio[RuntimeServices.NormalizeArrayIndex(reverse_audio, RuntimeServices.UnboxInt32(nr))] = (AudioSource)objTruck.AddComponent(typeof(AudioSource));
+        reverse_audio[RuntimeServices.NormalizeArrayIndex(reverse_audio, RuntimeServices.UnboxInt32(nr))].rolloffFactor = 0.05f;
         return temp;
     }
 
@@ -1320,8 +1320,8 @@ public class Truck_Script : MonoBehaviour
             } else
                 cc_wheelTrailer[RuntimeServices.NormalizeArrayIndex(cc_wheelTrailer, k)] = null;
         }
-        trailer_audio[RuntimeServices.NormalizeArrayIndex(trailer_audio, (int)RuntimeServices.UnboxInt32(nr))] = (AudioSource)objTrailer.AddComponent(typeof(AudioSource));
-        trailer_audio[RuntimeServices.NormalizeArrayIndex(trailer_audio, (int)RuntimeServices.UnboxInt32(nr))].rolloffFactor = 0.05f;
+        trailer_audio[RuntimeServices.NormalizeArrayIndex(trailer_audio, RuntimeServices.UnboxInt32(nr))] = (AudioSource)objTrailer.AddComponent(typeof(AudioSource));
+        trailer_audio[RuntimeServices.NormalizeArrayIndex(trailer_audio, RuntimeServices.UnboxInt32(nr))].rolloffFactor = 0.05f;
         return temp;
     }
 
@@ -1346,7 +1346,7 @@ public class Truck_Script : MonoBehaviour
     [DuckTyped]
     public object Init_Wheel(string was, GameObject par, object typ)
     {
-        GameObject tmpWheel = GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition(((UnityEngine.Object)par).name, "/"), was));
+        GameObject tmpWheel = GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition(par.name, "/"), was));
         if (tmpWheel != null) {
             GameObject wheel = new GameObject(RuntimeServices.op_Addition(was, "Collider"));
             wheel.transform.parent = par.transform;
@@ -1448,15 +1448,15 @@ public class Truck_Script : MonoBehaviour
     {
         int nr = akt_truck;
         if (nr == 2)
-            akt_tank = (float)RuntimeServices.UnboxSingle(RuntimeServices.GetSlice(scriptProfile, "profil_tank1", new object[] { RuntimeServices.GetProperty(scriptProfile, "akt_profil") }));
+            akt_tank = RuntimeServices.UnboxSingle(RuntimeServices.GetSlice(scriptProfile, "profil_tank1", new object[] { RuntimeServices.GetProperty(scriptProfile, "akt_profil") }));
         else if (nr == 4)
-            akt_tank = (float)RuntimeServices.UnboxSingle(RuntimeServices.GetSlice(scriptProfile, "profil_tank2", new object[] { RuntimeServices.GetProperty(scriptProfile, "akt_profil") }));
+            akt_tank = RuntimeServices.UnboxSingle(RuntimeServices.GetSlice(scriptProfile, "profil_tank2", new object[] { RuntimeServices.GetProperty(scriptProfile, "akt_profil") }));
         else if (nr == 3)
-            akt_tank = (float)RuntimeServices.UnboxSingle(RuntimeServices.GetSlice(scriptProfile, "profil_tank3", new object[] { RuntimeServices.GetProperty(scriptProfile, "akt_profil") }));
+            akt_tank = RuntimeServices.UnboxSingle(RuntimeServices.GetSlice(scriptProfile, "profil_tank3", new object[] { RuntimeServices.GetProperty(scriptProfile, "akt_profil") }));
         else if (nr == 6)
-            akt_tank = (float)RuntimeServices.UnboxSingle(RuntimeServices.GetSlice(scriptProfile, "profil_tank4", new object[] { RuntimeServices.GetProperty(scriptProfile, "akt_profil") }));
+            akt_tank = RuntimeServices.UnboxSingle(RuntimeServices.GetSlice(scriptProfile, "profil_tank4", new object[] { RuntimeServices.GetProperty(scriptProfile, "akt_profil") }));
         else if (nr == 5)
-            akt_tank = (float)RuntimeServices.UnboxSingle(RuntimeServices.GetSlice(scriptProfile, "profil_tank5", new object[] { RuntimeServices.GetProperty(scriptProfile, "akt_profil") }));
+            akt_tank = RuntimeServices.UnboxSingle(RuntimeServices.GetSlice(scriptProfile, "profil_tank5", new object[] { RuntimeServices.GetProperty(scriptProfile, "akt_profil") }));
     }
 
     public void Setze_Tankstand()
@@ -1494,7 +1494,7 @@ public class Truck_Script : MonoBehaviour
         tacho_hoehe = 200;
         tf = 1024 / tacho_breite;
         tacho_x = 0;
-        tacho_y = (int)Screen.height - (int)tacho_hoehe + 4;
+        tacho_y = Screen.height - (int)tacho_hoehe + 4;
         bmpTacho = (Texture2D)Resources.Load("cockpit/tacho_anlage");
         bmpTachoNadel = (Texture2D)Resources.Load("cockpit/tacho_nadel");
     }
@@ -1506,7 +1506,7 @@ public class Truck_Script : MonoBehaviour
         // BG
         GUI.skin.label.alignment = TextAnchor.MiddleCenter;
         if (bmpTacho != null)
-            GUI.Label(new Rect((float)tacho_x, (float)tacho_y, tacho_breite, tacho_hoehe), bmpTacho);
+            GUI.Label(new Rect(tacho_x, tacho_y, tacho_breite, tacho_hoehe), bmpTacho);
         // Nadel L
         float gr = 1.8f;
         float tmp_speed = cc_wheelFL.rpm / 5;
@@ -1648,9 +1648,9 @@ public class Truck_Script : MonoBehaviour
             return;
         int start_h = 100;
         if (rspiegel1_spr != null)
-            GUI.DrawTexture(new Rect(0, (float)start_h, 170, 304), rspiegel1_spr);
+            GUI.DrawTexture(new Rect(0, start_h, 170, 304), rspiegel1_spr);
         if (rspiegel2_spr != null)
-            GUI.DrawTexture(new Rect(Screen.width - 170, (float)start_h, 170, 304), rspiegel2_spr);
+            GUI.DrawTexture(new Rect(Screen.width - 170, start_h, 170, 304), rspiegel2_spr);
         GUI.DrawTexture(new Rect(10, start_h + 20, (float)y, (float)x), (Texture)RuntimeServices.Coerce(RuntimeServices.GetProperty(RuntimeServices.GetProperty(rspiegel1_cam, "camera"), "targetTexture"), typeof(Texture)));
         GUI.DrawTexture(new Rect((float)Screen.width - (float)y - 10, start_h + 20, (float)y, (float)x), (Texture)RuntimeServices.Coerce(RuntimeServices.GetProperty(RuntimeServices.GetProperty(rspiegel2_cam, "camera"), "targetTexture"), typeof(Texture)));
     }

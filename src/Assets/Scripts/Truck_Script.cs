@@ -446,21 +446,21 @@ public class Truck_Script : MonoBehaviour
         if (truck_camera == null)
             return;
         if (objTruck != null && akt_truck > 0) {
-            GameObject trailer_wheel;
+            GameObject kamera_ziel;
             if (truck_camera_nr > 7 && akt_trailer > 0)
-                trailer_wheel = objTrailer;
+                kamera_ziel = objTrailer;
             else
-                trailer_wheel = objTruck;
+                kamera_ziel = objTruck;
             GameObject temp_cam = new GameObject();
-            temp_cam.transform.position = trailer_wheel.rigidbody.transform.position;
+            temp_cam.transform.position = kamera_ziel.rigidbody.transform.position;
             temp_cam.transform.rotation = Quaternion.identity;
-            float a = trailer_wheel.transform.rotation.eulerAngles.y;
+            float a = kamera_ziel.transform.rotation.eulerAngles.y;
             Quaternion rot = temp_cam.transform.rotation;
             Vector3 euler = rot.eulerAngles;
             euler.y = a;
             rot.eulerAngles = euler;
             temp_cam.transform.rotation = rot;
-            temp_cam.transform.Translate(truck_cam_zusatz_pos, trailer_wheel.transform);
+            temp_cam.transform.Translate(truck_cam_zusatz_pos, kamera_ziel.transform);
             temp_cam.transform.Rotate(truck_cam_zusatz_rot);
             temp_cam.transform.Rotate(new Vector3(0, truck_spieler_rotate, 0), Space.World);
             temp_cam.transform.Translate(new Vector3(0, 0, truck_spieler_zoom), truck_camera.transform);
@@ -930,16 +930,14 @@ public class Truck_Script : MonoBehaviour
         GameObject Ausstieg = GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("truck_", akt_truck), "/ausstieg"));
         FPC.transform.position = Ausstieg.transform.position + new Vector3(0, 1, 0);
         FPC.transform.LookAt(objTruck.transform);
-        int health_x = 0;
-        int health_z = 0;
         Quaternion rot = FPC.transform.rotation;
         Vector3 euler = rot.eulerAngles;
-        euler.x = health_x;
+        euler.x = 0;
         rot.eulerAngles = euler;
         FPC.transform.rotation = rot;
         rot = FPC.transform.rotation;
         euler = rot.eulerAngles;
-        euler.z = health_z;
+        euler.z = 0;
         rot.eulerAngles = euler;
         FPC.transform.rotation = rot;
         Brake();
@@ -1640,8 +1638,8 @@ public class Truck_Script : MonoBehaviour
 
     public void Draw_Rueckspiegel()
     {
-        int x = 260;
-        int y = 130;
+        int spiegel_hoehe = 260;
+        int spiegel_breite = 130;
         if (!rspiegel_an)
             return;
         if (!RuntimeServices.ToBool(rspiegel1_cam))
@@ -1651,8 +1649,8 @@ public class Truck_Script : MonoBehaviour
             GUI.DrawTexture(new Rect(0, start_h, 170, 304), rspiegel1_spr);
         if (rspiegel2_spr != null)
             GUI.DrawTexture(new Rect(Screen.width - 170, start_h, 170, 304), rspiegel2_spr);
-        GUI.DrawTexture(new Rect(10, start_h + 20, (float)y, (float)x), (Texture)RuntimeServices.Coerce(RuntimeServices.GetProperty(RuntimeServices.GetProperty(rspiegel1_cam, "camera"), "targetTexture"), typeof(Texture)));
-        GUI.DrawTexture(new Rect((float)Screen.width - (float)y - 10, start_h + 20, (float)y, (float)x), (Texture)RuntimeServices.Coerce(RuntimeServices.GetProperty(RuntimeServices.GetProperty(rspiegel2_cam, "camera"), "targetTexture"), typeof(Texture)));
+        GUI.DrawTexture(new Rect(10, start_h + 20, spiegel_breite, spiegel_hoehe), (Texture)RuntimeServices.Coerce(RuntimeServices.GetProperty(RuntimeServices.GetProperty(rspiegel1_cam, "camera"), "targetTexture"), typeof(Texture)));
+        GUI.DrawTexture(new Rect(Screen.width - spiegel_breite - 10, start_h + 20, spiegel_breite, spiegel_hoehe), (Texture)RuntimeServices.Coerce(RuntimeServices.GetProperty(RuntimeServices.GetProperty(rspiegel2_cam, "camera"), "targetTexture"), typeof(Texture)));
     }
 
     public void Klang(AudioSource obj, string datei, float audio_pitch, float vol, bool loop_an)

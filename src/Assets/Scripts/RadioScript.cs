@@ -40,14 +40,14 @@ public class RadioScript : MonoBehaviour
 	}
 	public void Draw_Radio()
 	{
-	  int AnzahlInfoFenster = 200;
+	  int Breite = 200;
 	  int Hoehe 	= 64;
-	  int posx		=(Screen.width - AnzahlInfoFenster)/2;
+	  int posx		=(Screen.width - Breite)/2;
 	  int posy 	= 4;
 	  GUI.skin	= null;
 	  GUI.skin.label.font = fntArial16;
 
-	  GUI.Window (103, new Rect (posx, posy, AnzahlInfoFenster,Hoehe ), id => eventRadio(), scriptLang._LANG("lang_radio").ToString());
+	  GUI.Window (103, new Rect (posx, posy, Breite,Hoehe ), id => eventRadio(), scriptLang._LANG("lang_radio"));
 	}
 	public void eventRadio()
 	{

@@ -218,22 +218,22 @@ public class GameGUIScript : MonoBehaviour {
 	}
 
 	public void Event_Dialog() {
-		var x = 400;// Breite des Fensters
-		var y = 200;// Höhe  des Fensters
+		var w = 400;// Breite des Fensters
+		var h = 200;// Höhe  des Fensters
 
 		GUI.skin.label.alignment = TextAnchor.UpperCenter;
 		GUI.contentColor = Color.black;
 		GUI.skin.label.font = fntArial32;
 		GUI.skin.label.normal.textColor = Color.black;
 
-		GUI.Label(new Rect(10, 30, x-20, y-40), dialog_text);
-		if(GUI.Button(new Rect(10, y-30, 100,20), "OK")){
+		GUI.Label(new Rect(10, 30, w-20, h-40), dialog_text);
+		if(GUI.Button(new Rect(10, h-30, 100,20), "OK")){
 
 			if(dialog_ja == "truck_reset"){scriptTruck.Reset_Truck();}
 			winDialog = false;
 		}
 
-		if(GUI.Button(new Rect(x-110, y-30, 100,20), "Abbruch")){winDialog = false;}
+		if(GUI.Button(new Rect(w-110, h-30, 100,20), "Abbruch")){winDialog = false;}
 	}
 
 	// Bild für Tutorial laden
@@ -436,12 +436,12 @@ public class GameGUIScript : MonoBehaviour {
 		GUI.skin.label.font = fntArial32;
 		GUI.skin.label.normal.textColor = Color.black;
 		
-		var x = 400;// Breite des Fensters
-		var y = 200;// Höhe  des Fensters
+		var w = 400;// Breite des Fensters
+		var h = 200;// Höhe  des Fensters
 
-		GUI.Label(new Rect(10, 30, x-20, y-40), info_text);
+		GUI.Label(new Rect(10, 30, w-20, h-40), info_text);
 		
-		if(GUI.Button(new Rect((x-200)/2, 170, 200,20), scriptLang._LANG("lang_ok"))){info_text = "";}
+		if(GUI.Button(new Rect((w-200)/2, 170, 200,20), scriptLang._LANG("lang_ok"))){info_text = "";}
 	}
 
 

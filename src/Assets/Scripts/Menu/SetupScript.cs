@@ -83,11 +83,11 @@ public class SetupScript : MonoBehaviour
     if(winSetup == true)
     {
       GUI.skin = customSkin;
-      int AnzahlInfoFenster = 500;
+      int Breite = 500;
       int Hoehe 	= 400;
-      int Posx		=(Screen.width - AnzahlInfoFenster)/2;
+      int Posx		=(Screen.width - Breite)/2;
       int Posy 	= (Screen.height - Hoehe)/2;
-      GUI.Window (1, new Rect (Posx, Posy, AnzahlInfoFenster,Hoehe ), id => eventWindow(), setup_hg);
+      GUI.Window (1, new Rect (Posx, Posy, Breite,Hoehe ), id => eventWindow(), setup_hg);
     }
   }
   

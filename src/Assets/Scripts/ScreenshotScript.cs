@@ -38,17 +38,17 @@ public class ScreenshotScript : MonoBehaviour
   {
     int nr = 1;
     bool filesearch = false;
-    string z = null;
+    string datei = null;
 
     while(filesearch != true)
     {
-      string y = nr.ToString("d4");
-      z = "save/" + "screen" + y + ".png";
+      string nummer = nr.ToString("d4");
+      datei = "save/" + "screen" + nummer + ".png";
       try
       {
 	if(filesearch != true)
 	{
-	  StreamReader sr = new StreamReader(z);
+	  StreamReader sr = new StreamReader(datei);
 	  sr.Close(); nr ++;
 	}
       }catch(System.Exception)
@@ -56,8 +56,8 @@ public class ScreenshotScript : MonoBehaviour
 	filesearch = true;
       }
     }
-    Debug.Log("Make Screenshot() " + z);
-    Application.CaptureScreenshot(z);
+    Debug.Log("Make Screenshot() " + datei);
+    Application.CaptureScreenshot(datei);
   }
   
   public void video_recording()

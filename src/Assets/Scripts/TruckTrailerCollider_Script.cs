@@ -51,7 +51,7 @@ public class TruckTrailerColliderScript : MonoBehaviour {
 		if(collision.transform.name.Length >= 3) if(collision.transform.name.Substring(0,3)=="mp_") gameScript.Enter_MissionPunkt(this.gameObject,collision.gameObject);
 	}//OnCollisionEnter
 	
-	public void OnJointBreak(float breakFore) {
+	public void OnJointBreak(float breakForce) {
 	 Debug.Log("**** Joint Break");
 	 truck_script.Kupplung_Break();
 	}

@@ -82,11 +82,11 @@ public class HilfeScript : MonoBehaviour {
 
 	public void GetHilfeText(object was) {
 		var pfad = scriptLang.lang_pfad + "/hilfe/" + was;
-		var codeSep = (TextAsset)Resources.Load((string)pfad);
+		var hilfe_datei = (TextAsset)Resources.Load((string)pfad);
 		
-		if ( codeSep != null ){
-			hilfe_text = codeSep.text;
-			hilfe_text = hilfe_text.Replace(((char)0x0d).ToString(), "");
+		if ( hilfe_datei != null ){
+			hilfe_text = hilfe_datei.text;
+			hilfe_text = hilfe_text.Replace("\r", "");
 		}
 	}
 

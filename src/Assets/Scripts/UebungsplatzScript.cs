@@ -97,22 +97,22 @@ public class UebungsplatzScript : MonoBehaviour {
 		 bmpOptions=Resources.Load(scriptLang.lang_pfad+"/icons/btn_optionen") as Texture2D;
 		 bmpHilfe=Resources.Load(scriptLang.lang_pfad+"/icons/btn_hilfe") as Texture2D;
 		 
-		 GameObject also_szene = new GameObject("szene");
-		 Init_SzeneModul("uebungsplatz",also_szene);
+		 GameObject szene = new GameObject("szene");
+		 Init_SzeneModul("uebungsplatz",szene);
 		 
-		 if (also_szene!=null) {
-			Make_MeshCollider(also_szene.transform);
+		 if (szene!=null) {
+			Make_MeshCollider(szene.transform);
 		 }	
 		  
 		 //Pylonen und Sperren
 		 GameObject ppl = Resources.Load("3d/objekte/pylon") as GameObject;
-		 Setze_Objekt(also_szene.transform, ppl, "pylone_");
+		 Setze_Objekt(szene.transform, ppl, "pylone_");
 		 GameObject spr = Resources.Load("3d/objekte/sperre") as GameObject;
-		 Setze_Objekt(also_szene.transform, spr, "sperre_");
+		 Setze_Objekt(szene.transform, spr, "sperre_");
 		  
-		 Hide_Objekt(also_szene.transform, "truck_pos"	,true);
-		 Hide_Objekt(also_szene.transform,"trailer_pos",true);
-		 Hide_Objekt(also_szene.transform,"grenze",false);
+		 Hide_Objekt(szene.transform, "truck_pos"	,true);
+		 Hide_Objekt(szene.transform,"trailer_pos",true);
+		 Hide_Objekt(szene.transform,"grenze",false);
 		 
 		 yield return typeof(WaitForFixedUpdate);
 		 
@@ -133,11 +133,11 @@ public class UebungsplatzScript : MonoBehaviour {
 		 dynamic Env = GetComponent("Environment_Script");
 		 Env.Init_Environment();
 		 
-		 var uebungsplatz = GameObject.Find("start_pos");
-		 var p = uebungsplatz.transform.position+new Vector3(0,3,0);
+		 var start_pos = GameObject.Find("start_pos");
+		 var p = start_pos.transform.position+new Vector3(0,3,0);
 		 truckScript.FPC.transform.position = p;
 		 truckScript.FPC.transform.eulerAngles = new Vector3(0,0,0);
-		 Destroy(uebungsplatz);
+		 Destroy(start_pos);
 		 Env.Add_Skybox_Kamera(truckScript.FPC_camera);
 		 Env.Add_Skybox_Kamera(truckScript.truck_camera);
 		
@@ -163,9 +163,7 @@ public class UebungsplatzScript : MonoBehaviour {
           		 Vector3 rot = i.transform.rotation.eulerAngles;
 		 
 		  		//Alte Objekte löschen
-		  		GameObject item;
-		  		item = i.gameObject;
-		        Destroy(item);
+		        Destroy(i.gameObject);
 		        
 		        //Neues Objekt einbauen
 		        var instObj = Instantiate(was, Vector3.zero,Quaternion.identity) as GameObject;
@@ -218,10 +216,10 @@ public class UebungsplatzScript : MonoBehaviour {
 	public void Event_GUI() {
 		if (Input.GetButtonDown("Fire1")) {
 			string b = string.Empty;
-			int i = 100;
-			if (MausRect(new Rect(Screen.width-(i*3),Screen.height-i,i,i))==true) b="hilfe";
-			if (MausRect(new Rect(Screen.width-(i*2),Screen.height-i,i,i))==true) b="options";
-			if (MausRect(new Rect(Screen.width-(i*1),Screen.height-i,i,i))==true) b="ende";
+			int w = 100;
+			if (MausRect(new Rect(Screen.width-(w*3),Screen.height-w,w,w))==true) b="hilfe";
+			if (MausRect(new Rect(Screen.width-(w*2),Screen.height-w,w,w))==true) b="options";
+			if (MausRect(new Rect(Screen.width-(w*1),Screen.height-w,w,w))==true) b="ende";
 			
 			if (b =="hilfe") {
 				//Hilfe aufrufen

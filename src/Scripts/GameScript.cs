@@ -124,19 +124,19 @@ public class GameScript : UnityEngine.MonoBehaviour
     {
         int r = UnityEngine.PlayerPrefs.GetInt("lade_bild", 1);
         hg_bild = (UnityEngine.Texture2D)UnityEngine.Resources.Load(RuntimeServices.op_Addition("gfx/", r));
-        float x = UnityScript.Lang.UnityBuiltins.parseFloat(UnityEngine.Screen.width) / UnityScript.Lang.UnityBuiltins.parseFloat(hg_bild.width);
-        float y = UnityScript.Lang.UnityBuiltins.parseFloat(hg_bild.height) * x;
-        float z = 1f;
+        float rwei = UnityScript.Lang.UnityBuiltins.parseFloat(UnityEngine.Screen.width) / UnityScript.Lang.UnityBuiltins.parseFloat(hg_bild.width);
+        float neuH = UnityScript.Lang.UnityBuiltins.parseFloat(hg_bild.height) * rwei;
+        float scale = 1f;
         // Resize : topbottom
-        if (y < UnityEngine.Screen.height)
+        if (neuH < UnityEngine.Screen.height)
         {
-            z = UnityEngine.Screen.height / y;
-            y = UnityEngine.Screen.height;
+            scale = UnityEngine.Screen.height / neuH;
+            neuH = UnityEngine.Screen.height;
         }
 
         // Resize : sides
-        float xs = UnityEngine.Screen.width * z;
-        rectHG = new UnityEngine.Rect((UnityEngine.Screen.width - xs) / 2, (UnityEngine.Screen.height - y) / 2, xs, y);
+        float neuW = UnityEngine.Screen.width * scale;
+        rectHG = new UnityEngine.Rect((UnityEngine.Screen.width - neuW) / 2, (UnityEngine.Screen.height - neuH) / 2, neuW, neuH);
     }
 
     public System.Collections.IEnumerator Start()

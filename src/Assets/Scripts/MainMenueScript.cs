@@ -459,7 +459,7 @@ public class MainMenueScript : MonoBehaviour {
 		Debug.Log("MissionAnzahl: "+mission_anzahl);
 		
 		for(var i=1; i<=mission_anzahl;i++){
-			var p = (i-1)*11;
+			var p = (i-1)*anz;
 			mission_start_ort[i] = sa[p];
 			mission_ende_ort[i] = sa[p+1];
 			mission_start[i] = sa[p+2];
@@ -623,10 +623,10 @@ public class MainMenueScript : MonoBehaviour {
 	*/
 	public void Make_Skybox(object was){
 		Debug.Log("Make Skybox: "+was);
-		var cam_obj = GameObject.Find("Camera").GetComponent(typeof(Skybox)) as Skybox;
-		if(cam_obj == null) return;
+		var skybox = GameObject.Find("Camera").GetComponent(typeof(Skybox)) as Skybox;
+		if(skybox == null) return;
 		var test_obj = Resources.Load("skybox/"+was+"/f 0002");
-		if(cam_obj != null && test_obj){
+		if(skybox != null && test_obj){
 			var front = ( Resources.Load("skybox/"+was+"/f 0002") as Texture2D );
 			var back = ( Resources.Load("skybox/"+was+"/f 0004") as Texture2D );
 			var left = ( Resources.Load("skybox/"+was+"/f 0003") as Texture2D );
@@ -640,14 +640,14 @@ public class MainMenueScript : MonoBehaviour {
 			right.wrapMode = TextureWrapMode.Clamp;
 			up.wrapMode = TextureWrapMode.Clamp;
 			
-			cam_obj.material.SetTexture("_FrontTex", front);
-			cam_obj.material.SetTexture("_BackTex", back);
-			cam_obj.material.SetTexture("_LeftTex", left);
-			cam_obj.material.SetTexture("_RightTex", right);
-			cam_obj.material.SetTexture("_UpTex", up);
+			skybox.material.SetTexture("_FrontTex", front);
+			skybox.material.SetTexture("_BackTex", back);
+			skybox.material.SetTexture("_LeftTex", left);
+			skybox.material.SetTexture("_RightTex", right);
+			skybox.material.SetTexture("_UpTex", up);
 			
 			if(down != null){
-				cam_obj.material.SetTexture("_DownTex", down);
+				skybox.material.SetTexture("_DownTex", down);
 				down.wrapMode = TextureWrapMode.Clamp;
 			}
 		}else Debug.Log("Skybox Objekt Main Camera nicht gefunden!!!!");

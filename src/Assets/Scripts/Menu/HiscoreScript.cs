@@ -62,10 +62,10 @@ public class HiscoreScript : UnityEngine.MonoBehaviour
 
     public void Start()
     {
-        fntHiscoreListe = (UnityEngine.Font)(object)UnityEngine.Resources.Load("fonts/Arial20");
+        fntHiscoreListe = (UnityEngine.Font)UnityEngine.Resources.Load("fonts/Arial20");
         UnityEngine.GameObject g;
         g = UnityEngine.GameObject.Find("MAIN_VAR");
-        if ((UnityEngine.Object)g != (UnityEngine.Object)null)
+        if (g != null)
             scriptMain = UnityEngine.GameObject.Find("MAIN_VAR").GetComponent("MainVarScript");
         UnityEngine.GameObject.Find("_MAIN").GetComponent("DialogScript");
         scriptLang = GetComponent("LanguageScript");
@@ -280,8 +280,8 @@ public class HiscoreScript : UnityEngine.MonoBehaviour
         yield return www;
         UnityEngine.Debug.Log(("HS_WorldRead: " + www.data + " " + www.bytes.Length));
         System.Text.UTF8Encoding enc = new System.Text.UTF8Encoding();
-        UnityEngine.Debug.Log(((System.Text.Encoding)enc).GetString(www.bytes));
-        string wo = ((System.Text.Encoding)enc).GetString(www.bytes);
+        UnityEngine.Debug.Log(enc.GetString(www.bytes));
+        string wo = enc.GetString(www.bytes);
         UnityEngine.Debug.Log(("wo: " + wo));
         for (int i = 1; i <= 100; i = checked(i + 1))
         {

@@ -895,9 +895,9 @@ public class GameScript : UnityEngine.MonoBehaviour
     {
         if (RuntimeServices.EqualityOperator(mini_cam, null)) return;
         if (!mini_cam_an) return;
-        int y = UnityEngine.Screen.height;
-        int x = (UnityEngine.Screen.width - y) / 2;
-        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(x, 0, y, y), (UnityEngine.Texture)RuntimeServices.Coerce(RuntimeServices.GetProperty(RuntimeServices.GetProperty(mini_cam, "camera"), "targetTexture"), typeof(UnityEngine.Texture)));
+        int w = UnityEngine.Screen.height;
+        int x = (UnityEngine.Screen.width - w) / 2;
+        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(x, 0, w, w), (UnityEngine.Texture)RuntimeServices.Coerce(RuntimeServices.GetProperty(RuntimeServices.GetProperty(mini_cam, "camera"), "targetTexture"), typeof(UnityEngine.Texture)));
     }
 
     public void eventMiniCam()

@@ -1556,9 +1556,8 @@ public class Truck_Script : MonoBehaviour
         object cam = RuntimeServices.GetProperty(rspiegel1_cam, "camera");
         RuntimeServices.SetProperty(cam, "depth", depth);
         UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[] { new UnityRuntimeServices.MemberValueTypeChange(rspiegel1_cam, "camera", cam) });
-        depth = ghost_fov;
         cam = RuntimeServices.GetProperty(rspiegel1_cam, "camera");
-        RuntimeServices.SetProperty(cam, "fieldOfView", depth);
+        RuntimeServices.SetProperty(cam, "fieldOfView", ghost_fov);
         UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[] { new UnityRuntimeServices.MemberValueTypeChange(rspiegel1_cam, "camera", cam) });
         GameObject h_spiegel = GameObject.Find((string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", "truck_", truck_nr), "/rspiegel_1"), typeof(string)));
         if (h_spiegel != null) {
@@ -1582,9 +1581,8 @@ public class Truck_Script : MonoBehaviour
         cam = RuntimeServices.GetProperty(rspiegel1_cam, "camera");
         RuntimeServices.SetProperty(cam, "targetTexture", tex);
         UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[] { new UnityRuntimeServices.MemberValueTypeChange(rspiegel1_cam, "camera", cam) });
-        depth = ghost_dist;
         cam = RuntimeServices.GetProperty(rspiegel1_cam, "camera");
-        RuntimeServices.SetProperty(cam, "farClipPlane", depth);
+        RuntimeServices.SetProperty(cam, "farClipPlane", ghost_dist);
         UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[] { new UnityRuntimeServices.MemberValueTypeChange(rspiegel1_cam, "camera", cam) });
         UnityRuntimeServices.Invoke(rspiegel1_cam, "AddComponent", new object[] { typeof(Skybox) }, typeof(MonoBehaviour));
         rspiegel2_cam = new GameObject("rspiegel_cam2");
@@ -1595,9 +1593,8 @@ public class Truck_Script : MonoBehaviour
         cam = RuntimeServices.GetProperty(rspiegel2_cam, "camera");
         RuntimeServices.SetProperty(cam, "depth", depth);
         UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[] { new UnityRuntimeServices.MemberValueTypeChange(rspiegel2_cam, "camera", cam) });
-        depth = ghost_fov;
         cam = RuntimeServices.GetProperty(rspiegel2_cam, "camera");
-        RuntimeServices.SetProperty(cam, "fieldOfView", depth);
+        RuntimeServices.SetProperty(cam, "fieldOfView", ghost_fov);
         UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[] { new UnityRuntimeServices.MemberValueTypeChange(rspiegel2_cam, "camera", cam) });
         h_spiegel = GameObject.Find((string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", "truck_", truck_nr), "/rspiegel_2"), typeof(string)));
         if (h_spiegel != null) {
@@ -1621,9 +1618,8 @@ public class Truck_Script : MonoBehaviour
         cam = RuntimeServices.GetProperty(rspiegel2_cam, "camera");
         RuntimeServices.SetProperty(cam, "targetTexture", tmptex);
         UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[] { new UnityRuntimeServices.MemberValueTypeChange(rspiegel2_cam, "camera", cam) });
-        depth = ghost_dist;
         cam = RuntimeServices.GetProperty(rspiegel2_cam, "camera");
-        RuntimeServices.SetProperty(cam, "farClipPlane", depth);
+        RuntimeServices.SetProperty(cam, "farClipPlane", ghost_dist);
         UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[] { new UnityRuntimeServices.MemberValueTypeChange(rspiegel2_cam, "camera", cam) });
         UnityRuntimeServices.Invoke(rspiegel2_cam, "AddComponent", new object[] { typeof(Skybox) }, typeof(MonoBehaviour));
         rspiegel1_spr = (Texture2D)Resources.Load("3d/objekte/spiegel_r");

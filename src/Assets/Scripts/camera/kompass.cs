@@ -35,11 +35,11 @@ public class KompassScript : MonoBehaviour
 
     public virtual void Draw_Kompass()
     {
-        var num = Camera.main.transform.rotation.eulerAngles.y;
+        var winkel = Camera.main.transform.rotation.eulerAngles.y;
         GUI.DrawTexture(this.drawRect, this.texKompass);
-        var num2 = this.drawRect.x + 50f;
-        var num3 = this.drawRect.y + 50f;
-        GUIUtility.RotateAroundPivot(num, new Vector2(num2, num3));
+        var mitte_x = this.drawRect.x + 50f;
+        var mitte_y = this.drawRect.y + 50f;
+        GUIUtility.RotateAroundPivot(winkel, new Vector2(mitte_x, mitte_y));
         GUI.DrawTexture(this.drawRect, this.texNadel);
         GUI.matrix = Matrix4x4.identity;
     }

@@ -18,19 +18,19 @@ public class KupplungScript : MonoBehaviour
         if (other.transform.name != "kupplung")
             return;
         Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("*** TriggerEnter this: ", this.gameObject.name), " other: "), other.transform.parent.name));
-        string text = other.transform.parent.name;
-        if (Extensions.get_length(text) > 7 && text.Substring(0, 7) == "trailer")
+        string other_name = other.transform.parent.name;
+        if (Extensions.get_length(other_name) > 7 && other_name.Substring(0, 7) == "trailer")
         {
-            var num = UnityBuiltins.parseInt(text.Substring(Extensions.get_length(text) - 1, 1));
-            UnityRuntimeServices.Invoke(this.truckScript, "Check_Kupplung", new object[]{this.truck_nr, num}, typeof(MonoBehaviour));
+            var anhaenger = UnityBuiltins.parseInt(other_name.Substring(Extensions.get_length(other_name) - 1, 1));
+            UnityRuntimeServices.Invoke(this.truckScript, "Check_Kupplung", new object[]{this.truck_nr, anhaenger}, typeof(MonoBehaviour));
         }
-        if (Extensions.get_length(text) > 5 && text.Substring(0, 5) == "truck")
+        if (Extensions.get_length(other_name) > 5 && other_name.Substring(0, 5) == "truck")
         {
-            this.truck_nr = UnityBuiltins.parseInt(text.Substring(Extensions.get_length(text) - 1, 1));
-            string text2 = this.transform.parent.name;
-            Debug.Log(RuntimeServices.op_Addition("this_par: ", text2));
-            var num2 = UnityBuiltins.parseInt(text2.Substring(Extensions.get_length(text2) - 1, 1));
-            UnityRuntimeServices.Invoke(this.truckScript, "Check_Kupplung", new object[]{this.truck_nr, num2}, typeof(MonoBehaviour));
+            this.truck_nr = UnityBuiltins.parseInt(other_name.Substring(Extensions.get_length(other_name) - 1, 1));
+            string this_par = this.transform.parent.name;
+            Debug.Log(RuntimeServices.op_Addition("this_par: ", this_par));
+            var anhaenger = UnityBuiltins.parseInt(this_par.Substring(Extensions.get_length(this_par) - 1, 1));
+            UnityRuntimeServices.Invoke(this.truckScript, "Check_Kupplung", new object[]{this.truck_nr, anhaenger}, typeof(MonoBehaviour));
         }
     }
 

@@ -11,10 +11,10 @@ public class LadungColliScript : MonoBehaviour
 
     public virtual void OnCollisionEnter(Collision collision)
     {
-        string text = collision.transform.name;
-        if (text == "pfeiler")
+        string other_name = collision.transform.name;
+        if (other_name == "pfeiler")
         {
-            Debug.Log(RuntimeServices.op_Addition("Enter Ladung Colli: ", text));
+            Debug.Log(RuntimeServices.op_Addition("Enter Ladung Colli: ", other_name));
             UnityRuntimeServices.Invoke(this.scriptTruck, "Brake", new object[0], typeof(MonoBehaviour));
         }
     }

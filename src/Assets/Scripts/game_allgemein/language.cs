@@ -28,52 +28,52 @@ public class LanguageScript : MonoBehaviour
     {
         TextAsset textAsset = (TextAsset)Resources.Load("_sprachwahl");
         Debug.Log(RuntimeServices.op_Addition("*** cfg_sprache: ", textAsset.text));
-        string[] array = textAsset.text.Split(new char[]{';'});
-        if (array[0] == "multi")
+        string[] cfg_sprache = textAsset.text.Split(new char[]{';'});
+        if (cfg_sprache[0] == "multi")
         {
             this.multi_language = true;
             Debug.Log("*** multi");
         }
-        if (array[0] == "deutsch")
+        if (cfg_sprache[0] == "deutsch")
             this.sel_language = "deutsch";
-        if (array[0] == "englisch")
+        if (cfg_sprache[0] == "englisch")
             this.sel_language = "englisch";
-        if (array[0] == "franzoesisch")
+        if (cfg_sprache[0] == "franzoesisch")
             this.sel_language = "franzoesisch";
-        if (this.sel_language == array[0])
+        if (this.sel_language == cfg_sprache[0])
             this.multi_language = false;
     }
 
     public virtual string _LANG(string was)
     {
-        string text = string.Empty;
+        string uebersetzung = string.Empty;
         for (var i = 1; i <= this.lang_anzahl; i++)
         {
             if (this.lang_variable[RuntimeServices.NormalizeArrayIndex(this.lang_variable, i)] == was)
             {
-                text = this.lang_uebersetzung[RuntimeServices.NormalizeArrayIndex(this.lang_uebersetzung, i)].ToString();
+                uebersetzung = this.lang_uebersetzung[RuntimeServices.NormalizeArrayIndex(this.lang_uebersetzung, i)].ToString();
                 break;
             }
         }
-        if (text == string.Empty)
+        if (uebersetzung == string.Empty)
             Debug.Log(RuntimeServices.op_Addition("ERROR Uebersetzung: ", was));
-        return text;
+        return uebersetzung;
     }
 
     public virtual void GetLanguage()
     {
         this.lang_anzahl = 0;
-        string text = RuntimeServices.op_Addition(this.lang_pfad, "/in_game");
-        TextAsset textAsset = (TextAsset)Resources.Load(text);
-        string[] array = textAsset.text.Split(new char[]{'\n'});
-        for (var i = 0; i < Extensions.get_length(array); i++)
+        string datei = RuntimeServices.op_Addition(this.lang_pfad, "/in_game");
+        TextAsset textAsset = (TextAsset)Resources.Load(datei);
+        string[] zeilen = textAsset.text.Split(new char[]{'\n'});
+        for (var i = 0; i < Extensions.get_length(zeilen); i++)
         {
-            if (Extensions.get_length(array[RuntimeServices.NormalizeArrayIndex(array, i)]) > 3)
+            if (Extensions.get_length(zeilen[RuntimeServices.NormalizeArrayIndex(zeilen, i)]) > 3)
             {
-                string[] array2 = array[RuntimeServices.NormalizeArrayIndex(array, i)].Split(new char[]{';'});
+                string[] eintrag = zeilen[RuntimeServices.NormalizeArrayIndex(zeilen, i)].Split(new char[]{';'});
                 this.lang_anzahl++;
-                this.lang_variable[RuntimeServices.NormalizeArrayIndex(this.lang_variable, this.lang_anzahl)] = array2[0];
-                this.lang_uebersetzung[RuntimeServices.NormalizeArrayIndex(this.lang_uebersetzung, this.lang_anzahl)] = array2[1];
+                this.lang_variable[RuntimeServices.NormalizeArrayIndex(this.lang_variable, this.lang_anzahl)] = eintrag[0];
+                this.lang_uebersetzung[RuntimeServices.NormalizeArrayIndex(this.lang_uebersetzung, this.lang_anzahl)] = eintrag[1];
             }
         }
     }
@@ -83,17 +83,17 @@ public class LanguageScript : MonoBehaviour
         try
         {
             StreamReader streamReader = new StreamReader(wo);
-            string text = string.Empty;
-            string text2 = streamReader.ReadLine();
-            while (text2 != null && text == string.Empty)
+            string wert = string.Empty;
+            string zeile = streamReader.ReadLine();
+            while (zeile != null && wert == string.Empty)
             {
-                string[] array = text2.Split(new char[]{';'});
-                if (array[0] == was)
-                    text = array[1];
-                text2 = streamReader.ReadLine();
+                string[] eintrag = zeile.Split(new char[]{';'});
+                if (eintrag[0] == was)
+                    wert = eintrag[1];
+                zeile = streamReader.ReadLine();
             }
             streamReader.Close();
-            return text;
+            return wert;
         }
         catch (Exception)
         {

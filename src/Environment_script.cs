@@ -138,7 +138,7 @@ public class Environment_Script : MonoBehaviour
 			for (
 				n1 = 1;
 				n1<=this.soundpunkte_anzahl;
-				n1 = checked(n1+1)
+				n1 = n1+1
 			)
 			{
 				if (this.Innerhalb(h, v, rectSoundpunkt[RuntimeServices.NormalizeArrayIndex(rectSoundpunkt, n1)]))
@@ -180,7 +180,7 @@ public class Environment_Script : MonoBehaviour
 		var tok = UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(obj, "name"), "Split", new object[]{"_"[0]}, typeof(MonoBehaviour));
 		
 		var audio_name = RuntimeServices.GetSlice(tok, string.Empty, new object[]{1, });
-		soundpunkte_anzahl = checked(soundpunkte_anzahl + 1);
+		soundpunkte_anzahl = soundpunkte_anzahl + 1;
 		var g = new GameObject((string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", "audio_", audio_name), typeof(string)));
 		var quelle = (AudioSource)g.AddComponent(typeof(AudioSource));
 		var clip = Resources.Load((string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", "sound/", audio_name), typeof(string)));
@@ -329,7 +329,7 @@ public class Environment_Script : MonoBehaviour
 			prop = enumerator.Current;
 			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", RuntimeServices.GetProperty(RuntimeServices.GetProperty(prop, "name"), "length"), 4)) && RuntimeServices.EqualityOperator(RuntimeServices.Invoke(RuntimeServices.GetProperty(prop, "name"), "Substring", new object[]{0, 4}), "prop"))
 			{
-				anzahl_windrad = checked(anzahl_windrad + 1);
+				anzahl_windrad = anzahl_windrad + 1;
 				obj_windrad[RuntimeServices.NormalizeArrayIndex(obj_windrad, anzahl_windrad)] = (GameObject)RuntimeServices.Coerce(RuntimeServices.GetProperty(prop, "gameObject"), typeof(GameObject));
 				UnityRuntimeServices.Update(enumerator, prop);
 				var zr = UnityEngine.Random.Range(1, 360);
@@ -349,7 +349,7 @@ public class Environment_Script : MonoBehaviour
 		for (
 			int i = 1;
 			i<=this.anzahl_windrad;
-			i = checked(i+1)
+			i = i+1
 		)
 		{
 			float wr1 = obj_windrad[RuntimeServices.NormalizeArrayIndex(obj_windrad, i)].transform.rotation.eulerAngles.z + 10 * Time.deltaTime;
@@ -431,7 +431,7 @@ public class Environment_Script : MonoBehaviour
 		var bl = Resources.Load("3d/objekte/box_laterne");
 		var zklon = UnityEngine.Object.Instantiate((UnityEngine.Object)RuntimeServices.Coerce(bl, typeof(UnityEngine.Object)), (UnityEngine.Vector3)pos, Quaternion.identity);
 		UnityRuntimeServices.Invoke(zklon, "AddComponent", new object[]{typeof(UnityEngine.BoxCollider)}, typeof(MonoBehaviour));
-		laterne_nr = checked(laterne_nr + 1);
+		laterne_nr = laterne_nr + 1;
 		RuntimeServices.SetProperty(zklon, "name", RuntimeServices.op_Addition("laterne_", laterne_nr));
 		UnityRuntimeServices.Invoke(zklon, "AddComponent", new object[]{typeof(look_camera_script)}, typeof(MonoBehaviour));
 		var zw1 = 6f;
@@ -449,7 +449,7 @@ public class Environment_Script : MonoBehaviour
 		for (
 			int i = 1;
 			i<=this.laterne_nr;
-			i = checked(i+1)
+			i = i+1
 		)
 		{
 			var zklon = GameObject.Find(RuntimeServices.op_Addition("laterne_", i));
@@ -484,7 +484,7 @@ public class Environment_Script : MonoBehaviour
 	}
 	public void Make_UBusch(UnityEngine.Vector3 pos)
 	{
-		var zrand = UnityEngine.Random.Range(5, checked(8 + 1));
+		var zrand = UnityEngine.Random.Range(5, 8 + 1);
 		var zobj = Resources.Load("u_buesche/Bush" + zrand);
 		var zz = UnityEngine.Random.Range(80, 100);
 		var zklon = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)RuntimeServices.Coerce(zobj, typeof(UnityEngine.Object)), pos, Quaternion.identity);
@@ -523,7 +523,7 @@ public class Environment_Script : MonoBehaviour
 	}
 	public void Make_UBaum(UnityEngine.Vector3 pos, int typ)
 	{
-		typ = UnityEngine.Random.Range(4, checked(9 + 1));
+		typ = UnityEngine.Random.Range(4, 9 + 1);
 		var baum_size = 100;
 		object obj_baum;
 		switch (typ)
@@ -632,14 +632,14 @@ public class Environment_Script : MonoBehaviour
 	public GameObject Make_Baumgruppe()
 	{
 		var xObjekt = Resources.Load("baeume/baum");
-		baum_anzahl = checked(baum_anzahl + 1);
+		baum_anzahl = baum_anzahl + 1;
 		baum_obj[RuntimeServices.NormalizeArrayIndex(baum_obj, baum_anzahl)] = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)RuntimeServices.Coerce(xObjekt, typeof(UnityEngine.Object)), UnityEngine.Vector3.zero, Quaternion.identity);
 		baum_obj[RuntimeServices.NormalizeArrayIndex(baum_obj, baum_anzahl)].transform.parent = szene_pflanzen.transform;
 		baum_obj[RuntimeServices.NormalizeArrayIndex(baum_obj, baum_anzahl)].name = "baum_gruppe";
 		var xbSize = UnityEngine.Random.Range(20, 40);
 		var zWidth = xbSize * 1.5f;
 		baum_obj[RuntimeServices.NormalizeArrayIndex(baum_obj, baum_anzahl)].transform.localScale = new UnityEngine.Vector3(zWidth, xbSize, xbSize);
-		var r1 = UnityEngine.Random.Range(1, checked(2 + 1));
+		var r1 = UnityEngine.Random.Range(1, 2 + 1);
 		baum_obj[RuntimeServices.NormalizeArrayIndex(baum_obj, baum_anzahl)].renderer.material.shader = alpha_shader;
 		baum_obj[RuntimeServices.NormalizeArrayIndex(baum_obj, baum_anzahl)].renderer.material.mainTexture = baum_tex[RuntimeServices.NormalizeArrayIndex(baum_tex, r1)];
 		return baum_obj[RuntimeServices.NormalizeArrayIndex(baum_obj, baum_anzahl)];
@@ -652,7 +652,7 @@ public class Environment_Script : MonoBehaviour
 		for (
 			int i_nr = 1;
 			i_nr<=10;
-			i_nr = checked(i_nr+1)
+			i_nr = i_nr+1
 		)
 		{
 			var baum_block = GameObject.Find("baeume_" + i_nr);
@@ -668,7 +668,7 @@ public class Environment_Script : MonoBehaviour
 				for (
 					int i_cnt = 1;
 					i_cnt<=baum_cnt;
-					i_cnt = checked(i_cnt+1)
+					i_cnt = i_cnt+1
 				)
 				{
 					var bklon = Make_Baum(baum_obj);
@@ -701,14 +701,14 @@ public class Environment_Script : MonoBehaviour
 	public UnityEngine.GameObject Make_Baum(object par)
 	{
 		var zobj = Resources.Load("baeume/baum");
-		baum_anzahl = checked(baum_anzahl + 1);
+		baum_anzahl = baum_anzahl + 1;
 		baum_obj[RuntimeServices.NormalizeArrayIndex(baum_obj, baum_anzahl)] = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)RuntimeServices.Coerce(zobj, typeof(UnityEngine.Object)), UnityEngine.Vector3.zero, Quaternion.identity);
 		baum_obj[RuntimeServices.NormalizeArrayIndex(baum_obj, baum_anzahl)].transform.parent = (Transform)RuntimeServices.Coerce(RuntimeServices.GetProperty(par, "transform"), typeof(Transform));
 		baum_obj[RuntimeServices.NormalizeArrayIndex(baum_obj, baum_anzahl)].name = "baum";
 		var bSize = UnityEngine.Random.Range(60, 100);
 		var wdth = bSize * 1.5f;
 		baum_obj[RuntimeServices.NormalizeArrayIndex(baum_obj, baum_anzahl)].transform.localScale = new UnityEngine.Vector3(wdth, bSize, bSize);
-		var r1 = UnityEngine.Random.Range(1, checked(2 + 1));
+		var r1 = UnityEngine.Random.Range(1, 2 + 1);
 		baum_obj[RuntimeServices.NormalizeArrayIndex(baum_obj, baum_anzahl)].renderer.material.shader = alpha_shader;
 		baum_obj[RuntimeServices.NormalizeArrayIndex(baum_obj, baum_anzahl)].renderer.material.mainTexture = baum_tex[RuntimeServices.NormalizeArrayIndex(baum_tex, r1)];
 		return baum_obj[RuntimeServices.NormalizeArrayIndex(baum_obj, baum_anzahl)];
@@ -724,13 +724,13 @@ public class Environment_Script : MonoBehaviour
 			g = enumerator.Current;
 			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", RuntimeServices.GetProperty(RuntimeServices.GetProperty(g, "name"), "length"), 4)) && RuntimeServices.EqualityOperator(RuntimeServices.Invoke(RuntimeServices.GetProperty(g, "name"), "Substring", new object[]{0, 4}), "baum"))
 			{
-				baum_anzahl = checked(baum_anzahl + 1);
+				baum_anzahl = baum_anzahl + 1;
 				baum_obj[RuntimeServices.NormalizeArrayIndex(baum_obj, baum_anzahl)] = (GameObject)RuntimeServices.Coerce(RuntimeServices.GetProperty(g, "gameObject"), typeof(GameObject));
 				UnityRuntimeServices.Update(enumerator, g);
 				Shade = alpha_shader;
 				RuntimeServices.SetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(g, "renderer"), "material"), "shader", Shade);
 				UnityRuntimeServices.Update(enumerator, g);
-				r1 = UnityEngine.Random.Range(1, checked(2 + 1));
+				r1 = UnityEngine.Random.Range(1, 2 + 1);
 				RuntimeServices.SetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(g, "renderer"), "material"), "mainTexture", baum_tex[RuntimeServices.NormalizeArrayIndex(baum_tex, r1)]);
 				UnityRuntimeServices.Update(enumerator, g);
 			}
@@ -942,7 +942,7 @@ public class Environment_Script : MonoBehaviour
 			for (
 				n1 = 1;
 				n1<=this.anzahl_sky_cam;
-				n1 = checked(n1+1)
+				n1 = n1+1
 			)
 			{
 				UnityRuntimeServices.Invoke(RuntimeServices.GetProperty(sky_cam_liste[RuntimeServices.NormalizeArrayIndex(sky_cam_liste, n1)].camera.GetComponent(typeof(Skybox)), "material"), "SetFloat", new object[]{"_Blend", this.sky_blender}, typeof(MonoBehaviour));
@@ -955,7 +955,7 @@ public class Environment_Script : MonoBehaviour
 	}
 	public void Init_Skybox()
 	{
-		this.p_skybox = RuntimeServices.op_Addition("sunset_", UnityEngine.Random.Range(1, checked(4 + 1)));
+		this.p_skybox = RuntimeServices.op_Addition("sunset_", UnityEngine.Random.Range(1, 4 + 1));
 		this.akt_skybox = 1;
 		this.skybox_change_timer = 0f;
 		this.sky_blender = 0f;
@@ -969,14 +969,14 @@ public class Environment_Script : MonoBehaviour
 		for (
 			i_cam = 1;
 			i_cam<=this.anzahl_sky_cam;
-			i_cam = checked(i_cam+1)
+			i_cam = i_cam+1
 		)
 		{
 			if (sky_cam_liste[RuntimeServices.NormalizeArrayIndex(sky_cam_liste, i_cam)] == was) gef_skycam = true;
 		}
 		if (!gef_skycam)
 		{
-			anzahl_sky_cam = checked(anzahl_sky_cam + 1);
+			anzahl_sky_cam = anzahl_sky_cam + 1;
 			sky_cam_liste[RuntimeServices.NormalizeArrayIndex(sky_cam_liste, anzahl_sky_cam)] = was;
 			Debug.Log(RuntimeServices.op_Addition("*** Add_Skybox_Kamera ", was.name));
 			Make_Skybox(sky_cam_liste[RuntimeServices.NormalizeArrayIndex(sky_cam_liste, anzahl_sky_cam)]);
@@ -985,15 +985,15 @@ public class Environment_Script : MonoBehaviour
 	public void New_Skybox()
 	{
 		if (this.akt_skybox == 1) this.akt_skybox = 2; else this.akt_skybox = 1;
-		this.skybox_tageszeit = checked(this.skybox_tageszeit + 1);
+		this.skybox_tageszeit = this.skybox_tageszeit + 1;
 		if (this.skybox_tageszeit > 6) this.skybox_tageszeit = 1;
 		var tageszeit = this.skybox_tageszeit;
-		if (tageszeit == 1) this.p_skybox = RuntimeServices.op_Addition("sunset_", UnityEngine.Random.Range(1, checked(4 + 1))); else if (tageszeit == 2) this.p_skybox = RuntimeServices.op_Addition("cirrus_", UnityEngine.Random.Range(1, checked(4 + 1))); else if (tageszeit == 3) this.p_skybox = RuntimeServices.op_Addition("blueclear_", UnityEngine.Random.Range(1, checked(4 + 1))); else if (tageszeit == 4) this.p_skybox = RuntimeServices.op_Addition("bluecloud_", UnityEngine.Random.Range(1, checked(4 + 1))); else if (tageszeit == 5) this.p_skybox = RuntimeServices.op_Addition("altostratus_", UnityEngine.Random.Range(1, checked(4 + 1))); else if (tageszeit == 6) this.p_skybox = RuntimeServices.op_Addition("dusk_", UnityEngine.Random.Range(1, checked(4 + 1)));
+		if (tageszeit == 1) this.p_skybox = RuntimeServices.op_Addition("sunset_", UnityEngine.Random.Range(1, 4 + 1)); else if (tageszeit == 2) this.p_skybox = RuntimeServices.op_Addition("cirrus_", UnityEngine.Random.Range(1, 4 + 1)); else if (tageszeit == 3) this.p_skybox = RuntimeServices.op_Addition("blueclear_", UnityEngine.Random.Range(1, 4 + 1)); else if (tageszeit == 4) this.p_skybox = RuntimeServices.op_Addition("bluecloud_", UnityEngine.Random.Range(1, 4 + 1)); else if (tageszeit == 5) this.p_skybox = RuntimeServices.op_Addition("altostratus_", UnityEngine.Random.Range(1, 4 + 1)); else if (tageszeit == 6) this.p_skybox = RuntimeServices.op_Addition("dusk_", UnityEngine.Random.Range(1, 4 + 1));
 		int n1;
 		for (
 			n1 = 1;
 			n1<=this.anzahl_sky_cam;
-			n1 = checked(n1+1)
+			n1 = n1+1
 		)
 		{
 			Make_Skybox(sky_cam_liste[RuntimeServices.NormalizeArrayIndex(sky_cam_liste, n1)]);
@@ -1060,12 +1060,12 @@ public class Environment_Script : MonoBehaviour
 		RuntimeServices.SetProperty(zklon, "name", "horizont");
 		var ww = 10000;
 		RuntimeServices.SetProperty(RuntimeServices.GetProperty(zklon, "transform"), "localScale", new UnityEngine.Vector3(ww, ww, ww));
-		var t1 = new UnityEngine.Texture2D[checked(3 + 1)];
+		var t1 = new UnityEngine.Texture2D[3 + 1];
 		int xj;
 		for (
 			xj = 1;
 			xj<=3;
-			xj = checked(xj+1)
+			xj = xj+1
 		)
 		{
 			t1[RuntimeServices.NormalizeArrayIndex(t1, xj)] = (Texture2D)Resources.Load((String)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", "horizont/", p_horizont), "/"), xj), typeof(String)));
@@ -1076,7 +1076,7 @@ public class Environment_Script : MonoBehaviour
 		for (
 			;
 			xj<=11;
-			xj = checked(xj+1)
+			xj = xj+1
 		)
 		{
 			var zRing = UnityRuntimeServices.Invoke(zklon, "Find", new object[]{RuntimeServices.op_Addition("Ebene.", xj.ToString())}, typeof(MonoBehaviour));
@@ -1087,7 +1087,7 @@ public class Environment_Script : MonoBehaviour
 				RuntimeServices.SetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(zRing, "renderer"), "material"), "mainTextureScale", new UnityEngine.Vector2(10, 5));
 				RuntimeServices.SetProperty(RuntimeServices.GetProperty(zRing, "renderer"), "castShadows", false);
 				RuntimeServices.SetProperty(RuntimeServices.GetProperty(zRing, "renderer"), "receiveShadows", false);
-				j = checked(j + 1);
+				j = j + 1;
 				if (j > 3) j = 1;
 			}
 		}

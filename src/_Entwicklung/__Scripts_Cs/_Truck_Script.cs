@@ -651,7 +651,7 @@ public class _Truck_Script : UnityEngine.MonoBehaviour
                             (System.Array) trailerWheel,
                             index)];
                 self_.Update_Wheel(gameObject);
-                checked {++index;}
+                ++index;
             }
         }
     }
@@ -1245,10 +1245,8 @@ public class _Truck_Script : UnityEngine.MonoBehaviour
                                 Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition",
                                     (object) "trailer_", nr), (object) "/Wheel"), (object) index1), typeof (string)));
             if (wheel != (UnityEngine.Object) null)
-                checked {
-                    this.trailerAnzahlWheel = this.trailerAnzahlWheel + 1;
-                }
-            checked {++index1; }
+                this.trailerAnzahlWheel = this.trailerAnzahlWheel + 1;
+            ++index1;
         }
         int index2 = 1;
         while (index2 <= this.trailerAnzahlWheel)
@@ -1289,7 +1287,7 @@ public class _Truck_Script : UnityEngine.MonoBehaviour
                         (object) this.mat_wheel);
                 }
             }
-            checked { ++index2;}
+            ++index2;
         }
         return clone;
     }
@@ -1298,7 +1296,7 @@ public class _Truck_Script : UnityEngine.MonoBehaviour
     public void Init_Akt_Trailer_Wheels(object nr)
     {
         this.trailerAnzahlWheel = 0;
-        for (int index = 1; index <= 40; index = checked(index + 1))
+        for (int index = 1; index <= 40; index = index + 1)
         {
             UnityEngine.GameObject wheel =
             UnityEngine.GameObject.Find(
@@ -1318,7 +1316,7 @@ public class _Truck_Script : UnityEngine.MonoBehaviour
 
             if (wheel != (UnityEngine.Object) null)
             {
-                checked { ++this.trailerAnzahlWheel; }
+                ++this.trailerAnzahlWheel;
 
                 UnityEngine.GameObject[] trailerWheel = this.trailerWheel;
                 trailerWheel[
@@ -1597,11 +1595,11 @@ public class _Truck_Script : UnityEngine.MonoBehaviour
                 (UnityEngine.Texture) this.rspiegel2_spr);
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(10f, (float) (top + 20), (float) breite, (float) height), (UnityEngine.Texture) Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetProperty(Boo.Lang.Runtime.RuntimeServices.GetProperty(this.rspiegel1_cam, "camera"), "targetTexture"), typeof(UnityEngine.Texture)));
         UnityEngine.GUI.DrawTexture(
-            checked(new UnityEngine.Rect(
+            new UnityEngine.Rect(
                 (float) (width - breite - 10),
                 (float) (top + 20),
                 (float) breite,
-                (float) height)),
+                (float) height),
             (UnityEngine.Texture)
             Boo.Lang.Runtime.RuntimeServices.Coerce(
                 Boo.Lang.Runtime.RuntimeServices.GetProperty(

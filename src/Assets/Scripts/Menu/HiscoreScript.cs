@@ -89,8 +89,8 @@ public class HiscoreScript : UnityEngine.MonoBehaviour
             string title = string.Empty;
             int wW = 600;
             int wH = 440;
-            int wX = checked(UnityEngine.Screen.width - wW) / 2;
-            int wY = checked(UnityEngine.Screen.height - wH) / 2;
+            int wX = (UnityEngine.Screen.width - wW) / 2;
+            int wY = (UnityEngine.Screen.height - wH) / 2;
             winHighscore = UnityEngine.GUI.Window(98, new UnityEngine.Rect(wX, wY, wW, wH), id => DrawHighscoreWindow(), title);
         }
         if (anEintrag)
@@ -98,8 +98,8 @@ public class HiscoreScript : UnityEngine.MonoBehaviour
             string title = string.Empty;
             int wW = 300;
             int wH = 300;
-            int wX = checked(UnityEngine.Screen.width - wW) / 2;
-            int wY = checked(UnityEngine.Screen.height - wH) / 2;
+            int wX = (UnityEngine.Screen.width - wW) / 2;
+            int wY = (UnityEngine.Screen.height - wH) / 2;
             winEintrag = UnityEngine.GUI.Window(99, new UnityEngine.Rect(wX, wY, wW, wH), id => DrawEintragWindow(), title);
         }
     }
@@ -132,7 +132,7 @@ public class HiscoreScript : UnityEngine.MonoBehaviour
         else
             UnityEngine.GUI.contentColor = UnityEngine.Color.white;
         if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.Invoke(typeof(UnityEngine.GUI), "Button", new object[] {
-                new UnityEngine.Rect(checked(600 - 130), 40, 120, 20),
+                new UnityEngine.Rect(600 - 130, 40, 120, 20),
                 Boo.Lang.Runtime.RuntimeServices.Invoke(scriptLang, "_LANG", new object[] {
                     "lang_hs_world_list"
                 })
@@ -145,7 +145,7 @@ public class HiscoreScript : UnityEngine.MonoBehaviour
         if (UnityEngine.GUI.Button(new UnityEngine.Rect(140, 40, 40, 20), "<"))
         {
             if (selMission > 1)
-                selMission = checked(selMission - 1);
+                selMission = selMission - 1;
             else
                 selMission = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Boo.Lang.Runtime.RuntimeServices.GetProperty(scriptDaten, "mission_anzahl"));
             if (hs_modus == 1)
@@ -162,7 +162,7 @@ public class HiscoreScript : UnityEngine.MonoBehaviour
         if (UnityEngine.GUI.Button(new UnityEngine.Rect(420, 40, 40, 20), ">"))
         {
             if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_LessThan", selMission, Boo.Lang.Runtime.RuntimeServices.GetProperty(scriptDaten, "mission_anzahl"))))
-                selMission = checked(selMission + 1);
+                selMission = selMission + 1;
             else
                 selMission = 1;
             if (hs_modus == 1)
@@ -171,15 +171,15 @@ public class HiscoreScript : UnityEngine.MonoBehaviour
                 StartCoroutine_Auto(HS_WorldRead(selMission));
         }
         int offY = 80;
-        for (int i = 1; i <= 10; i = checked(i + 1))
+        for (int i = 1; i <= 10; i = i + 1)
         {
-            int nr = checked(checked((hs_seite - 1) * 10) + i);
+            int nr = (hs_seite - 1) * 10 + i;
             UnityEngine.GUI.skin.label.alignment = UnityEngine.TextAnchor.MiddleLeft;
-            UnityEngine.GUI.Label(new UnityEngine.Rect(10, checked(offY + checked((i - 1) * 30)), 40, 30), nr.ToString());
-            UnityEngine.GUI.Label(new UnityEngine.Rect(50, checked(offY + checked((i - 1) * 30)), 340, 30), hs_name[nr]);
+            UnityEngine.GUI.Label(new UnityEngine.Rect(10, offY + (i - 1) * 30, 40, 30), nr.ToString());
+            UnityEngine.GUI.Label(new UnityEngine.Rect(50, offY + (i - 1) * 30, 340, 30), hs_name[nr]);
             string p = hs_punkte[nr].ToString();
-            UnityEngine.GUI.Label(new UnityEngine.Rect(390, checked(offY + checked((i - 1) * 30)), 100, 30), p);
-            UnityEngine.GUI.Label(new UnityEngine.Rect(490, checked(offY + checked((i - 1) * 30)), 100, 30), hs_datum[nr]);
+            UnityEngine.GUI.Label(new UnityEngine.Rect(390, offY + (i - 1) * 30, 100, 30), p);
+            UnityEngine.GUI.Label(new UnityEngine.Rect(490, offY + (i - 1) * 30, 100, 30), hs_datum[nr]);
         }
         if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.Invoke(typeof(UnityEngine.GUI), "Button", new object[] {
                 new UnityEngine.Rect(250, 400, 100, 20),
@@ -190,12 +190,12 @@ public class HiscoreScript : UnityEngine.MonoBehaviour
             anHighscore = false;
         if (UnityEngine.GUI.Button(new UnityEngine.Rect(10, 400, 40, 20), "<"))
             if (hs_seite > 1)
-                hs_seite = checked(hs_seite - 1);
+                hs_seite = hs_seite - 1;
             else
                 hs_seite = 10;
         if (UnityEngine.GUI.Button(new UnityEngine.Rect(550, 400, 40, 20), ">"))
             if (hs_seite < 10)
-                hs_seite = checked(hs_seite + 1);
+                hs_seite = hs_seite + 1;
             else
                 hs_seite = 1;
         UnityEngine.GUI.BringWindowToFront(98);
@@ -249,7 +249,7 @@ public class HiscoreScript : UnityEngine.MonoBehaviour
         UnityEngine.GUI.skin = customSkin;
         UnityEngine.GUI.contentColor = UnityEngine.Color.white;
         if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.Invoke(typeof(UnityEngine.GUI), "Button", new object[] {
-                new UnityEngine.Rect(190, checked(h - 30), 100, 20),
+                new UnityEngine.Rect(190, h - 30, 100, 20),
                 Boo.Lang.Runtime.RuntimeServices.Invoke(scriptLang, "_LANG", new object[] {
                     "lang_hs_make_entry"
                 })
@@ -262,7 +262,7 @@ public class HiscoreScript : UnityEngine.MonoBehaviour
             anEintrag = false;
         }
         if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.Invoke(typeof(UnityEngine.GUI), "Button", new object[] {
-                new UnityEngine.Rect(10, checked(h - 30), 100, 20),
+                new UnityEngine.Rect(10, h - 30, 100, 20),
                 Boo.Lang.Runtime.RuntimeServices.Invoke(scriptLang, "_LANG", new object[] {
                     "lang_cancel"
                 })
@@ -283,7 +283,7 @@ public class HiscoreScript : UnityEngine.MonoBehaviour
         UnityEngine.Debug.Log(enc.GetString(www.bytes));
         string wo = enc.GetString(www.bytes);
         UnityEngine.Debug.Log(("wo: " + wo));
-        for (int i = 1; i <= 100; i = checked(i + 1))
+        for (int i = 1; i <= 100; i = i + 1)
         {
             hs_name[i] = RWert(("n" + i), wo);
             string p = RWert(("p" + i), wo);
@@ -309,7 +309,7 @@ public class HiscoreScript : UnityEngine.MonoBehaviour
     public string codieren(object was)
     {
         string neu = string.Empty;
-        for (int i = 0; Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_LessThan", i, Boo.Lang.Runtime.RuntimeServices.GetProperty(was, "length"))); i = checked(i + 1))
+        for (int i = 0; Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_LessThan", i, Boo.Lang.Runtime.RuntimeServices.GetProperty(was, "length"))); i = i + 1)
         {
             string b = string.Empty;
             int a = System.Convert.ToInt32(Boo.Lang.Runtime.RuntimeServices.GetSlice(Boo.Lang.Runtime.RuntimeServices.Invoke(was, "Substring", new object[] {
@@ -317,7 +317,7 @@ public class HiscoreScript : UnityEngine.MonoBehaviour
                     }), string.Empty, new object[] {
                 0
             }));
-            a = checked(a + 13);
+            a = a + 13;
             b = a.ToString();
             if (UnityScript.Lang.Extensions.get_length(b) < 3)
                 b = Boo.Lang.Runtime.RuntimeServices.op_Addition("0", b);
@@ -334,7 +334,7 @@ public class HiscoreScript : UnityEngine.MonoBehaviour
                 '&'
             }, typeof(UnityEngine.MonoBehaviour));
         string erg = string.Empty;
-        for (int i = 0; Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_LessThan", i, Boo.Lang.Runtime.RuntimeServices.GetProperty(liste, "length"))); i = checked(i + 1))
+        for (int i = 0; Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_LessThan", i, Boo.Lang.Runtime.RuntimeServices.GetProperty(liste, "length"))); i = i + 1)
         {
             object teil = UnityScript.Lang.UnityRuntimeServices.Invoke(Boo.Lang.Runtime.RuntimeServices.GetSlice(liste, string.Empty, new object[] {
                         i
@@ -380,7 +380,7 @@ public class HiscoreScript : UnityEngine.MonoBehaviour
         HS_Check(datei);
         int pos = -1;
         int i = 100;
-        for (; i >= 1; i = checked(i - 1))
+        for (; i >= 1; i = i - 1)
         {
             if (!(punkte < hs_punkte[i]))
                 pos = i;
@@ -389,11 +389,11 @@ public class HiscoreScript : UnityEngine.MonoBehaviour
         {
             UnityEngine.Debug.Log(("platz: " + pos));
             i = 100;
-            for (; i > pos; i = checked(i - 1))
+            for (; i > pos; i = i - 1)
             {
-                hs_punkte[i] = hs_punkte[checked(i - 1)];
-                hs_datum[i] = hs_datum[checked(i - 1)];
-                hs_name[i] = hs_name[checked(i - 1)];
+                hs_punkte[i] = hs_punkte[i - 1];
+                hs_datum[i] = hs_datum[i - 1];
+                hs_name[i] = hs_name[i - 1];
             }
             hs_punkte[pos] = punkte;
             hs_name[pos] = name;
@@ -423,7 +423,7 @@ public class HiscoreScript : UnityEngine.MonoBehaviour
 
     public void HS_Reset()
     {
-        for (int i = 1; i <= 100; i = checked(i + 1))
+        for (int i = 1; i <= 100; i = i + 1)
         {
             hs_name[i] = "---";
             hs_punkte[i] = 0;
@@ -437,7 +437,7 @@ public class HiscoreScript : UnityEngine.MonoBehaviour
         try
         {
             System.IO.StreamWriter datei_writer = new System.IO.StreamWriter(hs_pfad);
-            for (int i = 1; i <= 100; i = checked(i + 1))
+            for (int i = 1; i <= 100; i = i + 1)
             {
                 datei_writer.WriteLine(hs_name[i]);
                 datei_writer.WriteLine(hs_punkte[i]);
@@ -460,7 +460,7 @@ public class HiscoreScript : UnityEngine.MonoBehaviour
         try
         {
             System.IO.StreamReader datei_reader = new System.IO.StreamReader(hs_pfad);
-            for (int i = 1; i <= 100; i = checked(i + 1))
+            for (int i = 1; i <= 100; i = i + 1)
             {
                 hs_name[i] = datei_reader.ReadLine();
                 hs_punkte[i] = UnityScript.Lang.UnityBuiltins.parseInt(datei_reader.ReadLine());

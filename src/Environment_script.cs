@@ -605,10 +605,9 @@ public class Environment_Script : MonoBehaviour
 				baum.transform.position = (UnityEngine.Vector3)RuntimeServices.GetProperty(RuntimeServices.GetProperty(f, "transform"), "position");
 				UnityRuntimeServices.Update(enumerator, f);
 				baum.transform.LookAt(Camera.main.transform);
-				var bw = 0;
 				var rot1 = baum.transform.rotation;
 				var euler1 = rot1.eulerAngles;
-				euler1.x = bw;
+				euler1.x = 0;
 				rot1.eulerAngles = euler1;
 				baum.transform.rotation = rot1;
 				var bw2 = baum.transform.rotation.eulerAngles.y + 90;
@@ -617,10 +616,9 @@ public class Environment_Script : MonoBehaviour
 				euler2.y = bw2;
 				rot2.eulerAngles = euler2;
 				baum.transform.rotation = rot2;
-				var bw3 = 0;
 				var rot3 = baum.transform.rotation;
 				var euler3 = rot3.eulerAngles;
-				euler3.z = bw3;
+				euler3.z = 0;
 				rot3.eulerAngles = euler3;
 				baum.transform.rotation = rot3;
 				baum.AddComponent(typeof(look_camera_script));
@@ -676,10 +674,9 @@ public class Environment_Script : MonoBehaviour
 					var bz = baum_z + UnityEngine.Random.Range(baum_h * -1 / 2, baum_h / 2);
 					bklon.transform.position = new UnityEngine.Vector3(bx, 0, bz);
 					bklon.transform.LookAt(Camera.main.transform);
-					var bw = 0;
 					var rot1 = bklon.transform.rotation;
 					var euler1 = rot1.eulerAngles;
-					euler1.x = bw;
+					euler1.x = 0;
 					rot1.eulerAngles = euler1;
 					bklon.transform.rotation = rot1;
 					var bw2 = bklon.transform.rotation.eulerAngles.y + 90;
@@ -688,10 +685,9 @@ public class Environment_Script : MonoBehaviour
 					euler2.y = bw2;
 					rot2.eulerAngles = euler2;
 					bklon.transform.rotation = rot2;
-					var bw3 = 0;
 					var rot3 = bklon.transform.rotation;
 					var euler3 = rot3.eulerAngles;
-					euler3.z = bw3;
+					euler3.z = 0;
 					rot3.eulerAngles = euler3;
 					bklon.transform.rotation = rot3;
 				}
@@ -716,7 +712,6 @@ public class Environment_Script : MonoBehaviour
 	public void Get_Baeume(object obj)
 	{
 		object g;
-		Shader Shade;
 		int r1;
 		var enumerator = UnityRuntimeServices.GetEnumerator(obj);
 		while (enumerator.MoveNext())
@@ -727,8 +722,7 @@ public class Environment_Script : MonoBehaviour
 				baum_anzahl = baum_anzahl + 1;
 				baum_obj[RuntimeServices.NormalizeArrayIndex(baum_obj, baum_anzahl)] = (GameObject)RuntimeServices.Coerce(RuntimeServices.GetProperty(g, "gameObject"), typeof(GameObject));
 				UnityRuntimeServices.Update(enumerator, g);
-				Shade = alpha_shader;
-				RuntimeServices.SetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(g, "renderer"), "material"), "shader", Shade);
+				RuntimeServices.SetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(g, "renderer"), "material"), "shader", alpha_shader);
 				UnityRuntimeServices.Update(enumerator, g);
 				r1 = UnityEngine.Random.Range(1, 2 + 1);
 				RuntimeServices.SetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(g, "renderer"), "material"), "mainTexture", baum_tex[RuntimeServices.NormalizeArrayIndex(baum_tex, r1)]);
@@ -817,9 +811,8 @@ public class Environment_Script : MonoBehaviour
 			sky_sun = new UnityEngine.GameObject("SUN");
 			UnityRuntimeServices.Invoke(sky_sun, "AddComponent", new object[]{typeof(UnityEngine.Light)}, typeof(MonoBehaviour));
 			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "transform"), "position", new UnityEngine.Vector3(180, 200, -30));
-			var v4 = new UnityEngine.Vector3(90, 0, 0);
 			var sun_rotation = ((GameObject)sky_sun).transform.rotation;
-			sun_rotation.eulerAngles = v4;
+			sun_rotation.eulerAngles = new UnityEngine.Vector3(90, 0, 0);
 			((GameObject)sky_sun).transform.rotation = sun_rotation;
 			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "attenuate", true);
 			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "type", UnityEngine.LightType.Point);
@@ -831,9 +824,8 @@ public class Environment_Script : MonoBehaviour
 			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "active", true);
 			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "transform"), "parent", Camera.main.transform);
 			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "transform"), "position", Camera.main.transform.position);
-			var p2 = 200;
 			var sun_position = ((GameObject)sky_sun).transform.position;
-			sun_position.y = p2;
+			sun_position.y = 200;
 			((GameObject)sky_sun).transform.position = sun_position;
 			Debug.Log("SUN angelegt ...");
 		}

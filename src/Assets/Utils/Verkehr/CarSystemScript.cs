@@ -99,18 +99,16 @@ public  class CarSystemScript : MonoBehaviour
 						rotation_0.eulerAngles = euler_0;
 						car_mesh[autox].transform.rotation = rotation_0;
 						{
-							int xdeg = 0;
 							Quaternion rotation_1 = car_mesh[autox].transform.rotation;
 							Vector3 euler_1 = rotation_1.eulerAngles;
-							euler_1.x = xdeg;
+							euler_1.x = 0;
 							rotation_1.eulerAngles = euler_1;
 							car_mesh[autox].transform.rotation = rotation_1;
 						}
 						{
-							int zdeg = 0;
 							Quaternion rotation_2 = car_mesh[autox].transform.rotation;
 							Vector3 euler_2 = rotation_2.eulerAngles;
-							euler_2.z = zdeg;
+							euler_2.z = 0;
 							rotation_2.eulerAngles = euler_2;
 							car_mesh[autox].transform.rotation = rotation_2;
 						}
@@ -135,18 +133,16 @@ public  class CarSystemScript : MonoBehaviour
 		rotation.eulerAngles = euler;
 		car_mesh[autox].transform.rotation = rotation;
 		{
-			int xdeg = 0;
 			Quaternion rotation_0 = car_mesh[autox].transform.rotation;
 			Vector3 euler_0 = rotation_0.eulerAngles;
-			euler_0.x = xdeg;
+			euler_0.x = 0;
 			rotation_0.eulerAngles = euler_0;
 			car_mesh[autox].transform.rotation = rotation_0;
 		}
 		{
-			int zdeg = 0;
 			Quaternion rotation_1 = car_mesh[autox].transform.rotation;
 			Vector3 euler_1 = rotation_1.eulerAngles;
-			euler_1.z = zdeg;
+			euler_1.z = 0;
 			rotation_1.eulerAngles = euler_1;
 			car_mesh[autox].transform.rotation = rotation_1;
 		}

@@ -455,7 +455,7 @@ public class Environment_Script : MonoBehaviour
 			var zklon = GameObject.Find(RuntimeServices.op_Addition("laterne_", i));
 			if (zklon != null)
 			{
-				zklon.AddComponent(typeof(BoxCollider));
+				if (zklon.collider == null) zklon.AddComponent(typeof(BoxCollider));
 				zklon.renderer.enabled = true;
 			}
 		}
@@ -845,7 +845,7 @@ public class Environment_Script : MonoBehaviour
 			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "color", new Color(c1, c1, c1));
 			RenderSettings.ambientLight = new UnityEngine.Color(0.5f, 0.3f, 0.3f);
 			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "intensity", 1);
-			Set_Lampen(RuntimeServices.GetProperty(szene_lampen, "transform"), false);
+			if (!RuntimeServices.EqualityOperator(szene_lampen, null)) Set_Lampen(RuntimeServices.GetProperty(szene_lampen, "transform"), false);
 		}
 		else if (RuntimeServices.EqualityOperator(sky_name_switch, "mittag"))
 		{
@@ -854,7 +854,7 @@ public class Environment_Script : MonoBehaviour
 			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "intensity", 3);
 			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_kamera, "camera"), "backgroundColor", new Color(0.9f, 0.9f, 0.9f));
 			RenderSettings.ambientLight = new UnityEngine.Color(0.7f, 0.7f, 0.7f);
-			Set_Lampen(RuntimeServices.GetProperty(szene_lampen, "transform"), false);
+			if (!RuntimeServices.EqualityOperator(szene_lampen, null)) Set_Lampen(RuntimeServices.GetProperty(szene_lampen, "transform"), false);
 		}
 		else if (RuntimeServices.EqualityOperator(sky_name_switch, "abend"))
 		{
@@ -866,7 +866,7 @@ public class Environment_Script : MonoBehaviour
 			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "intensity", 2);
 			RenderSettings.fog = false;
 			RenderSettings.ambientLight = new UnityEngine.Color(0.3f, 0.3f, 0.3f);
-			Set_Lampen(RuntimeServices.GetProperty(szene_lampen, "transform"), true);
+			if (!RuntimeServices.EqualityOperator(szene_lampen, null)) Set_Lampen(RuntimeServices.GetProperty(szene_lampen, "transform"), true);
 		}
 		else if (RuntimeServices.EqualityOperator(sky_name_switch, "nacht"))
 		{
@@ -876,7 +876,7 @@ public class Environment_Script : MonoBehaviour
 			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_sun, "light"), "color", new Color(c8, c8, c8));
 			RenderSettings.fog = false;
 			RenderSettings.ambientLight = new UnityEngine.Color(0.1f, 0.1f, 0.1f);
-			Set_Lampen(RuntimeServices.GetProperty(szene_lampen, "transform"), true);
+			if (!RuntimeServices.EqualityOperator(szene_lampen, null)) Set_Lampen(RuntimeServices.GetProperty(szene_lampen, "transform"), true);
 		}
 		else if (RuntimeServices.EqualityOperator(sky_name_switch, "nebel"))
 		{
@@ -886,7 +886,7 @@ public class Environment_Script : MonoBehaviour
 			RenderSettings.fogDensity = 0.01f;
 			RuntimeServices.SetProperty(RuntimeServices.GetProperty(sky_kamera, "camera"), "backgroundColor", new Color(0.5f, 0.5f, 0.5f));
 			RenderSettings.ambientLight = new UnityEngine.Color(0.4f, 0.4f, 0.4f);
-			Set_Lampen(RuntimeServices.GetProperty(szene_lampen, "transform"), false);
+			if (!RuntimeServices.EqualityOperator(szene_lampen, null)) Set_Lampen(RuntimeServices.GetProperty(szene_lampen, "transform"), false);
 		}
 		else
 		{

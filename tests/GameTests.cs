@@ -38,5 +38,12 @@ public class GameTests : Play
 		Do("frames 9100");
 		Assert.NotNull(sky.GetTexture("_FrontTex2"));
 		Assert.True(sky.GetFloat("_Blend") > 0);
+
+		// a car whose next waypoint is missing stops there
+		foreach (Transform p in GameObject.Find("stadt_1/route_1").transform) p.name = "x";
+		foreach (Vector3 p in route) { GameObject.Find("car_1").transform.position = p; Do("frames 1"); }
+		Vector3 stopped = GameObject.Find("car_1").transform.position;
+		Do("frames 5");
+		Assert.Equal(stopped, GameObject.Find("car_1").transform.position);
 	}
 }

@@ -49,6 +49,9 @@ public class HighscoreGameTests : Play
 		Do("touch truck_2/colli1 laterne_1");
 		Assert.Contains("- 1000", Screen());
 		Assert.Contains("label (624,0,300,80) 989", Screen());
+		for (int i = 0; i < 20; i++) Script<GameScript>().Gerammt("gebaeude", UnityEngine.Vector3.zero);
+		Do("frames 10");
+		Assert.Contains("label (624,0,300,80) 0", Screen().Split('\n'));
 		Do("click 50 50", "frames 5");
 		Assert.Contains("Ende Setze_HS_Mission 1", log.ToString().Substring(log.ToString().IndexOf("Destroy_Trailer")));
 		Assert.NotNull(UnityEngine.GameObject.Find("truck_2"));

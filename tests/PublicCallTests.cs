@@ -29,6 +29,8 @@ public class PublicCallTests : Play
 		env.Reset_Environment();
 		Assert.True(lamp.renderer.enabled);
 		Assert.NotNull(lamp.collider);
+		env.Reset_Environment();
+		Assert.Single(lamp.GetComponents(typeof(Collider)));
 
 		GameScript game = Script<GameScript>();
 		game.Show_Modul("hafen_1", false);
@@ -46,5 +48,11 @@ public class PublicCallTests : Play
 
 		Script<CarSystemScript>().CarTest();
 		Assert.Contains(GameObject.Find("route_1").GetComponentsInChildren(typeof(Renderer)).Cast<Renderer>(), r => r.enabled);
+
+		// the practice ground has no street lamps
+		Start("uebungsplatz");
+		Do("frames 20");
+		Script<Environment_Script>().Create_Sonne("nacht");
+		Assert.Equal(0.1f, RenderSettings.ambientLight.r, 3);
 	}
 }

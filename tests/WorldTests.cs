@@ -51,6 +51,7 @@ public class WorldTests : Play
 		Click("OK");
 		Assert.DoesNotContain("window 120", Screen());
 
+		Do("hold left ctrl", "key j", "release left ctrl");
 		Do("hold left ctrl", "key 7", "release left ctrl");
 		Vector3 portal = GameObject.Find("portal_7").transform.position, player = GameObject.Find("First Person Controller").transform.position;
 		Assert.True(Vector3.Distance(new Vector3(portal.x, player.y, portal.z), player) < 0.01f && player.y > 9);

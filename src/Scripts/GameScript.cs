@@ -307,7 +307,7 @@ public class GameScript : UnityEngine.MonoBehaviour
             UnityEngine.GUI.Label(spielPunkteRect, spiel_punkte.ToString());
             if (UnityEngine.Time.time > spiel_punkte_timer)
             {
-                spiel_punkte--;
+                if (spiel_punkte > 0) spiel_punkte--;
                 spiel_punkte_timer = UnityEngine.Time.time + 0.1F;
             }
 
@@ -742,6 +742,7 @@ public class GameScript : UnityEngine.MonoBehaviour
     {
         UnityEngine.GameObject a_mp_obj;
         if (!mission_start_erreicht) a_mp_obj = mission_start_obj; else a_mp_obj = mission_ende_obj;
+        if (a_mp_obj == null) return;
         string[] name_parts = a_mp_obj.name.Split("_"[0]);
         string neu_name = RuntimeServices.op_Addition("jump_", name_parts[1]);
         UnityEngine.GameObject neu_mp_obj = UnityEngine.GameObject.Find(neu_name);

@@ -114,7 +114,7 @@ public class UebungsplatzScript : MonoBehaviour {
 		 Hide_Objekt(szene.transform,"trailer_pos",true);
 		 Hide_Objekt(szene.transform,"grenze",false);
 		 
-		 yield return typeof(WaitForFixedUpdate);
+		 yield return new WaitForFixedUpdate();
 		 
 		 //Trucks
 		 yield return truckScript.Init_KomplettZug(2,0,"machine_6","truck_pos1",1.6f);

@@ -59,7 +59,7 @@ public  class CarSystemScript : MonoBehaviour
 						car_stop_timer[autox] = 0;
 					}
 				}
-				else
+				else if( car_next_wp[autox] != null )
 				{
 					car_mesh[autox].transform.Translate( car_speed*Time.deltaTime, 0, 0 );
 					float entfernung = Vector3.Distance( car_mesh[autox].transform.position, car_next_wp[autox].transform.position ) ;
@@ -86,8 +86,8 @@ public  class CarSystemScript : MonoBehaviour
 							euler.y = ydeg;
 							rotation.eulerAngles = euler;
 							car_mesh[autox].transform.rotation = rotation;
+							car_last_entf[autox] = Vector3.Distance( car_mesh[autox].transform.position, car_next_wp[autox].transform.position ) ;
 						}
-						car_last_entf[autox] = Vector3.Distance( car_mesh[autox].transform.position, car_next_wp[autox].transform.position ) ;
 					}
 					else
 					{

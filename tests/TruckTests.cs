@@ -24,7 +24,11 @@ public class TruckTests : Play
 		Assert.Contains("slider (362,748,300,20)", Screen());
 		Assert.NotNull(GameObject.Find("rspiegel_cam1").GetComponent(typeof(InvertCameraScript)));
 		Assert.Contains("texture (0,100,170,304) [spiegel_r]", Screen());
+		Texture mirror = GameObject.Find("rspiegel_cam1").camera.targetTexture;
+		for (int i = 0; i < 4; i++) { truck.objTruck.transform.Translate(0, 0, 0.4f); Do("frames 60"); }
+		Assert.True(truck.fahr_meter >= 1, truck.fahr_meter.ToString());
 		Do("key x", "frames 1");
+		Assert.True(mirror == null);
 		Assert.Equal(0, truck.akt_truck);
 		Assert.True(truck.FPC.active);
 		Assert.Null(GameObject.Find("rspiegel_cam1"));
@@ -128,5 +132,7 @@ public class TruckTests : Play
 		Click("OK");
 		Assert.Equal(GameObject.Find("truck_pos1").transform.position, truck.objTruck.transform.position);
 		Assert.True(Script<ProfilDataScript>().profil_konto[1] < 5000);
+		Do("key x", "key r", "frames 1");
+		Assert.DoesNotContain("Truck zur Spedition", Screen());
 	}
 }

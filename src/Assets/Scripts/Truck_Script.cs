@@ -49,6 +49,7 @@ public class Truck_Script : MonoBehaviour
     private bool truck_brake;
     private float timer_fahrdaten;
     public int fahr_meter;
+    private float fahr_strecke;
     private Vector3 last_pos;
     private Texture2D bmpTacho;
     private float tacho_angle;
@@ -176,7 +177,7 @@ public class Truck_Script : MonoBehaviour
             Entkuppeln();
         if (Input.GetKeyUp("x"))
             Exit_Truck();
-        if (Input.GetKeyUp("r")) {
+        if (Input.GetKeyUp("r") && akt_truck > 0) {
             if (!RuntimeServices.EqualityOperator(scriptGame, null))
                 UnityRuntimeServices.Invoke(gui_script, "Init_Dialog", new object[] { RuntimeServices.Invoke(scriptLang, "_LANG", new object[] { "lang_reset_spedition" }), "truck_reset", string.Empty }, typeof(MonoBehaviour));
             else
@@ -751,8 +752,10 @@ public class Truck_Script : MonoBehaviour
     {
         if (Time.time > timer_fahrdaten && akt_truck > 0) {
             float diff = Vector3.Distance(last_pos, objTruck.transform.position);
-            if (diff < 10)
-                fahr_meter = (int)(fahr_meter + diff);
+            if (diff < 10) {
+                fahr_strecke += diff;
+                fahr_meter = (int)fahr_strecke;
+            }
             last_pos = objTruck.transform.position;
             float verbrauch = diff * 100 / 5000;
             if (verbrauch > 10)
@@ -769,6 +772,7 @@ public class Truck_Script : MonoBehaviour
     public bool Reset_Fahrdaten()
     {
         fahr_meter = 0;
+        fahr_strecke = 0;
         if (objTruck != null)
             last_pos = objTruck.transform.position;
         return true;
@@ -1153,7 +1157,7 @@ public class Truck_Script : MonoBehaviour
         Debug.Log("Entkuppeln()");
         object Kupplung = objTruck.GetComponent(typeof(CharacterJoint));
         if (!RuntimeServices.EqualityOperator(Kupplung, null)) {
-            GameObject temp_trailer = (GameObject)RuntimeServices.Coerce(RuntimeServices.GetProperty(Kupplung, "gameObject"), typeof(GameObject));
+            GameObject temp_trailer = (GameObject)RuntimeServices.Coerce(RuntimeServices.GetProperty(RuntimeServices.GetProperty(Kupplung, "connectedBody"), "gameObject"), typeof(GameObject));
             float winkel_temp = temp_trailer.transform.localRotation.eulerAngles.y;
             UnityEngine.Object.Destroy((UnityEngine.Object)RuntimeServices.Coerce(Kupplung, typeof(UnityEngine.Object)));
             Debug.Log(RuntimeServices.op_Addition("Entkuppeln() rot: ", winkel_temp));
@@ -1630,6 +1634,8 @@ public class Truck_Script : MonoBehaviour
     {
         UnityEngine.Object.Destroy((UnityEngine.Object)RuntimeServices.Coerce(rspiegel1_cam, typeof(UnityEngine.Object)));
         UnityEngine.Object.Destroy((UnityEngine.Object)RuntimeServices.Coerce(rspiegel2_cam, typeof(UnityEngine.Object)));
+        UnityEngine.Object.Destroy(rspiegel1_tex);
+        UnityEngine.Object.Destroy(rspiegel2_tex);
     }
 
     public void Draw_Rueckspiegel()

@@ -26,6 +26,7 @@ public class _Truck_Script : UnityEngine.MonoBehaviour
     private bool truck_brake;
     private float timer_fahrdaten;
     private int fahr_meter;
+    private float fahr_strecke;
     private UnityEngine.Vector3 last_pos;
     private UnityEngine.Texture2D bmpTacho;
     private float tacho_angle;
@@ -121,7 +122,7 @@ public class _Truck_Script : UnityEngine.MonoBehaviour
         }
         if (UnityEngine.Input.GetKeyUp("x"))
             self_.Exit_Truck();
-        if (UnityEngine.Input.GetKeyUp("r"))
+        if (UnityEngine.Input.GetKeyUp("r") && self_.akt_truck > 0)
             self_.Reset_Truck();
         if (UnityEngine.Input.GetKeyDown("h"))
             self_.Truck_Horn();
@@ -521,8 +522,8 @@ public class _Truck_Script : UnityEngine.MonoBehaviour
 
     public bool Check_Dreh_Trailer()
     {
-        float angle = this.objTruck.transform.rotation.eulerAngles.y -
-                    this.objTrailer.transform.rotation.eulerAngles.y;
+        float angle = UnityEngine.Mathf.DeltaAngle(this.objTrailer.transform.rotation.eulerAngles.y,
+                    this.objTruck.transform.rotation.eulerAngles.y);
         return (double) angle < 40.0
                && (double) angle > -40.0;
     }
@@ -612,7 +613,8 @@ public class _Truck_Script : UnityEngine.MonoBehaviour
         if ((double) UnityEngine.Time.time <= (double) this.timer_fahrdaten || this.akt_truck <= 0)
             return;
         float distance = UnityEngine.Vector3.Distance(this.last_pos, this.objTruck.transform.position);
-        this.fahr_meter = (int) ((double) this.fahr_meter + (double) distance);
+        this.fahr_strecke += distance;
+        this.fahr_meter = (int) this.fahr_strecke;
         this.last_pos = this.objTruck.transform.position;
         this.timer_fahrdaten = UnityEngine.Time.time + 1f;
     }
@@ -620,6 +622,7 @@ public class _Truck_Script : UnityEngine.MonoBehaviour
     public bool Reset_Fahrdaten()
     {
         this.fahr_meter = 0;
+        this.fahr_strecke = 0.0f;
         this.last_pos = this.objTruck.transform.position;
         return true;
     }
@@ -1568,6 +1571,8 @@ public class _Truck_Script : UnityEngine.MonoBehaviour
             Boo.Lang.Runtime.RuntimeServices.Coerce(
                 this.rspiegel2_cam,
                 typeof(UnityEngine.Object)));
+        UnityEngine.Object.Destroy(this.rspiegel1_tex);
+        UnityEngine.Object.Destroy(this.rspiegel2_tex);
     }
 
     public void Draw_Rueckspiegel()

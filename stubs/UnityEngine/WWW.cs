@@ -6,9 +6,14 @@ namespace UnityEngine
 {
 	public class WWW
 	{
-		public string text;
+		public string text, error;
 		public bool isDone = true;
-		public WWW(string url) { text = HighscoreServer.Answer(url); }
+		// a request the server refuses gives an empty text and the error, as a failed download does
+		public WWW(string url)
+		{
+			try { text = HighscoreServer.Answer(url); }
+			catch (Exception e) { text = ""; error = e.Message; }
+		}
 		public string data { get { return text; } }
 		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(text); } }
 	}

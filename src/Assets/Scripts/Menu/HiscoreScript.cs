@@ -278,6 +278,11 @@ public class HiscoreScript : UnityEngine.MonoBehaviour
         UnityEngine.Debug.Log(("HS_WordlRead: data_url " + akt_data_url));
         UnityEngine.WWW www = new UnityEngine.WWW(akt_data_url);
         yield return www;
+        if (www.error != null)
+        {
+            UnityEngine.Debug.Log(("HS_WorldRead: " + www.error));
+            yield break;
+        }
         UnityEngine.Debug.Log(("HS_WorldRead: " + www.data + " " + www.bytes.Length));
         System.Text.UTF8Encoding enc = new System.Text.UTF8Encoding();
         UnityEngine.Debug.Log(enc.GetString(www.bytes));
@@ -436,7 +441,7 @@ public class HiscoreScript : UnityEngine.MonoBehaviour
         string hs_pfad = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("save/", datei), ".dat");
         try
         {
-            System.IO.StreamWriter datei_writer = new System.IO.StreamWriter(hs_pfad);
+            using System.IO.StreamWriter datei_writer = new System.IO.StreamWriter(hs_pfad);
             for (int i = 1; i <= 100; i = i + 1)
             {
                 datei_writer.WriteLine(hs_name[i]);
@@ -459,7 +464,7 @@ public class HiscoreScript : UnityEngine.MonoBehaviour
         UnityEngine.Debug.Log(("HS_Read() " + hs_pfad));
         try
         {
-            System.IO.StreamReader datei_reader = new System.IO.StreamReader(hs_pfad);
+            using System.IO.StreamReader datei_reader = new System.IO.StreamReader(hs_pfad);
             for (int i = 1; i <= 100; i = i + 1)
             {
                 hs_name[i] = datei_reader.ReadLine();
